@@ -1,0 +1,42 @@
+using UnityEngine;
+
+/// <summary>
+/// Dragging a player card moves that player between the playing eleven and the substitutes.
+/// </summary>
+public class CPlayerDragDrop : UIDragDropItem
+{
+    public GameObject prefab;
+    public Transform parent;
+
+    protected override void OnDragDropStart()
+    {
+        // The original parent is recorded before the base class moves the item.
+        parent = transform.parent;
+        base.OnDragDropStart();
+    }
+
+    protected override void OnDragDropRelease(GameObject surface)
+    {
+        // The dragged object must carry a CPlayerInfo, whose PlayerID indexes PlayersList.
+        CPlayerInfo _CPlayerInfo = UICamera.currentTouch.dragged.GetComponent<CPlayerInfo>();
+        CPlayer _player = CGameSettings.PlayersList[_CPlayerInfo.PlayerID];
+        // The area is flipped whatever surface the card is dropped on.
+        if (_player.Area == CPlayer.EArea.Playing11)
+        {
+            _player.Area = CPlayer.EArea.Substitute;
+        }
+        else
+        {
+            _player.Area = CPlayer.EArea.Playing11;
+        }
+
+        UIDragScrollView _CUIDragScrollView = NGUITools.FindInParents<UIDragScrollView>(UICamera.hoveredObject);
+        if (_CUIDragScrollView != null)
+        {
+            // Turns off scrolling on the scroll view under the drop point.
+            _CUIDragScrollView.enabled = false;
+        }
+
+        base.OnDragDropRelease(surface);
+    }
+}

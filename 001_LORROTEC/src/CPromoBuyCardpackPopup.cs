@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class CPromoBuyCardpackPopup : MonoBehaviour {
+    void Start () {
+	
+	}
+	
+void Update () {
+	
+	}
+}
