@@ -59,6 +59,11 @@ internal class ABTestData : MasterBase
 	}
 
 
+	protected override void LoadFromServer()
+	{
+		GetABTestData();
+	}
+
 	private void GetABTestData()
 	{
 		DebugUtils.Log("ActiveABTests: " + VersionData.Instance.ActiveABTests, 9, DebugCategory.ALL);

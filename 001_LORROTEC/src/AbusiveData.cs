@@ -11,14 +11,14 @@ public class AbusiveData : MasterBase
 
 	public AbusiveData()
 	{
-		sn = MasterBase.EMasterType.Abusive;
+		m_masterType = MasterBase.EMasterType.Abusive;
 		m_iVersion = 1;
 		m_strAbusiveDataArray = new string[0];
 	}
 
 	public AbusiveData(JSON a_objJSON)
 	{
-		sn = MasterBase.EMasterType.Abusive;
+		m_masterType = MasterBase.EMasterType.Abusive;
 		
 	    m_iVersion = int.Parse((string)a_objJSON["ver"]);
 		// The list is parsed by removing all quotes and splitting on commas, so a name containing
@@ -89,6 +89,6 @@ public class AbusiveData : MasterBase
 		// The masters count as loaded once only if every earlier master also matched its version;
 		// a mismatch here keeps the flag false.
 		Singleton<CMasterTables>.Instance.HaveMastersLoadedOnce = Singleton<CMasterTables>.Instance.HaveMastersLoadedOnce && VersionData.Instance.AbusiveDataVersion == Instance.Version;
-		CGameFSM.Instance.LoadMaster_PostLoad(sn);
+		CGameFSM.Instance.LoadMaster_PostLoad(m_masterType);
 	}
 }

@@ -10,7 +10,7 @@ public class BattingAIXMLdata : MasterBase
 
 	public BattingAIXMLdata()
 	{
-		sn = MasterBase.EMasterType.BattingAIXMLData;
+		m_masterType = MasterBase.EMasterType.BattingAIXMLData;
 		// The version comes from the last loaded version data rather than the current one, so a
 		// new instance is stamped with what was loaded before.
 		m_iVersion = VersionData.LastLoadedVersionDataInstance.BattingXMLVersion;
@@ -19,7 +19,7 @@ public class BattingAIXMLdata : MasterBase
 
 	public BattingAIXMLdata(string a_objXML)
 	{
-		sn = MasterBase.EMasterType.BattingAIXMLData;
+		m_masterType = MasterBase.EMasterType.BattingAIXMLData;
 		m_BattingAIXMLFile = a_objXML;
 		m_iVersion = VersionData.LastLoadedVersionDataInstance.BattingXMLVersion;
 	}
@@ -76,6 +76,6 @@ public class BattingAIXMLdata : MasterBase
 
 	protected override void PostLoadData()
 	{
-		CGameFSM.Instance.LoadMaster_PostLoad(sn);
+		CGameFSM.Instance.LoadMaster_PostLoad(m_masterType);
 	}
 }

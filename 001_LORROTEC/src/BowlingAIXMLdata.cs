@@ -10,7 +10,7 @@ public class BowlingAIXMLdata : MasterBase
 
 	public BowlingAIXMLdata()
 	{
-		sn = MasterBase.EMasterType.BowlingAIXMLData;
+		m_masterType = MasterBase.EMasterType.BowlingAIXMLData;
 		// The default instance uses version 1, while instances built from data keep the default of
 		// m_iVersion.
 		m_iVersion = 1;
@@ -19,7 +19,7 @@ public class BowlingAIXMLdata : MasterBase
 
 	public BowlingAIXMLdata(string a_objJSON)
 	{
-		sn = MasterBase.EMasterType.BowlingAIXMLData;
+		m_masterType = MasterBase.EMasterType.BowlingAIXMLData;
 		m_BowlingAIXMLFile = a_objJSON;
 	}
 
@@ -75,6 +75,6 @@ public class BowlingAIXMLdata : MasterBase
 
 	protected override void PostLoadData()
 	{
-		CGameFSM.Instance.LoadMaster_PostLoad(sn);
+		CGameFSM.Instance.LoadMaster_PostLoad(m_masterType);
 	}
 }

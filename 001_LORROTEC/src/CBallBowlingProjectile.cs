@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using LORROTEC;
-using P31;
 /// <summary>
 /// Ball state for a planned delivery: each fixed step moves the ball to the next stored trajectory
 /// point while it checks wides, pad hits, misses, tutorial prompts and the computer batsman's shot

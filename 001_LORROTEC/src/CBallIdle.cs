@@ -1,6 +1,5 @@
 using UnityEngine;
 using LORROTEC;
-using P31;
 
 /// <summary>
 /// State for the ball at rest before a delivery, attached to the bowler's hand when that hand

@@ -1544,10 +1544,10 @@ public class CBatsman : CIGPlayer
             CBatsmanAnimationData aList = m_arrShots[0];
             // BallCanBeHit is set true only when at least one candidate shot exists.
             CGameSettings.BallCanBeHit = true;
-            // A conservative shot takes the first candidate flagged ground (index 0) and a lofted
+            // A grounded shot takes the first candidate flagged ground (index 0) and a lofted
             // shot the first flagged loft (index 1). Otherwise, or with no flagged candidate, the
             // first candidate is used.
-            if (CGameSettings.ShotType == CGameSettings.EShotType.Conservative)
+            if (CGameSettings.ShotType == CGameSettings.EShotType.Grounded)
             {
                 foreach (CBatsmanAnimationData shot in m_arrShots)
                 {

@@ -74,7 +74,7 @@ public class CBowler : CFielder
     public Transform GetBowlersHandTransform()
     {
         // Any hand other than right falls back to the left-hand transform.
-        if (IGPlayer.PlayerModelDetail.BowlingHand == CIGModelPlayer.EPlayerHand.RIGHT)
+        if (IGPlayer.PlayerModelDetail.BowlingHand == CPlayerModel.EPlayerHandness.Right)
         {
             return m_FielderHandTransform;
         }

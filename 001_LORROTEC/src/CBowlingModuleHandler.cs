@@ -1365,7 +1365,7 @@ public class CBowlingModuleHandler : CBaseModuleHandler
         if (a_PositionOfball.y > l_WaistLinePositionPosition.y) 
         {
             DebugUtils.Log("Ball beyound the waist height = " + a_PositionOfball.y, 8);
-            if (CGameSettings.CurrentBallPitchingRegion == CGameSettings.EPitchingRegion.FULL_TOSS)
+            if (CGameSettings.CurrentBallPitchingRegion == CGameSettings.eBallPitchingRegion.Full_Toss)
             {
                 DebugUtils.Log("Full Toss Region selected.", 8);
                 DebugUtils.Log("Yes No Ball Delivered.", 8);

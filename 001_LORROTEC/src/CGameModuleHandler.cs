@@ -974,7 +974,7 @@ public class CGameModuleHandler : CObjectBehaviour
 
         bool lIsWide = false;
 
-        bool lBatsmanIsRightHanded = BatsmanModuleHandler.Striker.IGPlayer.PlayerModelDetail.BattingHand == CIGModelPlayer.EBattingHand.Right;
+        bool lBatsmanIsRightHanded = BatsmanModuleHandler.Striker.IGPlayer.PlayerModelDetail.BattingHand == CPlayerModel.EPlayerHandness.Right;
 
         var lBatsmanPos = GetBatsmanPosition();
 

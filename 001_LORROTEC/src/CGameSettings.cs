@@ -642,6 +642,7 @@ public class CGameSettings : MonoBehaviour
         StrikerEndDirectHit,
         BowlerEndInHand,
         NonStrikerEndDirectHit,
+        None,
     };
 
     public enum EWicketkeeperMovement

@@ -94,6 +94,7 @@ public class CGameState : CState
         TUTORIAL_STATE,
         SCORECARD_STATE,
         IPL_TOURNAMENT_STATE,
+        MULTI_PLAYER_LOADING_TO_GAME,
     }
 
     public CGameState(ref CGameFSM a_fsm, CState a_ParentState)

@@ -1,7 +1,5 @@
 using UnityEngine;
-using com.ootii.Messages;
 using LitJson;
-using P31RestKit;
 using UnityEngine.UI;
 
 /// <summary>

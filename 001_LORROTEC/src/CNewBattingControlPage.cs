@@ -140,7 +140,7 @@ public class CNewBattingControlPage : RI_UIPage
 			// during player selection.
 			if (CGameFSM.Instance.CurrentState.m_stateEvent != CGameState.StateEvents.START_PLAYER_SELECTION_STATE)
 			{
-				if(CGameSettings.ECurrentInning == CGameSettings.EGameInning.eInning_1)
+				if(CGameSettings.ECurrentInning == CGameSettings.EMatchInnings.FirstInning)
 				{
 					LeanTween.delayedCall(1.0f, () => {
 						CGameFSM.Instance.tutorialSkipButton.SetActive(true);

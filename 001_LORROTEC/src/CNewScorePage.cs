@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Utilities;
 
 public class CNewScorePage : RI_UIPage
 {

@@ -1,8 +1,6 @@
 using System;
 
 using System.Collections.Generic;
-using RI.System;
-using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngineInternal;
 /// <summary>
 /// Opens the batting-only tournament map page.
 /// </summary>

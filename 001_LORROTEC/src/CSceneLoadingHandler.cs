@@ -740,7 +740,7 @@ public class CSceneLoadingHandler : MBSingleton<CSceneLoadingHandler>
 	{
 		IsSceneSwitching = true;
 		
-		if(CGameSettings.ECurrentInning == CGameSettings.EInning.First)
+		if(CGameSettings.ECurrentInning == CGameSettings.EMatchInnings.FirstInning)
 		{
 			MBSingleton<CSceneLoadingHandler>.Instance.SwitchLevel(CGameSettings.EGameScenes.MenuSceneUI, CGameSettings.EGameScenes.GameSceneUI);
 		}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using WDES;
 
 /// <summary>
 /// Sets up the second innings: records the timing, then picks the bowler, or shows the batting or

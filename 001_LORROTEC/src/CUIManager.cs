@@ -147,10 +147,13 @@ public class CUIManager : CObjectBehaviourSingleton<CUIManager>
             DebugUtils.Log("PAGE CANNOT BE ADDED : " + a_pageId);
             return;
         }
-        // When the page is not yet active this branch does nothing, so AddPage never activates a
-        // page by itself.
+        // A page not yet active is shown from the available pages; one not available is first
+        // built from its prefab, whose page makes itself available when it wakes.
         if (!ActiveUIPageDictionary.ContainsKey(a_pageId))
         {
+            if (!AvailableUIPageDictionary.ContainsKey(a_pageId))
+                FallBackByCreatingPage(a_pageId);
+            GetPageFromAvailablePages(a_pageId, callBack);
         }
         else
         {

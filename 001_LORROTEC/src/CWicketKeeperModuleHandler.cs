@@ -377,7 +377,7 @@ public class CWicketKeeperModuleHandler : CBaseModuleHandler
                 WicketKeeper.m_RunoutCatchAnimation = dataToFind;
                 break;
             }
-            if (CGameSettings.m_eWKBallHitArea == CGameSettings.EWKBallHitArea.FrontHitArea && dataToFind.m_Animation == CAnimationEnums.WicketKeeperAnimation.wicketkeeper_stumping_frontside_n_rightside)
+            if (CGameSettings.m_eWKBallHitArea == CGameSettings.EWKBallHitArea.FrontRightArea && dataToFind.m_Animation == CAnimationEnums.WicketKeeperAnimation.wicketkeeper_stumping_frontside_n_rightside)
             {
                 WicketKeeper.m_RunoutCatchAnimation = dataToFind;
                 break;
@@ -408,7 +408,7 @@ public class CWicketKeeperModuleHandler : CBaseModuleHandler
         // example, a 0.5 s catch frame against a 0.25 s throw gives target speed 2.
         if (m_ThrowTimeToReachWicketKeeper < forIng)
         {
-            if (CGameSettings.m_eThrowAt == CGameSettings.EThrowDestination.None)
+            if (CGameSettings.m_eThrowAt == CGameSettings.EFielderThrowAtEnd.None)
             {
                 CGameSettings.m_WicketkeeperAnimationTargetSpeed = forIng / m_ThrowTimeToReachWicketKeeper;
                 WicketKeeperFSM.ChangeStateTo(CWicketKeeperState.EStateEvents.WicketKeeperCollectFromFielderState);
@@ -444,7 +444,7 @@ public class CWicketKeeperModuleHandler : CBaseModuleHandler
                 catchPosition = GetWorldCatchPosition(dataToFind.m_vCatchPosition);
                 break;
             }
-            if (CGameSettings.m_eWKBallHitArea == CGameSettings.EWKBallHitArea.FrontHitArea && dataToFind.m_Animation == CAnimationEnums.WicketKeeperAnimation.wicketkeeper_stumping_frontside_n_rightside)
+            if (CGameSettings.m_eWKBallHitArea == CGameSettings.EWKBallHitArea.FrontRightArea && dataToFind.m_Animation == CAnimationEnums.WicketKeeperAnimation.wicketkeeper_stumping_frontside_n_rightside)
             {
                 catchPosition = GetWorldCatchPosition(dataToFind.m_vCatchPosition);
                 break;
@@ -508,7 +508,7 @@ public class CWicketKeeperModuleHandler : CBaseModuleHandler
 
     private void InvokeCatchAnimationTrigger()
     {
-        if (CGameSettings.m_eThrowAt == CGameSettings.EThrowDestination.None)
+        if (CGameSettings.m_eThrowAt == CGameSettings.EFielderThrowAtEnd.None)
         {
             WicketKeeperFSM.ChangeStateTo(CWicketKeeperState.EStateEvents.WicketKeeperCollectFromFielderState);
         }

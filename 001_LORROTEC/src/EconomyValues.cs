@@ -123,45 +123,45 @@ public class EconomyValues : MasterBase
         // List fields arrive as one comma-separated string, with quotes stripped before the split.
         // For example, "500,1200" becomes {500, 1200}. An empty entry such as "1,,2" makes
         // Convert.ToInt32 throw.
-        m_inAppGold = a_objJSON["inAppGold"].ToString().Replace("\"", string.Empty).Split(',').Select(Convert.ToInt32).ToArray();
-        m_inAppSilver = a_objJSON["inAppSilver"].ToString().Replace("\"", string.Empty).Split(',').Select(Convert.ToInt32).ToArray();
+        m_inAppGold = a_objJSON["inAppGold"].ToString().Replace("\"", string.Empty).Split(',').Select(s => Convert.ToInt32(s)).ToArray();
+        m_inAppSilver = a_objJSON["inAppSilver"].ToString().Replace("\"", string.Empty).Split(',').Select(s => Convert.ToInt32(s)).ToArray();
 
-        m_cardPackCost = a_objJSON["cardPackCost"].ToString().Replace("\"", string.Empty).Split(',').Select(Convert.ToInt32).ToArray();
+        m_cardPackCost = a_objJSON["cardPackCost"].ToString().Replace("\"", string.Empty).Split(',').Select(s => Convert.ToInt32(s)).ToArray();
 
-        m_probSilverCardPack = a_objJSON["probSilverCardPack"].ToString().Replace("\"", string.Empty).Split(',').Select(Convert.ToInt32).ToArray();
-        m_probGoldCardPack = a_objJSON["probGoldCardPack"].ToString().Replace("\"", string.Empty).Split(',').Select(Convert.ToInt32).ToArray();
-        m_probPlatinumCardPack = a_objJSON["probPlatinumCardPack"].ToString().Replace("\"", string.Empty).Split(',').Select(Convert.ToInt32).ToArray();
-        m_probLegendaryCardPack = a_objJSON["probLegendaryCardPack"].ToString().Replace("\"", string.Empty).Split(',').Select(Convert.ToInt32).ToArray();
+        m_probSilverCardPack = a_objJSON["probSilverCardPack"].ToString().Replace("\"", string.Empty).Split(',').Select(s => Convert.ToInt32(s)).ToArray();
+        m_probGoldCardPack = a_objJSON["probGoldCardPack"].ToString().Replace("\"", string.Empty).Split(',').Select(s => Convert.ToInt32(s)).ToArray();
+        m_probPlatinumCardPack = a_objJSON["probPlatinumCardPack"].ToString().Replace("\"", string.Empty).Split(',').Select(s => Convert.ToInt32(s)).ToArray();
+        m_probLegendaryCardPack = a_objJSON["probLegendaryCardPack"].ToString().Replace("\"", string.Empty).Split(',').Select(s => Convert.ToInt32(s)).ToArray();
 
         m_xpPts = a_objJSON["xpPts"].ToString().Replace("\"", string.Empty).Split(',').Select(Convert.ToDouble).ToArray();
 
-        m_trainTime = a_objJSON["trainTime"].ToString().Replace("\"", string.Empty).Split(',').Select(Convert.ToInt32).ToArray();
+        m_trainTime = a_objJSON["trainTime"].ToString().Replace("\"", string.Empty).Split(',').Select(s => Convert.ToInt32(s)).ToArray();
 
         m_devGoldCost = a_objJSON["devGoldCost"].ToString().Replace("\"", string.Empty).Split(',').Select(Convert.ToDouble).ToArray();
 
-        m_cardBuyValue = a_objJSON["cardBuyValue"].ToString().Replace("\"", string.Empty).Split(',').Select(Convert.ToInt32).ToArray();
+        m_cardBuyValue = a_objJSON["cardBuyValue"].ToString().Replace("\"", string.Empty).Split(',').Select(s => Convert.ToInt32(s)).ToArray();
 
-        m_cardSellValue = a_objJSON["cardSellValue"].ToString().Replace("\"", string.Empty).Split(',').Select(Convert.ToInt32).ToArray();
+        m_cardSellValue = a_objJSON["cardSellValue"].ToString().Replace("\"", string.Empty).Split(',').Select(s => Convert.ToInt32(s)).ToArray();
 
-        m_costToTrain = a_objJSON["costToTrain"].ToString().Replace("\"", string.Empty).Split(',').Select(Convert.ToInt32).ToArray();
+        m_costToTrain = a_objJSON["costToTrain"].ToString().Replace("\"", string.Empty).Split(',').Select(s => Convert.ToInt32(s)).ToArray();
 
         m_initInvSlots = int.Parse((string)a_objJSON["initInvSlots"]);
 
-        m_invSlotCosts = a_objJSON["invSlotCosts"].ToString().Replace("\"", string.Empty).Split(',').Select(Convert.ToInt32).ToArray();
+        m_invSlotCosts = a_objJSON["invSlotCosts"].ToString().Replace("\"", string.Empty).Split(',').Select(s => Convert.ToInt32(s)).ToArray();
 
         m_initialGoldValue = int.Parse((string)a_objJSON["initGold"]);
 
         m_initialDustValue = int.Parse((string)a_objJSON["initDust"]);
 
-        m_CardPackUnlockLevel = a_objJSON["cardPackUnlockLevel"].ToString().Replace("\"", string.Empty).Split(',').Select(Convert.ToInt32).ToArray();
+        m_CardPackUnlockLevel = a_objJSON["cardPackUnlockLevel"].ToString().Replace("\"", string.Empty).Split(',').Select(s => Convert.ToInt32(s)).ToArray();
 
-        m_objReward = a_objJSON["objReward"].ToString().Replace("\"", string.Empty).Split(',').Select(Convert.ToInt32).ToArray();
+        m_objReward = a_objJSON["objReward"].ToString().Replace("\"", string.Empty).Split(',').Select(s => Convert.ToInt32(s)).ToArray();
 
 
         // If "firstEleven" is an empty string, m_FirstElevenIDS is left null here, not defaulted.
         if ((string)a_objJSON["firstEleven"] != string.Empty)
         {
-            m_FirstElevenIDS = a_objJSON["firstEleven"].ToString().Replace("\"", string.Empty).Split(',').Select(Convert.ToInt32).ToArray();
+            m_FirstElevenIDS = a_objJSON["firstEleven"].ToString().Replace("\"", string.Empty).Split(',').Select(s => Convert.ToInt32(s)).ToArray();
         }
 
         // This applies the same minutes-to-seconds scaling as the default constructor. The JSON

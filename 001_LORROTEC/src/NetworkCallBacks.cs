@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using P31.RestKit.Data;
 
 #region CALLBACKS
 /// <summary>
