@@ -10,35 +10,23 @@ using System.Collections.Generic;
 // ---- the other half of CGameFSM
 public partial class CGameFSM
 {
-    public void TransitionTo(global::CGameState a_state) { throw new System.NotImplementedException(); } // TransitionTo(PreviousState) in CGameFSM.cs:453 (PreviousState is a CGameState elsewhere)
     public new void OnStart() { throw new System.NotImplementedException(); } // CGameFSMController calls CGameFSM.Instance.OnStart(): must be accessible (base CObjectBehaviour.OnStart is protected)
     public new void OnStop() { throw new System.NotImplementedException(); } // idem OnStop()
-    public enum EGameMode { Nets, QuickMatch, OnlyBatting, Multiplayer, WorldTour, LiveScenario, IPLTournament, ManageTeam, Store, WorldCup, NetworkLoading, HowToPlay, } // 147x e.g. CMatchData.cs:29 CGameFSM.EGameMode CurrentGameMod
-    public static global::CGameFSM Instance; // 1233x e.g. BowlingAIXMLdata.cs:78 CGameFSM.Instance.LoadMaster_PostLoad
-    public static global::CGameModuleHandler ModuleHandler; // 82x e.g. CBallMissCatchState.cs:26 CGameFSM.ModuleHandler.GetFieldingAIData
-    public enum ErrorPopupType { InvalidData, LostInternetConnectivity, } // 7x e.g. CCreateAccountPageState.cs:72 CGameFSM.ErrorPopupType.InvalidData
-    public static global::CGameState PreviousState; // 9x e.g. CCrossPromotionLoginState.cs:62 CGameFSM.PreviousState.m_stateEvent
     public global::CStrikerState.StateEvents GetStrikerFSMCurrentState() { throw new System.NotImplementedException(); } // 1x e.g. CGameFSM.cs:29 [self-partial from CGameFSM] GetStrikerFSMCurrentState() == CStrike
     public global::CNonStrikerState.StateEvents GetNonStrikerFSMCurrentState() { throw new System.NotImplementedException(); } // 1x e.g. CGameFSM.cs:29 [self-partial from CGameFSM] GetNonStrikerFSMCurrentState() == CNon
     public void SetQueuedRunning() { throw new System.NotImplementedException(); } // 1x e.g. CGameFSM.cs:31 [self-partial from CGameFSM] SetQueuedRunning();
     public void StrikerChangeStateTo(global::CStrikerState.StateEvents cancelRun) { throw new System.NotImplementedException(); } // 2x e.g. CGameFSM.cs:46 [self-partial from CGameFSM] StrikerChangeStateTo(CStrikerState.Sta
     public void NonStrikerChangeStateTo(global::CNonStrikerState.StateEvents cancelRun) { throw new System.NotImplementedException(); } // 2x e.g. CGameFSM.cs:47 [self-partial from CGameFSM] NonStrikerChangeStateTo(CNonStrikerSta
     public global::CFTUEManager FTUEManager; // 8x e.g. CGameFSM.cs:52 [TYPELIKE] [self-partial from CGameFSM] FTUEManager.TestConditions(
-    public global::CUIManager GameUIManager; // 4x e.g. CGameFSM.cs:55 [TYPELIKE] [self-partial from CGameFSM] GameUIManager.GetPageByEnum
     public global::CGameSoundManager p_SoundManagerInstance; // 17x e.g. CGameFSM.cs:89 [self-partial from CGameFSM] p_SoundManagerInstance.StopSound(last
     public global::SoundType lastplayed; // 2x e.g. CGameFSM.cs:89 [self-partial from CGameFSM] (lastplayed)
     public global::CMatchScoreManager MatchScoreManager; // 10x e.g. CGameFSM.cs:130 [TYPELIKE] [self-partial from CGameFSM] MatchScoreManager.ResumeM
-    public global::CGameFSM.EGameMode CurrentGameMode; // 2x e.g. CGameFSM.cs:132 [self-partial from CGameFSM] CurrentGameMode = CGameFSM.EGameMode.
-    public void TransitionTo(global::CGameState.StateEvents tEAMMANAGEMENT_STATE) { throw new System.NotImplementedException(); } // 18x e.g. CGameFSM.cs:168 [self-partial from CGameFSM] TransitionTo(CGameState.StateEvents.
-    public void TransitionTo(global::CGameState.StateEvents mAINMENU_STATE, bool a1) { throw new System.NotImplementedException(); } // 18x e.g. CGameFSM.cs:168 [self-partial from CGameFSM] TransitionTo(CGameState.StateEvents.
     public int UserTeamID; // 1x e.g. CGameFSM.cs:172 [self-partial from CGameFSM] UserTeamID = a_UserTeamID;
     public int OppositionTeamID; // 1x e.g. CGameFSM.cs:173 [self-partial from CGameFSM] OppositionTeamID = a_OppentTeamID;
     public bool ResumeMatch; // 1x e.g. CGameFSM.cs:197 [self-partial from CGameFSM] if (!ResumeMatch) { TransitionTo(CGam
     public global::CGameSoundManager m_SoundManager; // 3x e.g. CGameFSM.cs:222 [self-partial from CGameFSM] if (m_SoundManager == null) { m_Sound
     public void ChangeStateToMainMenu() { throw new System.NotImplementedException(); } // 8x e.g. CGameFSM.cs:268 [self-partial from CGameFSM] ChangeStateToMainMenu();
     public global::UNNAMED_TourData m_CurrentTourData; // 7x e.g. CGameFSM.cs:301 [self-partial from CGameFSM] m_CurrentTourData != null && m_Curren
-    public static global::CGameManager GameManager; // 1x e.g. CGameManager.cs:27 CGameFSM.GameManager = this
-    public T0 GetStateByTransitionEvent<T0>(global::CGameState.StateEvents wORLD_TOUR_RESULTS_STATE) { throw new System.NotImplementedException(); } // 2x e.g. CGameFSM.cs:437 [self-partial from CGameFSM] GetStateByTransitionEvent<CWorldTourP
     public void ReinstantiateAllShephertzManager() { throw new System.NotImplementedException(); } // 1x e.g. CGameFSM.cs:528 [self-partial from CGameFSM] ReinstantiateAllShephertzManager();
     public void OnLoginAccount(global::CUIPage aPage) { throw new System.NotImplementedException(); } // (method group passed as CUIPage.OnDownloadCompleteCallBack) // 1x e.g. CGameFSM.cs:540 [self-partial from CGameFSM] (CUIPage.EUIPageId.GENERIC_POPUP, OnL
     public void OnLoginAccountInternetConnectionLost(global::CUIPage aPage) { throw new System.NotImplementedException(); } // (method group passed as CUIPage.OnDownloadCompleteCallBack) // 1x e.g. CGameFSM.cs:546 [self-partial from CGameFSM] (CUIPage.EUIPageId.GENERIC_POPUP, OnL
@@ -46,8 +34,6 @@ public partial class CGameFSM
     public void OnLoginAccountError(global::CUIPage aPage) { throw new System.NotImplementedException(); } // (method group passed as CUIPage.OnDownloadCompleteCallBack) // 1x e.g. CGameFSM.cs:580 [self-partial from CGameFSM] (CUIPage.EUIPageId.GENERIC_POPUP, OnL
     public bool isComingFromLogin; // 1x e.g. CGameFSM.cs:586 [self-partial from CGameFSM] isComingFromLogin = true;
     public static bool skipStadiumdownload; // 1x e.g. CGamePlayState.cs:125 if (CGameFSM.skipStadiumdownload) { if (CGameSettings.Curren
-    public static void AddState(global::CGameState a0) { throw new System.NotImplementedException(); } // 1x e.g. CGameState.cs:116 CGameFSM.AddState(this)
-    public void AddTransition(global::CGameState a0, global::CGameState.StateEvents a_event) { throw new System.NotImplementedException(); } // 1x e.g. CGameState.cs:164 a_fsm.AddTransition(this, a_event)
     public bool LocalUserLoggedInOrNot() { throw new System.NotImplementedException(); } // 2x e.g. CGameFSM.cs:613 [self-partial from CGameFSM] CDebugSettings.Instance.m_bLoadOnlyFr
     public static bool ignorecalls; // 1x e.g. CGameFSM.cs:615 CGameFSM.ignorecalls == true
     public void PostUserDataLoadedCallback(string empty, bool a1) { throw new System.NotImplementedException(); } // 1x e.g. CGameFSM.cs:617 [self-partial from CGameFSM] PostUserDataLoadedCallback(string.Emp
@@ -178,7 +164,6 @@ public partial class CGameFSM
         public global::System.Collections.Generic.List<global::CWorldTourTeam> m_lstOfIPLTeamFixture; // 1x e.g. CFixturePage.cs:272 m_lstOfTeam = GameFSM.m_lstOfIPLTeamFixture
         public int m_KKRTeamID; // 8x e.g. CFixturePage.cs:326 m_SemiFinalMatchTeam_01 == GameFSM.m_KKRTeamID
         public global::CWorldTourTeam m_OnGoingIPLMatch; // 17x e.g. CFixturePage.cs:351 GameFSM.m_OnGoingIPLMatch = fixture.m_lstOfTeam[0]
-        public global::CGameState CurrentState; // 62x e.g. CGamePlayState.cs:53 GameFSM.CurrentState.LoadingComplete
         public global::System.Collections.IEnumerator downloadStadium() { throw new System.NotImplementedException(); } // 1x e.g. CGamePlayState.cs:129 CGameFSM.Instance.downloadStadium()
         public void OnTournamentPlayButtonClick(int m_currentMatchTeam_01, int m_currentMatchTeam_02) { throw new System.NotImplementedException(); } // 1x e.g. CFixturePage.cs:595 GameFSM.OnTournamentPlayButtonClick (m_currentMatchTeam_01,m_c
         public int GetTournamentMatchId() { throw new System.NotImplementedException(); } // 6x e.g. CFixturePage.cs:608 CGameFSM.Instance.GetTournamentMatchId()

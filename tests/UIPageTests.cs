@@ -129,7 +129,7 @@ public class UIPageTests
     {
         CUIManager l_manager = NewUIManager();
         CAnsweringState l_state = new GameObject("state").AddComponent<CAnsweringState>();
-        CGameFSM.Instance.CurrentState = l_state;
+        CGameFSM.Instance.TransitionTo(l_state);
         GameObject l_goPopup = new GameObject("popup");
         l_goPopup.SetActive(false);
         CGenericPopupPage l_popup = l_goPopup.AddComponent<CGenericPopupPage>();
