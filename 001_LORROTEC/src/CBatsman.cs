@@ -1393,8 +1393,8 @@ public class CBatsman : CIGPlayer
     //Platinum
     private string[,] _platinumAnimData = new string[,]  {
         {"H1_FrontfootStraightDrive"        , "H1_FrontfootStraightDrive"       , "H2_BackfootStraightDrive"            , "H2_FrontFoot_StraightShot_Loft"  , "H3_StraightDrive"        , "H3_StraightShot_Loft"   },
-        {"H1_BackfootStraightCoverDrive"    , "H1_FrontFoot_CoverShot_Loft"     , "H2_BackFoot_CoverDrive_Ground"       , "H2_FrontFoot_StraightShot_Loft"  , "H3 Cover Drive"          , "H3_CoverShot_Loft"       },
-        {"H1_BackfootStraightCoverDrive"    , "H1_FrontFoot_CoverShot_Loft"     , "H2_BackFoot_CoverDrive_Ground"       , "H2_FrontfootSquareCut"           , "H3 Cover Drive"          , "H3_CoverShot_Loft"       },
+        {"H1_BackfootStraightCoverDrive"    , "H1_FrontFoot_CoverShot_Loft"     , "H2_BackFoot_CoverDrive_Ground"       , "H2_FrontFoot_StraightShot_Loft"  , "H3_CoverDrive"           , "H3_CoverShot_Loft"       },
+        {"H1_BackfootStraightCoverDrive"    , "H1_FrontFoot_CoverShot_Loft"     , "H2_BackFoot_CoverDrive_Ground"       , "H2_FrontfootSquareCut"           , "H3_CoverDrive"           , "H3_CoverShot_Loft"       },
         {"H1_FrontfootStraightSquareCut"    , "H1_FrontfootStraightSquareCut"   , "H2_Vintage_SquareDrive_Ground"       , "H2_FrontfootSquareCut"           , "H3_SquareCut"            , "H3_SquareCut"            },
         {"H1_FrontfootStraightSquareCut"    , "H1_FrontfootStraightSquareCut"   , "H2_Vintage_SquareDrive_Ground"       , "H2_FrontfootSquareCut"           , "H3_SquareCut"            , "H3_SquareCut"            },
         {"H1_Uppercut"                      , "H1_Uppercut"                     , "H2_LateCut"                          , "H2_LateCut"                      , "H3_ThirdMan"             , "H3_ThirdMan"             },
@@ -1409,8 +1409,8 @@ public class CBatsman : CIGPlayer
     //Legendary
     private string[,] _legendaryAnimData = new string[,]  {
         {"H1_FrontfootStraightDrive"        , "H1_FrontfootStraightDrive"       , "H2_BackfootStraightDrive"            , "H2_FrontFoot_StraightShot_Loft"  , "H3_StraightDrive"        , "H3_StraightShot_Loft"    },
-        {"H1_BackfootStraightCoverDrive"    , "H1_FrontFoot_CoverShot_Loft"     , "H2_BackFoot_CoverDrive_Ground"       , "H2_FrontFoot_StraightShot_Loft"  , "H3 Cover Drive"          , "H3_CoverShot_Loft"       },
-        {"H1_BackfootStraightCoverDrive"    , "H1_FrontFoot_CoverShot_Loft"     , "H2_BackFoot_CoverDrive_Ground"       , "H2_FrontfootSquareCut"           , "H3 Cover Drive"          , "H3_CoverShot_Loft"       },
+        {"H1_BackfootStraightCoverDrive"    , "H1_FrontFoot_CoverShot_Loft"     , "H2_BackFoot_CoverDrive_Ground"       , "H2_FrontFoot_StraightShot_Loft"  , "H3_CoverDrive"           , "H3_CoverShot_Loft"       },
+        {"H1_BackfootStraightCoverDrive"    , "H1_FrontFoot_CoverShot_Loft"     , "H2_BackFoot_CoverDrive_Ground"       , "H2_FrontfootSquareCut"           , "H3_CoverDrive"           , "H3_CoverShot_Loft"       },
         {"H1_FrontfootStraightSquareCut"    , "H1_FrontfootStraightSquareCut"   , "H2_Vintage_SquareDrive_Ground"       , "H2_FrontfootSquareCut"           , "H3_SquareCut"            , "H3_SquareCut"            },
         {"H1_FrontfootStraightSquareCut"    , "H1_FrontfootStraightSquareCut"   , "H2_Vintage_SquareDrive_Ground"       , "H2_FrontfootSquareCut"           , "H3_SquareCut"            , "H3_SquareCut"            },
         {"H1_Uppercut"                      , "H1_Uppercut"                     , "H2_LateCut"                          , "H2_LateCut"                      , "H3_ThirdMan"             , "H3_ThirdMan"             },

@@ -37,7 +37,7 @@ public class CFTUEStarterPackState : CGameState
 
 	public void setUpUI()
 	{
-		CObjectBehaviourSingleton<CUIManager>.Instance.AddPage(CUIPage.EUIPageId.CROSS_PROMOTION_LOGIN_PAGE, null);
+		CObjectBehaviourSingleton<CUIManager>.Instance.AddPage(CUIPage.EUIPageId.FTUE_STARTER_PACK_TAP, OnTapPageCreated);
 	}
 
 	/// <summary>

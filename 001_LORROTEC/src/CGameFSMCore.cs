@@ -152,11 +152,1842 @@ public partial class CGameFSM
     #endregion
 
     #region Start-up (issue 4)
+    /// <summary>The tutorial's progress.</summary>
+    public CFTUEManager FTUEManager;
+
+    /// <summary>The NGUI root the pages are made under.</summary>
+    public UIRoot UIRoot;
+
+    /// <summary>The last in-game event sound played.</summary>
+    public SoundType lastplayed;
+
+    private CGameSoundManager m_SoundManager;
+
+    /// <summary>The sound manager, as the states and pages call it.</summary>
+    public CGameSoundManager p_SoundManagerInstance
+    {
+        get { return SoundManager; }
+    }
+
+    /// <summary>Scene components holding each master's default values.</summary>
+    public DefaultConfigData m_DefaultConfigData;
+    public DefaultEventBase m_DefaultEventBase;
+    public DefaultSuperStarOfTheDayValue m_DefaultSuperStarOfTheDayValue;
+    public MasterTableData DefaultMasterTableData;
+
+    /// <summary>When the game started, for the time-to-main-menu event.</summary>
+    public System.DateTime startDtTime;
+    /// <summary>Reused payload of analytics events.</summary>
+    public Dictionary<string, string> swerveDictionary = new Dictionary<string, string>();
+
+    public string LastLoggedInUser = string.Empty;
+    public string LocalLastSavedTimeUserData = string.Empty;
+    public StorageManager.DataCompareResult CompareResult;
+    public JSON savedJsonResponseFromLoad;
+    public JSON savedJsonResponseFromProfile;
+    public bool isComingFromLogin;
+    public bool m_CheckFtueOnce;
+    public bool IsGuest;
+    public bool IsComingFromNetworkLoading;
+    public bool m_FetchUpdatedDailyObjectives;
+    public int m_ErrorCodeLogin;
+    public int m_RegisterUserErrorCode;
+    /// <summary>Set to skip the network calls while loading the user's data.</summary>
+    public static bool ignorecalls;
+
+    /// <summary>
+    /// Starts the machine, as its controller calls it once the scene has woken: hands out the
+    /// managers, starts the game manager (and through it every manager and the page manager),
+    /// then starts the game from its start point.
+    /// </summary>
+    public new void OnStart()
+    {
+        DoStart();
+        startDtTime = System.DateTime.UtcNow;
+        if (FTUEManager == null)
+        {
+            FTUEManager = new CFTUEManager();
+        }
+        if (UIRoot == null)
+        {
+            UIRoot = Object.FindObjectOfType<UIRoot>();
+        }
+        if (GameManager != null)
+        {
+            GameManager.DoStart();
+        }
+        StartFromHere();
+    }
+
+    /// <summary>Stops the machine and the game manager.</summary>
+    public new void OnStop()
+    {
+        if (GameManager != null)
+        {
+            GameManager.DoStop();
+        }
+        DoStop();
+    }
+
+    /// <summary>
+    /// The game's start point: with a user signed in, or on a PC build with its local user, the
+    /// user's data is fetched under the network-loading page; otherwise the player signs in first.
+    /// </summary>
+    public void StartFromHere()
+    {
+        CurrentGameMode = EGameMode.NetworkLoading;
+        m_CheckFtueOnce = false;
+        if (CDebugSettings.Instance.RunningForPCBuild || Singleton<UserManager>.Instance.IsLoggedin)
+        {
+            IsComingFromNetworkLoading = true;
+            if (!Singleton<UserManager>.Instance.IsLoggedin)
+            {
+                // The PC build's local user counts as signed in on this machine.
+                Singleton<UserManager>.Instance.UserName = c_strPCUser;
+                Singleton<UserManager>.Instance.IsLoggedin = true;
+            }
+            LastLoggedInUser = Singleton<UserManager>.Instance.UserName;
+            TransitionTo(CGameState.StateEvents.NETWORK_LOADING);
+            PostLoginComplete();
+        }
+        else
+        {
+            TransitionTo(CGameState.StateEvents.LOGIN_STATE);
+        }
+    }
+
+    /// <summary>Goes to the main menu.</summary>
+    public void ChangeStateToMainMenu()
+    {
+        TransitionTo(CGameState.StateEvents.MAINMENU_STATE);
+    }
+
+    /// <summary>Goes to the tutorial.</summary>
+    public void ChangeStateToTutorial()
+    {
+        TransitionTo(CGameState.StateEvents.TUTORIAL_STATE);
+    }
+
+    /// <summary>True when a user has signed in on this machine before.</summary>
+    public bool LocalUserLoggedInOrNot()
+    {
+        return !string.IsNullOrEmpty(LastLoggedInUser);
+    }
+
+    /// <summary>Shows the generic popup with the given text, for the popup callbacks below.</summary>
+    private static void ShowGenericPopup(CUIPage a_page, string a_strMessage, string a_strHeading, CGenericPopupPage.EPopupId a_PopupId)
+    {
+        CGenericPopupPage l_popup = a_page as CGenericPopupPage;
+        if (l_popup != null)
+        {
+            l_popup.ShowPopUp(a_strMessage, CGenericPopupPage.eMessageType.ErrorInfo, a_strHeading, a_PopupId, CGenericPopupPage.EPopupType.Other);
+        }
+    }
+
+    public void OnLoginAccount(CUIPage aPage)
+    {
+        ShowGenericPopup(aPage, "Logging in...", "Login", CGenericPopupPage.EPopupId.Popup1);
+    }
+
+    public void OnLoginAccountInternetConnectionLost(CUIPage aPage)
+    {
+        ShowGenericPopup(aPage, "Online connection lost.", "Internet Connectivity Lost", CGenericPopupPage.EPopupId.Popup1);
+    }
+
+    public void OnLoginAccountError(CUIPage aPage)
+    {
+        ShowGenericPopup(aPage, "Login failed (error " + m_ErrorCodeLogin + "). Check your email and password.", "Login", CGenericPopupPage.EPopupId.PopUpLoginRelated);
+    }
+
+    public void OnForgotPasswordUserOffline(CUIPage aPage)
+    {
+        ShowGenericPopup(aPage, "Online connection lost.", "Forgot Password", CGenericPopupPage.EPopupId.Popup1);
+    }
+
+    public void OnForgotPasswordClick(CUIPage aPage)
+    {
+        ShowGenericPopup(aPage, "Sending the password reset...", "Forgot Password", CGenericPopupPage.EPopupId.Popup1);
+    }
+
+    public void OnForgotPasswordSuccessful(CUIPage aPage)
+    {
+        ShowGenericPopup(aPage, "The password reset was sent.", "Forgot Password", CGenericPopupPage.EPopupId.Popup1);
+    }
+
+    public void OnForgotPasswordFailed(CUIPage aPage)
+    {
+        ShowGenericPopup(aPage, "The password could not be reset.", "Forgot Password", CGenericPopupPage.EPopupId.Popup1);
+    }
+
+    public void OnCreateAccountPopUp(CUIPage aPage)
+    {
+        ShowGenericPopup(aPage, "Creating your account...", "Create Account", CGenericPopupPage.EPopupId.Popup1);
+    }
+
+    public void OnRegisterFailed(CUIPage aPage)
+    {
+        ShowGenericPopup(aPage, "The account could not be created (error " + m_RegisterUserErrorCode + ").", "Create Account", CGenericPopupPage.EPopupId.PopUpLoginRelated);
+    }
+    /// <summary>The players' roster.</summary>
+    public CPlayersData PlayerData = new CPlayersData();
+
+    private const string c_strPCUser = "PCUser";
+    private readonly List<MasterBase.EMasterType> m_lstMastersLoading = new List<MasterBase.EMasterType>();
+
+    /// <summary>A master has started loading.</summary>
+    public void LoadMaster(MasterBase.EMasterType a_eMaster)
+    {
+        if (!m_lstMastersLoading.Contains(a_eMaster))
+        {
+            m_lstMastersLoading.Add(a_eMaster);
+        }
+    }
+
+    /// <summary>The server answered a master's request; it finishes with LoadMaster_PostLoad.</summary>
+    public void LoadMaster_CallBack(MasterBase.EMasterType a_eMaster)
+    {
+        StorageManager.Log("Master from server: " + a_eMaster);
+    }
+
+    /// <summary>
+    /// A master has finished loading: the next one loads, and after the last the start-up goes on
+    /// to the user's data (there are no asset bundles to download).
+    /// </summary>
+    public void LoadMaster_PostLoad(MasterBase.EMasterType a_eMaster)
+    {
+        m_lstMastersLoading.Remove(a_eMaster);
+        if (!Singleton<CMasterTables>.Instance.LoadNextMaster(a_eMaster))
+        {
+            PostAllAssetBundlesDownloaded();
+        }
+    }
+
+    /// <summary>
+    /// The user's inventory is in: the user's game data is fetched next, then the game goes to
+    /// where the player left it.
+    /// </summary>
+    public void PostLoadUpdatedInventoryComplete()
+    {
+        StartCoroutine(AllDataRetrive());
+    }
+
+    /// <summary>
+    /// The user's game data has arrived; empty from a local load means it is read from this
+    /// machine's file. Each part of it is applied.
+    /// </summary>
+    public void PostUserDataLoadedCallback(string a_strData, bool a_bLocal)
+    {
+        if (string.IsNullOrEmpty(a_strData) && a_bLocal)
+        {
+            a_strData = Singleton<StorageManager>.Instance.ReadFromGameSpecificData();
+        }
+        if (string.IsNullOrEmpty(a_strData))
+        {
+            return;
+        }
+        JSON l_data = new JSON(a_strData);
+        savedJsonResponseFromLoad = l_data;
+        SetUserProfile(l_data);
+    }
+
+    /// <summary>The user's profile record from the user's game data.</summary>
+    public void SetUserProfile(JSON a_data)
+    {
+        if (a_data.ContainsKey(StorageManager.m_userProfileKeyRC))
+        {
+            CUserProfileRC.Instance.RCProfileData = CUserProfileData.FromString((string)a_data[StorageManager.m_userProfileKeyRC]);
+        }
+    }
+
+    /// <summary>The user's game data was saved.</summary>
+    public void PostUserProfileDataRC(string a_strResponse)
+    {
+        LocalLastSavedTimeUserData = System.DateTime.Now.ToString();
+    }
+
+    /// <summary>A new user's data, made again from the economy master, was saved: the start-up goes on.</summary>
+    public void PostEconnomyValuesSavedToProfile()
+    {
+        StartCoroutine(AllDataRetrive());
+    }
+
+    /// <summary>A registered user who has no cards yet opens the starter pack.</summary>
+    public void OnRegisterOK()
+    {
+        TransitionTo(CGameState.StateEvents.FTUE_STARTER_PACK);
+    }
+
+    /// <summary>After the tutorial was skipped, the game goes where the tutorial's progress sends it.</summary>
+    public void CheckForFTUEStatus()
+    {
+        TakeGameToCurrentGameMode();
+    }
+
+    /// <summary>Ends the earlier sign-in session before a new attempt.</summary>
+    public void ReinstantiateAllShephertzManager()
+    {
+        Singleton<UserManager>.Instance.IsLoggedin = false;
+        Singleton<NetworkManager>.Instance.NetwokCallToken = NetworkCall.None;
+    }
+
+    /// <summary>Tells the player the connection was lost.</summary>
+    public void SetGenericPopupForLossOfInternetConnectivity(object a_objContext)
+    {
+        CObjectBehaviourSingleton<CUIManager>.Instance.AddPage(CUIPage.EUIPageId.GENERIC_POPUP, OnLoginAccountInternetConnectionLost);
+    }
+
     #endregion
 
     #region Match (issues 5 and 6)
+
+    /// <summary>Match formats, passed where the team selection takes a number.</summary>
+    public static class EMatchFormat
+    {
+        public const int QuickMatch = 0;
+    }
+
+    /// <summary>Innings names; values of CGameSettings.EMatchInnings.</summary>
+    public static class EMatchInnings
+    {
+        public const CGameSettings.EMatchInnings FirstInning = CGameSettings.EMatchInnings.FirstInning;
+    }
+
+    private CMatchScoreManager m_MatchScoreManager;
+
+    /// <summary>The team table, once read; TeamData reads it on first use.</summary>
+    public CIGTeamData m_TeamData;
+
+    /// <summary>Team ids of the user's side and the opponent in the match being set up or played.</summary>
+    public int UserTeamID;
+    public int OppositionTeamID;
+
+    /// <summary>Set while a saved quick match is being resumed, so the toss is skipped.</summary>
+    public bool ResumeMatch;
+
+    /// <summary>The score of the match in play.</summary>
+    public CMatchScoreManager MatchScoreManager
+    {
+        get
+        {
+            if (m_MatchScoreManager == null)
+            {
+                m_MatchScoreManager = new CMatchScoreManager();
+            }
+            return m_MatchScoreManager;
+        }
+    }
+
+    /// <summary>The team table, read from Resources the first time it is needed.</summary>
+    public CIGTeamData TeamData
+    {
+        get
+        {
+            if (m_TeamData == null)
+            {
+                m_TeamData = CIGTeamData.Load();
+            }
+            return m_TeamData;
+        }
+    }
+
+    /// <summary>True when the match data is the user's side.</summary>
+    public bool IsUserTeam(CMatchDataVO a_data)
+    {
+        return a_data != null && a_data.m_TeamId == UserTeamID;
+    }
+
+    /// <summary>
+    /// Quick match from the main menu: offers to resume the quick match saved after its last ball
+    /// when there is one, otherwise opens the quick-match setup.
+    /// </summary>
+    public void QuickMatchODIButonPressed()
+    {
+        CurrentGameMode = EGameMode.QuickMatch;
+        CGameSettings.m_PlayingLiveScenarioQuickMatch = false;
+        ResumeMatch = false;
+        CGameModuleHandler l_handler = CGameModuleHandler.Instance;
+        if (l_handler != null && l_handler.m_matchdata != null && l_handler.m_matchdata.m_UserMatchData != null && SerializedSave.FileExist("CurrentQuickMatchData"))
+        {
+            TransitionTo(CGameState.StateEvents.MATCH_RESUME_STATE);
+        }
+        else
+        {
+            TransitionTo(CGameState.StateEvents.QUICK_MATCH_STATE);
+        }
+    }
+
+    /// <summary>Resumes the saved quick match from its last ball.</summary>
+    public void ResumeMatch_QuickMatchODIButonPressed()
+    {
+        ResumeMatch = true;
+        OnResumeMatchClick();
+    }
+
+    /// <summary>The user bats first: on to the first innings.</summary>
+    public void TossPlayerSelectedBattingCallback()
+    {
+        CGameSettings.IsPlayerBatting = true;
+        m_isUserBatting = true;
+        TransitionTo(CGameState.StateEvents.FIRST_INNING_ENTRY_STATE);
+    }
+
+    /// <summary>The user bowls first: on to the first innings.</summary>
+    public void TossPlayerSelectedBowlingCallback()
+    {
+        CGameSettings.IsPlayerBatting = false;
+        m_isUserBatting = false;
+        TransitionTo(CGameState.StateEvents.FIRST_INNING_ENTRY_STATE);
+    }
+
+    /// <summary>
+    /// Leaving the scorecard: after the first innings the second begins; after the match the game
+    /// goes back to the main menu.
+    /// </summary>
+    public void ScoreClickSkipCallback()
+    {
+        if (CGameSettings.bMatchEnded)
+        {
+            LeaveMatch();
+        }
+        else
+        {
+            TransitionTo(CGameState.StateEvents.SECOND_INNING_ENTRY_STATE);
+        }
+    }
+
+    /// <summary>Leaves the result as the result page's skip does.</summary>
+    public void ResultClickSkipCallback()
+    {
+        CNewWinLosePage l_page = RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.RESULT_PAGE) as CNewWinLosePage;
+        if (l_page != null)
+        {
+            l_page.ResultClickSkipCallback();
+        }
+    }
+
+    /// <summary>An innings or the match is over: the pause button goes before the scorecard shows.</summary>
+    public void OnScoreCardShow()
+    {
+        PauseGame = false;
+        RI_UIManager.Instance.HidePage(RI_UIPage.EUIPageId.PAUSE_BUTTON_PAGE);
+    }
+
+    /// <summary>Pauses the match: time stops and the pause menu replaces the pause button.</summary>
+    public void OnPauseButtonClicked()
+    {
+        PauseGame = true;
+        Time.timeScale = 0f;
+        RI_UIManager.Instance.HidePage(RI_UIPage.EUIPageId.PAUSE_BUTTON_PAGE);
+        RI_UIManager.Instance.ShowPage(RI_UIPage.EUIPageId.PAUSE_PAGE);
+    }
+
+    /// <summary>Resumes the match: time runs again and the pause button comes back.</summary>
+    public void OnResumeButtonClicked()
+    {
+        PauseGame = false;
+        Time.timeScale = 1f;
+        RI_UIManager.Instance.HidePage(RI_UIPage.EUIPageId.PAUSE_PAGE);
+        RI_UIManager.Instance.HidePage(RI_UIPage.EUIPageId.SCORECARD);
+        RI_UIManager.Instance.ShowPage(RI_UIPage.EUIPageId.PAUSE_BUTTON_PAGE);
+    }
+
+    /// <summary>From the pause menu: the scorecard of the match so far, over the paused match.</summary>
+    public void ChangeToScorecard()
+    {
+        RI_UIManager.Instance.HidePage(RI_UIPage.EUIPageId.PAUSE_PAGE);
+        RI_UIManager.Instance.ShowPage(RI_UIPage.EUIPageId.SCORECARD);
+    }
+
+    /// <summary>Quits the match to the main menu; the match saved after its last ball can be resumed.</summary>
+    public void QuitToGame()
+    {
+        LeaveMatch();
+    }
+
+    /// <summary>The user is no longer in a match.</summary>
+    public void ResetIsUserInGameBool()
+    {
+        CGameSettings.IsUserInGame = false;
+    }
+
+    private void LeaveMatch()
+    {
+        PauseGame = false;
+        Time.timeScale = 1f;
+        ResumeMatch = false;
+        CGameSettings.ResumeMatch = false;
+        ResetIsUserInGameBool();
+        RI_UIManager.Instance.HideAllpages();
+        ChangeStateToMainMenu();
+    }
+
+    // ---- bowling, fielding and keeping (issue 6)
+
+    /// <summary>The marker on the pitch where the ball is to land; made by LoadBowlingMarker.</summary>
+    public GameObject m_BowlingMarkerObject;
+    /// <summary>Marker size for the bowler's accuracy, and the size it shrinks to as the ball is bowled.</summary>
+    public Vector3 startMarkerSize = Vector3.one;
+    public Vector3 endMarkerSize = Vector3.zero;
+    /// <summary>How far from the chosen spot the ball may land, from the bowler's accuracy.</summary>
+    public float maxMarkerDeflection;
+    /// <summary>The user's bowling speed bar, 0 to 1; above 0.84 is a no-ball.</summary>
+    public float BowlingSpeedVal;
+    /// <summary>True from the end of the user's bowling input until the bowler is back at his mark.</summary>
+    public bool isBowlerbowlling;
+    /// <summary>The team and bowler the user faces in the nets.</summary>
+    public int m_NetsTeamID;
+    public CIGModelPlayer.EPlayerTier m_NetsBowlerTier;
+    public CPlayerModel.EPlayerHandness m_NetsBowlerHanded;
+
+    /// <summary>Shows the bowling marker, making it from its prefab (a bare object without the art) the first time.</summary>
+    public void LoadBowlingMarker()
+    {
+        if (m_BowlingMarkerObject == null)
+        {
+            GameObject l_prefab = Resources.Load("Prefabs/BowlingMarker") as GameObject;
+            m_BowlingMarkerObject = l_prefab != null ? (GameObject)Instantiate(l_prefab) : new GameObject("BowlingMarker");
+            m_BowlingMarkerObject.transform.localScale = startMarkerSize;
+        }
+        m_BowlingMarkerObject.SetActive(true);
+    }
+
+    /// <summary>Hides the bowling marker; it is kept for the next ball.</summary>
+    public void DeleteBowlingMarker()
+    {
+        if (m_BowlingMarkerObject != null)
+        {
+            m_BowlingMarkerObject.SetActive(false);
+        }
+    }
+
+    /// <summary>The user has set line, length, speed and swing: the bowler runs in and the field gets ready.</summary>
+    public void BowlingInputDone()
+    {
+        isBowlerbowlling = true;
+        ModuleHandler.OnBatsmanReadyEvent();
+    }
+
+    /// <summary>
+    /// True when a wicket on this ball stands: it is neither a no-ball nor a free hit.
+    /// </summary>
+    public bool CheckNoBallOrFreeBall()
+    {
+        bool l_bNoBall = CGameSettings.m_EBallType == CGameSettings.EBallType.NO_BALL
+            || (ModuleHandler != null && ModuleHandler.BowlingData.isNoBall);
+        return !l_bNoBall && !CGameSettings.m_bIsFreeHit;
+    }
+
+    /// <summary>The nets bowler: the best bowler of the nets team.</summary>
+    public CIGModelPlayer GetBowlerModelForNets()
+    {
+        CIGTeam l_team = TeamData.GetTeamByID(m_NetsTeamID);
+        CIGModelPlayer l_best = null;
+        foreach (CIGModelPlayer l_player in l_team.m_lstOfIDPlayer)
+        {
+            if (l_best == null || BowlingStrength(l_player) > BowlingStrength(l_best))
+            {
+                l_best = l_player;
+            }
+        }
+        return l_best;
+    }
+
+    private static float BowlingStrength(CIGModelPlayer a_player)
+    {
+        if (a_player.PlayerBowlerType == CIGModelPlayer.EBowlerType.None || a_player.PlayerBowling == null)
+        {
+            return -1f;
+        }
+        return a_player.PlayerBowling.Speed + a_player.PlayerBowling.Accuracy + a_player.PlayerBowling.Ability;
+    }
+
+    /// <summary>Region and grid of the striker's last shot choice, as "r5" and "B2" (the computer's also names its height band).</summary>
+    public string m_strShotRegionInfo;
+    public string m_strShotGridInfo;
+
+    /// <summary>Debug text naming the shot the striker chose for the ball.</summary>
+    public string animText;
+
+    public CBatsman GetStriker()
+    {
+        return ModuleHandler.GetStriker();
+    }
+
+    public CBatsman GetNonStriker()
+    {
+        return ModuleHandler.GetNonStriker();
+    }
+
+    public CStrikerState.StateEvents GetStrikerFSMCurrentState()
+    {
+        return ModuleHandler.GetStrikerFSMCurrentState();
+    }
+
+    public CNonStrikerState.StateEvents GetNonStrikerFSMCurrentState()
+    {
+        return ModuleHandler.GetNonStrikerFSMCurrentState();
+    }
+
+    public void StrikerChangeStateTo(CStrikerState.StateEvents a_event)
+    {
+        ModuleHandler.StrikerChangeStateTo(a_event);
+    }
+
+    public void NonStrikerChangeStateTo(CNonStrikerState.StateEvents a_event)
+    {
+        ModuleHandler.NonStrikerChangeStateTo(a_event);
+    }
+
+    /// <summary>Running input while a run is being completed: the next run starts once this one is done.</summary>
+    public void SetQueuedRunning()
+    {
+        CGameSettings.m_bQueueContinuousRun = true;
+    }
+
+    /// <summary>
+    /// A batsman has run his leg to the crossing point: he turns for another run when one was asked
+    /// for, otherwise he completes the run.
+    /// </summary>
+    public void CheckForConsecutiveOrCompleteRun(bool a_bIsStriker)
+    {
+        if (a_bIsStriker)
+        {
+            StrikerChangeStateTo(CGameSettings.m_bStrikerConsecutiveRun ? CStrikerState.StateEvents.ConsecutiveRun : CStrikerState.StateEvents.CompleteRun);
+            CGameSettings.m_bStrikerConsecutiveRun = false;
+        }
+        else
+        {
+            NonStrikerChangeStateTo(CGameSettings.m_bNonStrikerConsecutiveRun ? CNonStrikerState.StateEvents.ConsecutiveRun : CNonStrikerState.StateEvents.CompleteRun);
+            CGameSettings.m_bNonStrikerConsecutiveRun = false;
+        }
+    }
+
+    /// <summary>The batsmen have crossed: the running control shows the next run from the end they head for.</summary>
+    public void ConsecutiveRunHUD(bool a_bNonStrikerEnd)
+    {
+        CNewRunningControlPage l_page = RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.RUNNING_CONTROL_PAGE) as CNewRunningControlPage;
+        if (l_page != null)
+        {
+            l_page.ConsecutiveRun(a_bNonStrikerEnd);
+        }
+    }
+
+    public void OnShotTappedForBatting(Vector3 a_vDirectionalSwipe)
+    {
+        ModuleHandler.OnShotTappedForBatting(a_vDirectionalSwipe);
+    }
+
+    /// <summary>The bat is at the ball: decides whether it is middled, edged or missed.</summary>
+    public void BallInBatZone()
+    {
+        ModuleHandler.BallInBatZone();
+    }
+
+    public void InitiateBattingAIShots()
+    {
+        ModuleHandler.InitiateBattingAIShots();
+    }
+
+    /// <summary>Frames from the start of the striker's shot to the bat meeting the ball.</summary>
+    public float GetUpdatedBatsmanHitFrameNumber()
+    {
+        CBatsman l_striker = GetStriker();
+        return l_striker.m_currentShotData != null ? l_striker.m_currentShotData.m_HitFrameNumber : 0f;
+    }
+
+    public float GetStrikerStrength()
+    {
+        return ModuleHandler.GetStrikerStrength();
+    }
+
+    public float GetStrikerElevationAngle()
+    {
+        return ModuleHandler.GetStrikerElevationAngle();
+    }
+
+    public void SetBatsmanAIShotAttribute(float a_fStrength, float a_fElevation)
+    {
+        ModuleHandler.SetBatsmanAIShotAttribute(a_fStrength, a_fElevation);
+    }
+
+    public void SetGroundShot(bool a_bGrounded)
+    {
+        ModuleHandler.SetGroundShot(a_bGrounded);
+    }
+
+    /// <summary>Keeps the shot the bat gave the ball, which the ball's flight then follows.</summary>
+    public void SetBallBatHitData(CProjectileDataWithDirectionElevation a_shot)
+    {
+        ModuleHandler.SetBallBatHitdata(a_shot);
+    }
+
+    public CProjectileDataWithDirectionElevation GetBallBatHitData()
+    {
+        return ModuleHandler.GetBallBatHitdata();
+    }
+
+    public void SetRegionAndGridInfo(string a_strRegion, string a_strGrid)
+    {
+        m_strShotRegionInfo = a_strRegion;
+        m_strShotGridInfo = a_strGrid;
+    }
+
+    public Vector3 GetBallPositionAsPerBatingGrid(float a_fZ)
+    {
+        return ModuleHandler.GetBallPositionAsPerBatingGrid(a_fZ);
+    }
+
+    public void LoadBattingAttributesIfTweaked()
+    {
+        ModuleHandler.LoadBattingAttributesIfTweaked();
+    }
+
+    /// <summary>The striker is ready: the bowler runs in and the field gets set.</summary>
+    public void OnBatsmanReadyEvent()
+    {
+        ModuleHandler.OnBatsmanReadyEvent();
+    }
+
+    public void OnBatsmanEntry()
+    {
+        ModuleHandler.OnBatsmanEntry();
+    }
+
+    public void OnBatsmanExit()
+    {
+        ModuleHandler.OnBatsmanExit();
+    }
+
+    public void OnBatsmanGameEntry()
+    {
+        ModuleHandler.OnBatsmanGameEntry();
+    }
+
+    public void OnStrikerNoneStateInitialization()
+    {
+        ModuleHandler.OnStrikerNoneStateInitialization();
+    }
+
+    public void OnNonStrikerNoneStateInitialization()
+    {
+        ModuleHandler.OnNonStrikerNoneStateInitialization();
+    }
+
+    public void OnNonStrikerIdleStateInitialization()
+    {
+        ModuleHandler.OnNonStrikerIdleStateInitialization();
+    }
+
+    public void OnNonStrikerRunAlertStateInitialization()
+    {
+        ModuleHandler.OnNonStrikerRunAlertStateInitialization();
+    }
+
+    public void OnNonStrikerRunReadyToRunStateInitialization()
+    {
+        ModuleHandler.OnNonStrikerRunReadyToRunStateInitialization();
+    }
+
+    public void OnNonStrikerRunReturnToCreaseStateInitialization()
+    {
+        ModuleHandler.OnNonStrikerRunReturnToCreaseStateInitialization();
+    }
+
+    /// <summary>Has the fielding AI work out, from the shot off the bat, who fields the ball and how.</summary>
+    public void GetBallValuesInSimulationForFieldingAI(CProjectileDataWithDirectionElevation a_shot)
+    {
+        ModuleHandler.GetBallValuesInSimulationForFieldingAI(a_shot);
+    }
+
+
+    #region In-match flow (issue 6)
+
+    /// <summary>The animator hashes of the players, stumps and umpire.</summary>
+    public CHashId AnimationHashIDs = new CHashId();
+    /// <summary>The "action replay" caption shown during a replay (set in the scene).</summary>
+    public Component actionReplayText;
+    /// <summary>The dimmer over the screen between scenes (set in the scene).</summary>
+    public GameObject m_ScreenDimmer;
+    /// <summary>True while the user bats; the bowler follow camera reads it.</summary>
+    public bool m_isUserBatting;
+    /// <summary>
+    /// Set when the skip button cut a sequence short, so the animation event that would have
+    /// ended it does nothing; cleared when the next skippable sequence starts.
+    /// </summary>
+    public bool SkipButtonPress;
+    /// <summary>Milestones already called by the commentator this match.</summary>
+    public static bool teamhalfcentury, teamcentury, teamdoublecentury, teamtripelcentury;
+    public static bool Strikerhalfcentury, Strikercentury, Strikerdoublecentury;
+    public static bool NonStrikerhalfcentury, NonStrikercentury, NonStrikerdoublecentury;
+
+    /// <summary>Moves the match flow to the in-game state registered under the event.</summary>
+    public void InGameChangeStateTo(CInGameState.StateEvents a_event)
+    {
+        ModuleHandler.InGameChangeStateTo(a_event);
+    }
+
+    /// <summary>Starts play once the batsmen are in.</summary>
+    public void GamePlayStartHandler()
+    {
+        ModuleHandler.GamePlayStartHandler();
+    }
+
+    /// <summary>Hands a bat-ball hit to the camera.</summary>
+    public void CameraBallBatHit(CCameraBallHitData a_oBallHitData)
+    {
+        ModuleHandler.CameraBallBatHit(a_oBallHitData);
+    }
+
+    /// <summary>Applies the camera the player chose last time (kept in the prefs).</summary>
+    public void SetIsInGameCameraSwitched()
+    {
+        CCameraSetting.m_SwitchInGameCamera = PlayerPrefs.GetInt("PlayerHasSwitchedInGameCamera", 0) == 1;
+    }
+
+    /// <summary>The user picked the next batsmen: they walk in.</summary>
+    public void BattingSelectionNextButtonClicked(int a_iFirstIndex, int a_iSecondIndex)
+    {
+        ModuleHandler.AssignStrikerAndNonStriker(a_iFirstIndex, a_iSecondIndex);
+        InGameChangeStateTo(CInGameState.StateEvents.BatsmanEntry);
+    }
+
+    /// <summary>Shows the skip button for a sequence that can be skipped.</summary>
+    public void AddSkippage()
+    {
+        SkipButtonPress = false;
+        RI_UIManager.Instance.ShowPage(RI_UIPage.EUIPageId.SKIP_PAGE);
+    }
+
+    public void RemoveSkipPage()
+    {
+        RI_UIManager.Instance.HidePage(RI_UIPage.EUIPageId.SKIP_PAGE);
+    }
+
+    /// <summary>
+    /// The skip button: ends the sequence of the current in-game state the way its own end would
+    /// (batsmen walking in or out, the reset after a ball, a replay, the cheerleaders, the cup).
+    /// </summary>
+    public void OnSkipButtonClick()
+    {
+        SkipButtonPress = true;
+        RemoveSkipPage();
+        CInGameState l_state = ModuleHandler.InGameModuleHandler.m_InGameFSM.CurrentState;
+        switch (l_state != null ? l_state.m_stateEvent : CInGameState.StateEvents.None)
+        {
+            case CInGameState.StateEvents.BattingEntryState:
+                GamePlayStartHandler();
+                break;
+            case CInGameState.StateEvents.BatsmanEntry:
+                ModuleHandler.CheckBattingOrBowling();
+                break;
+            case CInGameState.StateEvents.BatsmanExit:
+                if (CGameSettings.IsPlayerBatting)
+                {
+                    InGameChangeStateTo(CInGameState.StateEvents.BattingSelectionState);
+                }
+                else
+                {
+                    ModuleHandler.AssignStrikerAndNonStriker(0, 0, true);
+                    InGameChangeStateTo(CInGameState.StateEvents.BatsmanEntry);
+                }
+                break;
+            case CInGameState.StateEvents.BeforeResetForNextBall:
+                ((CBeforeResetForNextBall)l_state).SkipButtonCalled();
+                break;
+            case CInGameState.StateEvents.ReplayState:
+                ModuleHandler.AfterReplayCompleted();
+                break;
+            case CInGameState.StateEvents.CheerleadersState:
+                ModuleHandler.ResetGamePlayBall();
+                break;
+            case CInGameState.StateEvents.CupceremonyState:
+                FielderCupCeremonyCompleted();
+                break;
+        }
+    }
+
+    /// <summary>Skipping Hawk-Eye after the over: the next over starts.</summary>
+    public void OnHawkeyeSkipButtonClick()
+    {
+        InGameChangeStateTo(CInGameState.StateEvents.BattingControlState);
+    }
+
+    /// <summary>The cup ceremony is over: the results follow.</summary>
+    public void FielderCupCeremonyCompleted()
+    {
+        RemoveSkipPage();
+        TransitionTo(CGameState.StateEvents.RESULT_STATE);
+    }
+
+    /// <summary>Ends the review: its pages close and the ball is reset with the decision standing.</summary>
+    public void HideDRS()
+    {
+        RI_UIManager.Instance.HidePage(RI_UIPage.EUIPageId.DRS_POPUP);
+        RI_UIManager.Instance.HidePage(RI_UIPage.EUIPageId.DRS_InfoPage);
+        ModuleHandler.ResetGamePlayBall();
+    }
+
+    /// <summary>Takes the NGUI score HUD off the screen while the user aims a loft.</summary>
+    public void HideInGameHud()
+    {
+        GameUIManager.RemovePage(CUIPage.EUIPageId.INGAME_SCORE_HUD_PAGE);
+    }
+
+    public void ShowPauseButton()
+    {
+        RI_UIManager.Instance.ShowPage(RI_UIPage.EUIPageId.PAUSE_BUTTON_PAGE);
+    }
+
+    /// <summary>Shows the running control once the ball is hit.</summary>
+    public void LoadRunningControlPage()
+    {
+        RI_UIManager.Instance.ShowPage(RI_UIPage.EUIPageId.RUNNING_CONTROL_PAGE);
+    }
+
+    public void UnLoadRunningControlPage()
+    {
+        RI_UIManager.Instance.HidePage(RI_UIPage.EUIPageId.RUNNING_CONTROL_PAGE);
+    }
+
+    /// <summary>
+    /// Running input up the pitch; the mirror of DownRunningControlClicked. With an even count of
+    /// provisional runs the batsmen are in their creases and the tap starts a run (the first, or
+    /// the next once a run is completed and before they cross); with an odd count it queues,
+    /// chains or cancels the run under way.
+    /// </summary>
+    public void UpRunningControlClicked()
+    {
+        if (CGameSettings.m_bCancelTheRunNow)
+        {
+            return;
+        }
+        if (ModuleHandler.BatsmanModuleHandler.m_ProvisionalRuns % 2 == 0)
+        {
+            if (!CGameSettings.m_bBatsmanRunningStarted || (!CGameSettings.m_bBatsmanCrossOverDone && (CGameSettings.m_bStrikerARunCompleted || CGameSettings.m_bNonStrikerARunCompleted)))
+            {
+                CGameSettings.m_bBatsmanRunningStarted = true;
+                StrikerChangeStateTo(CStrikerState.StateEvents.Run);
+                NonStrikerChangeStateTo(CNonStrikerState.StateEvents.Run);
+            }
+        }
+        else if (GetStrikerFSMCurrentState() == CStrikerState.StateEvents.CompleteRun || GetNonStrikerFSMCurrentState() == CNonStrikerState.StateEvents.CompleteRun)
+        {
+            SetQueuedRunning();
+        }
+        else if (CGameSettings.m_bBatsmanCrossOverDone)
+        {
+            CGameSettings.m_bStrikerConsecutiveRun = true;
+            CGameSettings.m_bNonStrikerConsecutiveRun = true;
+        }
+        else if (CGameSettings.m_bBatsmanRunningStarted)
+        {
+            CGameSettings.m_bCancelTheRunNow = true;
+            StrikerChangeStateTo(CStrikerState.StateEvents.CancelRun);
+            NonStrikerChangeStateTo(CNonStrikerState.StateEvents.CancelRun);
+        }
+    }
+
+    /// <summary>Has the commentator call the line.</summary>
+    public void PlayCommentary(CGameSoundManager.CommentaryType a_line)
+    {
+        p_SoundManagerInstance.PlayCommentary(a_line);
+    }
+
+    /// <summary>Forgets the milestones called, for a new match.</summary>
+    public void ResetCommentryVar()
+    {
+        teamhalfcentury = teamcentury = teamdoublecentury = teamtripelcentury = false;
+        Strikerhalfcentury = Strikercentury = Strikerdoublecentury = false;
+        NonStrikerhalfcentury = NonStrikercentury = NonStrikerdoublecentury = false;
+    }
+
+    /// <summary>Turns the screen dimmer off (true) or on (false).</summary>
+    public void SetScreenDimmerOFF(bool a_bOff)
+    {
+        if (m_ScreenDimmer != null)
+        {
+            m_ScreenDimmer.SetActive(!a_bOff);
+        }
+    }
+
+    #endregion
+
     #endregion
 
     #region Menus (issue 7)
+
+    /// <summary>The reward coins the pages fly to the coin counter (from the scene).</summary>
+    public GameObject[] coinAnimation;
+    /// <summary>Where the reward coins fly to (the coin counter, from the scene).</summary>
+    public GameObject coinDestination;
+    /// <summary>The label showTextAnim floats over the menus (from the scene).</summary>
+    public UnityEngine.UI.Text m_FloatingText;
+    /// <summary>The player the fatigue popup shows.</summary>
+    public int GetFatiugePlayerIDFromPlayingEleven;
+    /// <summary>Team strength when team management opened, reported when the team changed.</summary>
+    public int previousTeamStrength;
+    /// <summary>True once the playing eleven was changed on the team management screen.</summary>
+    public bool teamChanged;
+    /// <summary>The player whose place the swap screen fills.</summary>
+    public int SwapPlayerID;
+    /// <summary>The state MainMenuCallBack goes to instead of the main menu (NONE_STATE: the main menu).</summary>
+    public CGameState.StateEvents m_stateEventCardDeckManagement;
+
+    /// <summary>Coins a fatigued player's refill costs when none is stored for him.</summary>
+    public const int DEFAULT_REPLENISH_COST = 2000;
+
+    /// <summary>
+    /// Opens a menu screen; the screen remembers the one it was opened from, where its back button
+    /// returns.
+    /// </summary>
+    private void OpenMenuState(CGameState.StateEvents a_event)
+    {
+        CGameState l_target = GetStateByTransitionEvent<CGameState>(a_event);
+        if (l_target == null)
+        {
+            DebugUtils.Error("CGameFSM: no state " + a_event);
+            return;
+        }
+        if (l_target != CurrentState)
+        {
+            l_target.m_lastState = CurrentState;
+            TransitionTo(a_event);
+        }
+    }
+
+    /// <summary>Back button of a menu screen: to the screen it was opened from, else the main menu.</summary>
+    private void GoBack()
+    {
+        CGameState l_back = CurrentState != null ? CurrentState.m_lastState : null;
+        if (l_back == null || l_back == CurrentState)
+        {
+            TransitionTo(CGameState.StateEvents.MAINMENU_STATE);
+        }
+        else
+        {
+            TransitionTo(l_back);
+        }
+    }
+
+    /// <summary>Opens the upgrade screen of the player.</summary>
+    public void ChangeToPlayerUpgradeState(int a_iPlayerID)
+    {
+        CPlayerUpgradeState l_state = GetStateByTransitionEvent<CPlayerUpgradeState>(CGameState.StateEvents.PLAYER_UPGRADE_STATE);
+        if (l_state != null)
+        {
+            l_state.LastPlayerClickID = a_iPlayerID;
+        }
+        OpenMenuState(CGameState.StateEvents.PLAYER_UPGRADE_STATE);
+    }
+
+    /// <summary>Opens the upgrade screen of the player shown last.</summary>
+    public void ChangeToPlayerUpgradeState()
+    {
+        OpenMenuState(CGameState.StateEvents.PLAYER_UPGRADE_STATE);
+    }
+
+    /// <summary>Back from the player upgrade screen.</summary>
+    public void onPlayerUpgradeBackClick()
+    {
+        GoBack();
+    }
+
+    /// <summary>A short description of the player: name and current skills.</summary>
+    public string getPlayerBio(int a_iPlayerID)
+    {
+        CIGModelPlayer l_player = PlayerData.GetPlayerData(a_iPlayerID);
+        return l_player.m_strPlayerName + "\nBatting " + CGameSettings.GetPlayerCurrentBTUpgrade(a_iPlayerID)
+            + "  Bowling " + CGameSettings.GetPlayerCurrentBOUpgrade(a_iPlayerID)
+            + "  Fielding " + CGameSettings.GetPlayerCurrentFDUpgrade(a_iPlayerID);
+    }
+
+    /// <summary>Takes away the player's fatigue (the coins or the advert are settled by the caller).</summary>
+    public void Replenish(int a_iPlayerID)
+    {
+        CGameSettings.SetPlayerCurrentFatigue(a_iPlayerID, 0f);
+        CGameSettings.SetIsPlayerFatigue(a_iPlayerID, false);
+        CGameSettings.SetPlayerEndFatigueTime(a_iPlayerID, string.Empty);
+        CGameSettings.SetPlayerFTMoney(a_iPlayerID, 0);
+    }
+
+    /// <summary>Coins the refill of a player costs: his stored cost while fatigued, else the default.</summary>
+    public int GetReplenishCost(int a_iPlayerID)
+    {
+        if (CGameSettings.GetPlayerID_HasKey(a_iPlayerID) && CGameSettings.GetIsPlayerFatigue(a_iPlayerID) && CGameSettings.GetPlayerFTMoney(a_iPlayerID) > 0)
+        {
+            return CGameSettings.GetPlayerFTMoney(a_iPlayerID);
+        }
+        return DEFAULT_REPLENISH_COST;
+    }
+
+    /// <summary>
+    /// The coin refill of a fatigued player: paid and done when the coins suffice, else the
+    /// not-enough-coins popup shows.
+    /// </summary>
+    public void ShowReplenishPopup(int a_iPlayerID)
+    {
+        GetFatiugePlayerIDFromPlayingEleven = a_iPlayerID;
+        int l_iCost = GetReplenishCost(a_iPlayerID);
+        if (l_iCost > CGameSettings.GetUserCurrency())
+        {
+            RI_UIManager.Instance.ShowPage(RI_UIPage.EUIPageId.INSUFFICIENT_COINS);
+            return;
+        }
+        CGameSettings.SetUserCurrency(-l_iCost);
+        Replenish(a_iPlayerID);
+        showTextAnim("FATIGUE REPLENISHED", Vector3.zero, new Vector3(0, 175, 0), 1.5f, 57);
+    }
+
+    /// <summary>Opens team management.</summary>
+    public void ChangeToTeamManagement()
+    {
+        OpenMenuState(CGameState.StateEvents.TEAM_MANAGEMENT_STATE);
+    }
+
+    /// <summary>Opens the swap screen for the player of the eleven.</summary>
+    public void ChangeToSwapPlayerState(int a_iPlayerID)
+    {
+        SwapPlayerID = a_iPlayerID;
+        OpenMenuState(CGameState.StateEvents.SWAP_PLAYER_STATE);
+    }
+
+    /// <summary>Opens the team upgrade screen.</summary>
+    public void ChangeToTeamUpgradeState()
+    {
+        OpenMenuState(CGameState.StateEvents.TEAM_UPGRADE_STATE);
+    }
+
+    /// <summary>Back from team management.</summary>
+    public void OnTeamManagementBackClick()
+    {
+        GoBack();
+    }
+
+    /// <summary>Back from the swap screen.</summary>
+    public void OnSwapBackClick()
+    {
+        GoBack();
+    }
+
+    /// <summary>Back from the team upgrade screen.</summary>
+    public void OnTeamUpgradeBackClick()
+    {
+        GoBack();
+    }
+
+    /// <summary>Back from the upgrade-before-match screen.</summary>
+    public void OnUpgradeBeoreMatchBackClick()
+    {
+        GoBack();
+    }
+
+    /// <summary>Back from the quick match team selection.</summary>
+    public void onQuickMatchBackClick()
+    {
+        GoBack();
+    }
+
+    /// <summary>Opens the store.</summary>
+    public void ChangeToStore()
+    {
+        OpenMenuState(CGameState.StateEvents.STORE_PAGE);
+    }
+
+    /// <summary>Back from the store.</summary>
+    public void OnStoreBackClick()
+    {
+        GoBack();
+    }
+
+    /// <summary>Opens the settings.</summary>
+    public void ChangeToMenuSettingsPage()
+    {
+        OpenMenuState(CGameState.StateEvents.SETTINGS_STATE);
+    }
+
+    /// <summary>Back from the settings.</summary>
+    public void onMenuSettingsBackClick()
+    {
+        GoBack();
+    }
+
+    /// <summary>Opens the starting player selection.</summary>
+    public void ChangeToPlayerSelection()
+    {
+        OpenMenuState(CGameState.StateEvents.START_PLAYER_SELECTION_STATE);
+    }
+
+    /// <summary>Goes where a popup over the menus asked to go (m_stateEventCardDeckManagement), else the main menu.</summary>
+    public void MainMenuCallBack()
+    {
+        CGameState.StateEvents l_event = m_stateEventCardDeckManagement;
+        m_stateEventCardDeckManagement = CGameState.StateEvents.NONE_STATE;
+        OpenMenuState(l_event == CGameState.StateEvents.NONE_STATE ? CGameState.StateEvents.MAINMENU_STATE : l_event);
+    }
+
+    /// <summary>The match's objective events count now that it ended.</summary>
+    public void SetObjectiveAfterMatch()
+    {
+        CAchievementAndObjectiveManager.Instance.CommitMatch();
+    }
+
+    /// <summary>Floats a message from one place to another over a_fDuration (font size as given).</summary>
+    public void showTextAnim(string a_strText, Vector3 a_vFrom, Vector3 a_vTo, float a_fDuration, int a_iFontSize)
+    {
+        showTextAnim(a_strText, a_vFrom, a_vTo, a_fDuration, a_iFontSize, 0f, 0f);
+    }
+
+    /// <summary>
+    /// Floats a message: after a_fDelay it moves from a_vFrom to a_vTo over a_fDuration, stays
+    /// a_fFadeTime, then hides. The label is the scene's m_FloatingText; without one nothing shows.
+    /// </summary>
+    public void showTextAnim(string a_strText, Vector3 a_vFrom, Vector3 a_vTo, float a_fDuration, int a_iFontSize, float a_fDelay, float a_fFadeTime)
+    {
+        if (m_FloatingText == null)
+        {
+            return;
+        }
+        m_FloatingText.text = a_strText;
+        m_FloatingText.transform.localPosition = a_vFrom;
+        m_FloatingText.gameObject.SetActive(true);
+        StartCoroutine(FloatText(m_FloatingText, a_vFrom, a_vTo, a_fDuration, a_fDelay, a_fFadeTime));
+    }
+
+    private System.Collections.IEnumerator FloatText(UnityEngine.UI.Text a_text, Vector3 a_vFrom, Vector3 a_vTo, float a_fDuration, float a_fDelay, float a_fFadeTime)
+    {
+        yield return new WaitForSeconds(a_fDelay);
+        for (float l_fT = 0f; l_fT < a_fDuration; l_fT += Time.deltaTime)
+        {
+            a_text.transform.localPosition = Vector3.Lerp(a_vFrom, a_vTo, l_fT / a_fDuration);
+            yield return null;
+        }
+        a_text.transform.localPosition = a_vTo;
+        yield return new WaitForSeconds(a_fFadeTime);
+        a_text.gameObject.SetActive(false);
+    }
+
+    // ---- Live scenarios, tournament, world tour and cup, only batting
+
+    /// <summary>Team id of the user's side in the tournament and the live scenarios.</summary>
+    public int m_KKRTeamID = 40005;
+    public int m_BELROVANTeamID = 40005;
+    /// <summary>Overs of a tournament match.</summary>
+    public const int IPL_TOURNAMENT_OVERS = 5;
+
+    /// <summary>The live scenario tile and its match (from Resources: there is no server), and what the tile shows.</summary>
+    public CLiveScenarioTile LiveTile = new CLiveScenarioTile { matchID = -1 };
+    public CLiveScenarioMatchData data;
+    public bool m_HideStoreFromLiveScenario;
+    public System.DateTime dt_msgEndDate;
+    public Texture m_texture;
+    public string timespanText = string.Empty;
+    /// <summary>The over being played and its strip; the strip's over text.</summary>
+    public CIPLMatchData Current_LS_MatchData;
+    public COverStrip m_LSOverStrip;
+    public string currentLiveScenarioOverText;
+
+    /// <summary>The tournament: the tour, its season, its fixtures and league matches, the match being played and the table.</summary>
+    public CWorldTour m_CurrentIPLTour;
+    public CSeason m_OnGoingIPLSeason;
+    public List<CFixtures> m_lstOfFixtures;
+    public List<CWorldTourTeam> m_lstOfIPLTeamFixture;
+    public CWorldTourTeam m_OnGoingIPLMatch;
+    public List<teamstats> m_lstOfTeamStats;
+
+    /// <summary>The world tour, the world cup, and whichever of them is being played.</summary>
+    public CTourData WorldTourData;
+    public CTourData WorldCupData;
+    public CTourData m_CurrentTourData;
+    /// <summary>World cup progress as saved: the user's team, matches played, cups won, whether it is bought.</summary>
+    public string WorldCup_PlayerTeamID = "-1";
+    public int m_UserNoOfMatchecsPlayed;
+    public string m_NoOfWorldCupWon = "0";
+    public string m_IsWorldCupPurchased = "False";
+    public bool m_isComingFromResetWorldCupData;
+    private CWorldTourTeam m_OnGoingTourMatch;
+    private int m_iSelectedSeasonID = -1;
+    private int m_iSelectedFixtureID = -1;
+
+    /// <summary>Only batting: the team the user bats for, the level reached, whether the mode is bought.</summary>
+    public int UserOnlyBatsFavTeamsId;
+    public int m_OnlyBattingLevel;
+    public bool m_IsOnlyBattingPurchased;
+
+    /// <summary>The time now, from this machine's clock (no server).</summary>
+    public System.DateTime GetCurrentServerTime
+    {
+        get { return System.DateTime.Now; }
+    }
+
+    /// <summary>
+    /// Reads the live scenario tile and its match from Resources (LiveScenario/LiveScenarioTile and
+    /// LiveScenario/LiveScenarioMatch). The tile is live from its tile start time to its scenario
+    /// end time; otherwise, or without data, its matchID is -1. Sets the countdown text and the
+    /// free-play offer (the store is hidden until msgEndDate).
+    /// </summary>
+    public void GetLiveScenarioTile()
+    {
+        System.DateTime l_now = GetCurrentServerTime;
+        TextAsset l_tile = Resources.Load("LiveScenario/LiveScenarioTile", typeof(TextAsset)) as TextAsset;
+        TextAsset l_match = Resources.Load("LiveScenario/LiveScenarioMatch", typeof(TextAsset)) as TextAsset;
+        LiveTile = l_tile != null ? JsonUtility.FromJson<CLiveScenarioTile>(l_tile.text) : new CLiveScenarioTile { matchID = -1 };
+        LiveTile.currentTime = l_now.ToString(System.Globalization.CultureInfo.InvariantCulture);
+        System.DateTime l_start = ParseTime(LiveTile.scenarioTileStartTime, System.DateTime.MaxValue);
+        System.DateTime l_end = ParseTime(LiveTile.scenarioEndTime, System.DateTime.MinValue);
+        data = l_match != null ? JsonUtility.FromJson<CLiveScenarioMatchData>(l_match.text) : null;
+        if (data == null || data.matchID != LiveTile.matchID || l_now < l_start || l_now >= l_end)
+        {
+            LiveTile.matchID = -1;
+            timespanText = string.Empty;
+        }
+        else
+        {
+            data.SetData();
+            System.TimeSpan l_left = l_end - l_now;
+            timespanText = string.Format("{0:00}:{1:00}:{2:00}", (int)l_left.TotalHours, l_left.Minutes, l_left.Seconds);
+        }
+        dt_msgEndDate = ParseTime(LiveTile.msgEndDate, System.DateTime.MinValue);
+        m_HideStoreFromLiveScenario = l_now < dt_msgEndDate;
+    }
+
+    private static System.DateTime ParseTime(string a_strTime, System.DateTime a_default)
+    {
+        System.DateTime l_time;
+        return System.DateTime.TryParse(a_strTime, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out l_time) ? l_time : a_default;
+    }
+
+    /// <summary>From the main menu tile: the live scenario's overs, when a scenario is live.</summary>
+    public void ChangeToLiveScenario()
+    {
+        if (LiveTile == null || LiveTile.matchID == -1)
+        {
+            return;
+        }
+        CurrentGameMode = EGameMode.LiveScenario;
+        TransitionTo(CGameState.StateEvents.LIVE_SCENARIO_STATE);
+    }
+
+    /// <summary>The live scenario button: the tile is read afresh, then its overs are shown.</summary>
+    public void OnLiveScenarioButonPressed()
+    {
+        GetLiveScenarioTile();
+        ChangeToLiveScenario();
+    }
+
+    /// <summary>
+    /// Plays an over of the live scenario from its JSON: the teams, the target and the balls
+    /// come from it, the user bats or bowls as the over says, and the innings it is in begins.
+    /// </summary>
+    public void OnLiveScenarioButonPressed(string a_strJson, COverStrip a_strip)
+    {
+        m_LSOverStrip = a_strip;
+        Current_LS_MatchData = new CIPLMatchData().LoadData(a_strJson);
+        if (a_strip != null && a_strip.matchdata != null)
+        {
+            Current_LS_MatchData.overNumber = a_strip.matchdata.overNumber;
+            Current_LS_MatchData.OverTitle = a_strip.matchdata.OverTitle;
+        }
+        Current_LS_MatchData.JsonData = a_strJson;
+        CurrentGameMode = EGameMode.LiveScenario;
+        CGameSettings.m_PlayingLiveScenarioQuickMatch = false;
+        CGameSettings.m_PlayingMatchType = CGameSettings.MatchType.Livescenario;
+        CGameSettings.setCurrentLiveScenarioMatchID(LiveTile.matchID);
+        ResumeMatch = false;
+        CGameSettings.ResumeMatch = false;
+        m_isUserBatting = CGameSettings.IsPlayerBatting;
+        MatchScoreManager.InitialiseTeams();
+        TransitionTo(CGameSettings.ECurrentInning == CGameSettings.EMatchInnings.FirstInning
+            ? CGameState.StateEvents.FIRST_INNING_ENTRY_STATE : CGameState.StateEvents.SECOND_INNING_ENTRY_STATE);
+    }
+
+    /// <summary>A quick match from the live scenario page: resumes the one saved, else sets up a new one.</summary>
+    public void OnLiveScenarioQuickMatch()
+    {
+        CurrentGameMode = EGameMode.QuickMatch;
+        CGameSettings.m_PlayingLiveScenarioQuickMatch = true;
+        CGameSettings.m_PlayingMatchType = CGameSettings.MatchType.QuickMatch;
+        ResumeMatch = false;
+        CGameModuleHandler l_handler = CGameModuleHandler.Instance;
+        bool l_bSaved = l_handler != null && l_handler.m_LSmatchdata != null && SerializedSave.FileExist("LS_CurrentQuickMatchData");
+        TransitionTo(l_bSaved ? CGameState.StateEvents.MATCH_RESUME_STATE : CGameState.StateEvents.QUICK_MATCH_STATE);
+    }
+
+    /// <summary>Back from the live scenario page.</summary>
+    public void onLiveScenarioBackClick()
+    {
+        ChangeStateToMainMenu();
+    }
+
+    /// <summary>After a live scenario over's result: back to the scenario's overs, read afresh.</summary>
+    public void LiveScenarioAfterResultscreen()
+    {
+        PauseGame = false;
+        Time.timeScale = 1f;
+        RI_UIManager.Instance.HideAllpages();
+        GetLiveScenarioTile();
+        if (LiveTile.matchID == -1)
+        {
+            ChangeStateToMainMenu();
+        }
+        else
+        {
+            TransitionTo(CGameState.StateEvents.LIVE_SCENARIO_STATE);
+        }
+    }
+
+    /// <summary>
+    /// The tournament from the main menu: the saved tournament (User_IPLTourData) or a fresh one
+    /// from Resources (Tournament/IPLTour); a tournament match left part played is offered for
+    /// resuming, else the fixtures show.
+    /// </summary>
+    public void ChangeStateToIPLTournament()
+    {
+        CurrentGameMode = EGameMode.IPLTournament;
+        CGameSettings.m_PlayingLiveScenarioQuickMatch = false;
+        CGameSettings.m_PlayingMatchType = CGameSettings.MatchType.IPLTournament;
+        LoadIPLTournament();
+        CGameModuleHandler l_handler = CGameModuleHandler.Instance;
+        bool l_bSaved = l_handler != null && l_handler.m_Tournamentmatchdata != null && SerializedSave.FileExist("Tournamment_MatchData");
+        TransitionTo(l_bSaved ? CGameState.StateEvents.MATCH_RESUME_STATE : CGameState.StateEvents.IPL_TOURNAMENT_STATE);
+    }
+
+    /// <summary>Points the tournament fields at the saved tournament, or a fresh one.</summary>
+    public void LoadIPLTournament()
+    {
+        CTourData l_data = CTourData.Load("User_IPLTourData", "Tournament/IPLTour");
+        m_CurrentIPLTour = l_data != null ? l_data.Tour : new CWorldTour();
+        m_OnGoingIPLSeason = m_CurrentIPLTour.GetSeason(1);
+        m_lstOfFixtures = m_OnGoingIPLSeason != null ? m_OnGoingIPLSeason.m_lstOfFixtures : new List<CFixtures>();
+        m_lstOfIPLTeamFixture = m_lstOfFixtures.Count > 0 ? m_lstOfFixtures[0].m_lstOfTeam : new List<CWorldTourTeam>();
+        m_lstOfTeamStats = null;
+    }
+
+    /// <summary>
+    /// Starts the tournament's next match (m_OnGoingIPLMatch) between the two teams. A knockout
+    /// match takes its teams now; the other semi-final takes the other pair of the table's top
+    /// four (1 v 4, 2 v 3).
+    /// </summary>
+    public void OnTournamentPlayButtonClick(int a_iTeam1, int a_iTeam2)
+    {
+        if (m_OnGoingIPLMatch == null)
+        {
+            return;
+        }
+        if (m_OnGoingIPLMatch.m_team1ID == 0 && m_OnGoingIPLMatch.m_team2ID == 0)
+        {
+            m_OnGoingIPLMatch.m_team1ID = a_iTeam1;
+            m_OnGoingIPLMatch.m_team2ID = a_iTeam2;
+            CFixtures l_semis = m_lstOfFixtures.Find(a_fixture => a_fixture.m_lstOfTeam.Contains(m_OnGoingIPLMatch));
+            if (l_semis != null && l_semis.m_iID == 1 && m_lstOfTeamStats != null && m_lstOfTeamStats.Count >= 4)
+            {
+                CWorldTourTeam l_other = l_semis.m_lstOfTeam.Find(a_match => a_match != m_OnGoingIPLMatch);
+                bool l_bFirstPair = m_OnGoingIPLMatch.HasTeam(m_lstOfTeamStats[0].ID) && m_OnGoingIPLMatch.HasTeam(m_lstOfTeamStats[3].ID);
+                if (l_other != null)
+                {
+                    l_other.m_team1ID = m_lstOfTeamStats[l_bFirstPair ? 1 : 0].ID;
+                    l_other.m_team2ID = m_lstOfTeamStats[l_bFirstPair ? 2 : 3].ID;
+                }
+            }
+        }
+        m_OnGoingIPLMatch.m_MatchStatus = CWorldTourTeam.EMatchStatus.OnGoing;
+        SerializedSave.Save<CWorldTour>("User_IPLTourData", m_CurrentIPLTour);
+        CurrentGameMode = EGameMode.IPLTournament;
+        ResumeMatch = false;
+        COvers l_overs = new COvers();
+        l_overs.m_NumberOfOver = IPL_TOURNAMENT_OVERS;
+        l_overs.m_PowerPlayOver = 1;
+        TeamSelectionNextButtonClicked(a_iTeam1, a_iTeam2, CGameSettings.CurrentStadiumID, l_overs);
+    }
+
+    /// <summary>
+    /// Records the result of the user's tournament match (status for the user, the winner and the
+    /// winning run-rate margin), then plays out the computer's matches up to the user's next one:
+    /// each at random, the league's end marking the league complete, the semi-finals' end setting
+    /// the final. The tournament is saved.
+    /// </summary>
+    public void RecordIPLMatchResult(CWorldTourTeam.EMatchStatus a_eResult, int a_iWinningTeamID, float a_fRunRate)
+    {
+        if (m_OnGoingIPLMatch == null)
+        {
+            return;
+        }
+        m_OnGoingIPLMatch.m_MatchStatus = a_eResult;
+        m_OnGoingIPLMatch.m_winningTeamID = a_iWinningTeamID;
+        m_OnGoingIPLMatch.m_RunRate = a_fRunRate;
+        m_OnGoingIPLMatch = null;
+        foreach (CFixtures l_fixture in m_lstOfFixtures)
+        {
+            foreach (CWorldTourTeam l_match in l_fixture.m_lstOfTeam)
+            {
+                if (l_match.m_MatchStatus != CWorldTourTeam.EMatchStatus.NOT_STARTED || l_match.m_team1ID == 0)
+                {
+                    continue;
+                }
+                if (l_match.HasTeam(m_KKRTeamID))
+                {
+                    break;
+                }
+                l_match.m_winningTeamID = Random.Range(0, 2) == 0 ? l_match.m_team1ID : l_match.m_team2ID;
+                l_match.m_RunRate = Mathf.Round(Random.Range(0f, 2f) * 100f) / 100f;
+                l_match.m_MatchStatus = l_match.m_winningTeamID == l_match.m_team1ID ? CWorldTourTeam.EMatchStatus.WIN : CWorldTourTeam.EMatchStatus.LOSE;
+            }
+            l_fixture.m_bCompleted = l_fixture.m_lstOfTeam.TrueForAll(a_match => a_match.m_MatchStatus != CWorldTourTeam.EMatchStatus.NOT_STARTED && a_match.m_MatchStatus != CWorldTourTeam.EMatchStatus.OnGoing);
+            if (!l_fixture.m_bCompleted)
+            {
+                break;
+            }
+            if (l_fixture.m_iID == 1 && m_lstOfFixtures.Count > 2 && l_fixture.m_lstOfTeam.Count >= 2)
+            {
+                CWorldTourTeam l_final = m_lstOfFixtures[2].m_lstOfTeam[0];
+                l_final.m_team1ID = l_fixture.m_lstOfTeam[0].m_winningTeamID;
+                l_final.m_team2ID = l_fixture.m_lstOfTeam[1].m_winningTeamID;
+            }
+        }
+        SerializedSave.Save<CWorldTour>("User_IPLTourData", m_CurrentIPLTour);
+    }
+
+    /// <summary>Starts the tournament again from a fresh one, and forgets a part-played tournament match.</summary>
+    public void RestartIPLTournament()
+    {
+        SerializedSave.DeleteFile("User_IPLTourData");
+        SerializedSave.DeleteFile("Tournamment_MatchData");
+        if (CGameModuleHandler.Instance != null)
+        {
+            CGameModuleHandler.Instance.m_Tournamentmatchdata = null;
+        }
+        m_OnGoingIPLMatch = null;
+        LoadIPLTournament();
+    }
+
+    /// <summary>Resumes the tournament match left part played.</summary>
+    public void ResumeMatch_IPLTournament()
+    {
+        CurrentGameMode = EGameMode.IPLTournament;
+        ResumeMatch = true;
+        CGameSettings.ResumeMatch = true;
+        CGameModuleHandler l_handler = CGameModuleHandler.Instance;
+        if (l_handler != null && l_handler.m_Tournamentmatchdata != null)
+        {
+            MatchScoreManager.ResumeMatch(l_handler.m_Tournamentmatchdata);
+        }
+        TransitionTo(CGameState.StateEvents.FIRST_INNING_ENTRY_STATE);
+    }
+
+    /// <summary>The user's match number in the tournament: the place of the match being played among the user's matches, from 1.</summary>
+    public int GetTournamentMatchId()
+    {
+        int l_iNumber = 0;
+        foreach (CFixtures l_fixture in m_lstOfFixtures ?? new List<CFixtures>())
+        {
+            foreach (CWorldTourTeam l_match in l_fixture.m_lstOfTeam)
+            {
+                if (l_match == m_OnGoingIPLMatch)
+                {
+                    return l_iNumber + 1;
+                }
+                if (l_match.HasTeam(m_KKRTeamID))
+                {
+                    l_iNumber++;
+                }
+            }
+        }
+        return l_iNumber + 1;
+    }
+
+    /// <summary>The table row of the team (the fixture page builds the table).</summary>
+    public teamstats GetTeamStatsByID(int a_iTeamID)
+    {
+        return m_lstOfTeamStats == null ? null : m_lstOfTeamStats.Find(a_stats => a_stats.ID == a_iTeamID);
+    }
+
+    /// <summary>
+    /// The world tour or world cup, as the mode says: its saved progress (or a fresh tour from
+    /// Resources, Tour/WorldTour or Tour/WorldCup) becomes the current tour, its tally is rebuilt,
+    /// and its trophies (world tour) or the user's team choice, then its stages (world cup) show.
+    /// The world cup must be bought first.
+    /// </summary>
+    public void OnWorldCupEntry()
+    {
+        bool l_bCup = CurrentGameMode == EGameMode.WorldCup;
+        if (l_bCup && m_IsWorldCupPurchased != bool.TrueString)
+        {
+            CUIManager.Instance.AddPage(CUIPage.EUIPageId.GENERIC_POPUP, a_page => ShowGenericPopup(a_page,
+                "Buy the World Cup in the store to play it.", "WORLD CUP", CGenericPopupPage.EPopupId.Popup1));
+            ChangeStateToMainMenu();
+            return;
+        }
+        if (l_bCup)
+        {
+            WorldCupData = WorldCupData ?? CTourData.Load("User_WorldCupData", "Tour/WorldCup");
+        }
+        else
+        {
+            WorldTourData = WorldTourData ?? CTourData.Load("User_WorldTourData", "Tour/WorldTour");
+        }
+        m_CurrentTourData = l_bCup ? WorldCupData : WorldTourData;
+        if (m_CurrentTourData == null)
+        {
+            ChangeStateToMainMenu();
+            return;
+        }
+        UpdateWorldTourData();
+        if (!l_bCup)
+        {
+            TransitionTo(CGameState.StateEvents.WORLD_TOUR_TROPHY_SELECT_STATE);
+            return;
+        }
+        m_iSelectedSeasonID = m_CurrentTourData.Tour.m_lstOfSeason[0].m_iID;
+        m_iSelectedFixtureID = m_CurrentTourData.Tour.m_lstOfSeason[0].m_lstOfFixtures[0].m_iID;
+        TransitionTo(WorldCup_PlayerTeamID == "-1" ? CGameState.StateEvents.WORLD_TOUR_TEAM_SELECT_STATE : CGameState.StateEvents.WORLD_TOUR_TROPHY_FIXTURE_STATE);
+    }
+
+    /// <summary>A trophy (fixture) of the current tour is chosen: one already won asks first whether to play it again.</summary>
+    public void SelectWorldTourFixture(int a_iSeasonID, int a_iFixtureID)
+    {
+        m_iSelectedSeasonID = a_iSeasonID;
+        m_iSelectedFixtureID = a_iFixtureID;
+        CFixtures l_fixture = GetSelectedFixture();
+        if (l_fixture != null && l_fixture.m_bCompleted)
+        {
+            CUIManager.Instance.AddPage(CUIPage.EUIPageId.GENERIC_POPUP, a_page => ShowGenericPopup(a_page,
+                "You have won this trophy. Play it again?", "TROPHY WON", CGenericPopupPage.EPopupId.Popup2));
+            return;
+        }
+        TransitionTo(CGameState.StateEvents.WORLD_TOUR_TROPHY_FIXTURE_STATE);
+    }
+
+    /// <summary>The answer to the trophy-won popup: the trophy is played again from the start.</summary>
+    public void OnFixtureCompleteGenericPopupResponseClicked()
+    {
+        ResetFixture(GetSelectedFixture());
+        TransitionTo(CGameState.StateEvents.WORLD_TOUR_TROPHY_FIXTURE_STATE);
+    }
+
+    /// <summary>
+    /// A match of the chosen fixture is to be played (by its place in the fixture): while another
+    /// fixture is part played the user is asked first, as playing this one loses that progress.
+    /// </summary>
+    public void PlayWorldTourMatch(int a_iMatchIndex)
+    {
+        CFixtures l_fixture = GetSelectedFixture();
+        if (l_fixture == null || a_iMatchIndex < 0 || a_iMatchIndex >= l_fixture.m_lstOfTeam.Count)
+        {
+            return;
+        }
+        m_OnGoingTourMatch = l_fixture.m_lstOfTeam[a_iMatchIndex];
+        if (IsCurrentlyPlayingOtherFixture(m_iSelectedSeasonID, m_iSelectedFixtureID))
+        {
+            CUIManager.Instance.AddPage(CUIPage.EUIPageId.GENERIC_POPUP, a_page => ShowGenericPopup(a_page,
+                "Another trophy is part played. Playing this one loses its progress.", "WORLD TOUR", CGenericPopupPage.EPopupId.Popup2));
+            return;
+        }
+        TransitionTo(CGameState.StateEvents.WORLD_TOUR_TEAM_SELECT_STATE);
+    }
+
+    /// <summary>The user accepts losing the other fixture's progress: it is reset, and the match goes on.</summary>
+    public void OnMatchPlayLooseProgressConfirmationOkClicked()
+    {
+        CFixtures l_other = GetCurrentPlayingFixture();
+        if (l_other != null && l_other != GetSelectedFixture())
+        {
+            ResetFixture(l_other);
+        }
+        TransitionTo(CGameState.StateEvents.WORLD_TOUR_TEAM_SELECT_STATE);
+    }
+
+    /// <summary>The user gives up the fixture being played: its progress goes, back to the trophies.</summary>
+    public void OnCancelTourLooseProgressConfirmationOkClicked()
+    {
+        ResetFixture(GetCurrentPlayingFixture());
+        m_OnGoingTourMatch = null;
+        TransitionTo(CGameState.StateEvents.WORLD_TOUR_TROPHY_SELECT_STATE);
+    }
+
+    /// <summary>
+    /// Records the result of the world tour or cup match being played, once: the match takes the
+    /// result, the tally is rebuilt and the tour is saved. In the world cup the match is counted
+    /// and winning the final wins the cup.
+    /// </summary>
+    public void RecordTourMatchResult(CWorldTourTeam.EMatchStatus a_eResult)
+    {
+        if (m_OnGoingTourMatch == null || m_CurrentTourData == null)
+        {
+            return;
+        }
+        m_OnGoingTourMatch.m_MatchStatus = a_eResult;
+        if (CurrentGameMode == EGameMode.WorldCup)
+        {
+            m_UserNoOfMatchecsPlayed++;
+            List<CFixtures> l_stages = m_CurrentTourData.Tour.m_lstOfSeason[0].m_lstOfFixtures;
+            if (a_eResult == CWorldTourTeam.EMatchStatus.WIN && l_stages[l_stages.Count - 1].m_lstOfTeam.Contains(m_OnGoingTourMatch))
+            {
+                int l_iWon;
+                int.TryParse(m_NoOfWorldCupWon, out l_iWon);
+                m_NoOfWorldCupWon = (l_iWon + 1).ToString();
+            }
+        }
+        m_OnGoingTourMatch = null;
+        UpdateWorldTourData();
+        m_CurrentTourData.Save();
+    }
+
+    /// <summary>Starts the world cup again: a fresh cup, no team, no matches played; then the main menu.</summary>
+    public void ResetWorldCupUserData(bool a_bFromResults)
+    {
+        SerializedSave.DeleteFile("User_WorldCupData");
+        WorldCupData = CTourData.Load("User_WorldCupData", "Tour/WorldCup");
+        if (CurrentGameMode == EGameMode.WorldCup)
+        {
+            m_CurrentTourData = WorldCupData;
+        }
+        WorldCup_PlayerTeamID = "-1";
+        m_UserNoOfMatchecsPlayed = 0;
+        m_isComingFromResetWorldCupData = a_bFromResults;
+        CUIManager.Instance.RemovePage(CUIPage.EUIPageId.NETWORK_CALLBACK_WAIT);
+        ChangeStateToMainMenu();
+    }
+
+    private CFixtures GetSelectedFixture()
+    {
+        CSeason l_season = m_CurrentTourData == null ? null : m_CurrentTourData.Tour.GetSeason(m_iSelectedSeasonID);
+        return l_season == null ? null : l_season.m_lstOfFixtures.Find(a_fixture => a_fixture.m_iID == m_iSelectedFixtureID);
+    }
+
+    private void ResetFixture(CFixtures a_fixture)
+    {
+        if (a_fixture == null)
+        {
+            return;
+        }
+        foreach (CWorldTourTeam l_match in a_fixture.m_lstOfTeam)
+        {
+            l_match.m_MatchStatus = CWorldTourTeam.EMatchStatus.NONE;
+        }
+        UpdateWorldTourData();
+        m_CurrentTourData.Save();
+    }
+
+    /// <summary>
+    /// Plays an only-batting level: the user bats for a_iUserTeam against a_iOpponentTeam over
+    /// a_iOvers, chasing a_iTarget. Only a bought mode can be played; levels open one at a time.
+    /// </summary>
+    public void OnlyBattingPlayClicked(int a_iLevel, int a_iTarget, int a_iUserTeam, int a_iOpponentTeam, int a_iOvers)
+    {
+        if (!m_IsOnlyBattingPurchased)
+        {
+            CUIManager.Instance.AddPage(CUIPage.EUIPageId.GENERIC_POPUP, a_page => ShowGenericPopup(a_page,
+                "Buy Only Batting in the store to play it.", "ONLY BATTING", CGenericPopupPage.EPopupId.Popup1));
+            return;
+        }
+        if (a_iLevel > m_OnlyBattingLevel + 1)
+        {
+            return;
+        }
+        CurrentGameMode = EGameMode.OnlyBatting;
+        UserOnlyBatsFavTeamsId = a_iUserTeam;
+        PlayerPrefs.SetInt("UserOnlyBatsFavTeamsId", a_iUserTeam);
+        UserTeamID = a_iUserTeam;
+        OppositionTeamID = a_iOpponentTeam;
+        ResumeMatch = false;
+        CGameSettings.ResumeMatch = false;
+        CGameSettings.ECurrentInning = CGameSettings.EMatchInnings.SecondInning;
+        CGameSettings.MaxBallToLoopAGame = 6 * a_iOvers;
+        CGameSettings.LiveScenarioTargetScore = a_iTarget;
+        CGameSettings.IsPlayerBatting = true;
+        m_isUserBatting = true;
+        MatchScoreManager.InitialiseTeams();
+        TransitionTo(CGameState.StateEvents.SECOND_INNING_ENTRY_STATE);
+    }
+
+
+    // ---- The user's roster (menus2)
+
+    private int[] m_arrPlayerIds;
+    private HashSet<int> m_setOverseas;
+
+    /// <summary>Where the overseas players of the roster are listed (ids, comma separated).</summary>
+    public const string OVERSEAS_PLAYERS_PATH = "JSONResources/OverseasPlayers";
+    /// <summary>Most overseas players the playing eleven may hold.</summary>
+    public const int MAX_OVERSEAS_IN_ELEVEN = 4;
+
+    /// <summary>The ids of the user's squad: the players of the user's team in the team table, in its order.</summary>
+    public int[] PlayerIds
+    {
+        get
+        {
+            if (m_arrPlayerIds == null)
+            {
+                CIGTeam l_team = TeamData.GetTeamByID(m_BELROVANTeamID);
+                m_arrPlayerIds = l_team != null ? l_team.m_lstOfPlayerID.ToArray() : new int[0];
+            }
+            return m_arrPlayerIds;
+        }
+    }
+
+    /// <summary>The user's card inventory and purse.</summary>
+    public CUserInventory UserInventory
+    {
+        get { return Singleton<CUserInventory>.Instance; }
+    }
+
+    /// <summary>The player's picture (Resources PlayerImages/id); null when the art is absent.</summary>
+    public Sprite GetPlayerImageById(int a_iPlayerID)
+    {
+        return Resources.Load<Sprite>("PlayerImages/" + a_iPlayerID);
+    }
+
+    /// <summary>The icon of the player's role (Resources PlayerTypes/role); null when the art or the player is absent.</summary>
+    public Sprite GetPlayerType(int a_iPlayerID)
+    {
+        CIGModelPlayer l_player = PlayerData.GetPlayerData(a_iPlayerID);
+        return l_player == null ? null : Resources.Load<Sprite>("PlayerTypes/" + l_player.PlayerType);
+    }
+
+    /// <summary>True when the player is listed among the overseas players.</summary>
+    public bool IsPlayerOverSeas(int a_iPlayerID)
+    {
+        if (m_setOverseas == null)
+        {
+            m_setOverseas = new HashSet<int>();
+            TextAsset l_list = Resources.Load(OVERSEAS_PLAYERS_PATH, typeof(TextAsset)) as TextAsset;
+            foreach (string l_strID in l_list != null ? l_list.text.Split(',') : new string[0])
+            {
+                int l_iID;
+                if (int.TryParse(l_strID.Trim(), out l_iID))
+                {
+                    m_setOverseas.Add(l_iID);
+                }
+            }
+        }
+        return m_setOverseas.Contains(a_iPlayerID);
+    }
+
+    /// <summary>
+    /// The starter pack: the economy's first eleven become the user's cards, owned and in the
+    /// playing eleven, and the profile records the pack as granted. A pack already granted gives nothing.
+    /// </summary>
+    public void GrantFirst11Cards()
+    {
+        CUserProfileData l_profile = CUserProfileRC.Instance.RCProfileData;
+        if (l_profile.FTUECardsGranted)
+        {
+            return;
+        }
+        List<CPlayerData> l_lstCards = new List<CPlayerData>();
+        foreach (int l_iID in Singleton<CMasterTables>.Instance.EconomyValuesInstance.FirstElevenIDS)
+        {
+            CPlayerData l_card = UserInventory.GetNewPlayerDataFromID(l_iID, -1);
+            if (l_card != null)
+            {
+                l_lstCards.Add(l_card);
+            }
+            CGameSettings.SetPlayerOwn(l_iID, true);
+            CGameSettings.SetPlayerPartofEleven(l_iID, true);
+        }
+        UserInventory.AddItemListToInventory(l_lstCards);
+        l_profile.FTUECardsGranted = true;
+        CGameSettings.SetTeamOverallValue();
+    }
+
     #endregion
 }

@@ -28,7 +28,8 @@ public class DefaultSuperStarOfTheDayValue : MonoBehaviour
 		m_refreshTime = sdata.m_refreshTime;
 		m_tier = sdata.m_tier;
 		m_cardsDetails = new List<SuperStarOfTheDayCardsDetails> ();
-		foreach (SuperStarOfTheDayCardsDetails cData in sdata.m_cardsDetails) {
+		// Offline the master parses nothing and its card list stays null.
+		if (sdata.m_cardsDetails != null) foreach (SuperStarOfTheDayCardsDetails cData in sdata.m_cardsDetails) {
 			m_cardsDetails.Add (cData);
 		}
 	

@@ -577,6 +577,7 @@ public class StorageManager : Singleton<StorageManager>, ISingleton
 		if (CDebugSettings.Instance.RunningForPCBuild || CDebugSettings.Instance.m_bLoadOnlyFromLocal)
 		{
 			NetworkManager.Instance.NetwokCallToken = NetworkCall.UpdateUserData;
+			SaveOrUpdateDocumentByKeyValueInLocal(DbName, m_userInventoryCollection, m_userIdKey, UserManager.Instance.UserName, updatedJSON, true);
 		}
 	}
 
@@ -703,6 +704,7 @@ public class StorageManager : Singleton<StorageManager>, ISingleton
 		if (CDebugSettings.Instance.m_bLoadOnlyFromLocal)
 		{
 			NetworkManager.Instance.NetwokCallToken = NetworkCall.UpdateUserData;
+			SaveOrUpdateDocumentByKeyValueInLocal(DbName, m_GameSpecificUserDataCollection, m_userIdKey, UserManager.Instance.UserName, updatedJSON, true);
 		}
 	}
 

@@ -157,6 +157,13 @@ namespace UnityEngine
         public void SetIKPositionWeight(AvatarIKGoal goal, float value) { m_ikPositionWeights[goal] = value; }
         public float GetIKPositionWeight(AvatarIKGoal goal) { return m_ikPositionWeights.TryGetValue(goal, out float l_f) ? l_f : 0f; }
         public void SetIKRotationWeight(AvatarIKGoal goal, float value) { m_ikRotationWeights[goal] = value; }
+
+        // ---- look-at (kept; nothing is posed)
+
+        private Vector3 m_lookAtPosition;
+        private float m_lookAtWeight;
+        public void SetLookAtPosition(Vector3 lookAtPosition) { m_lookAtPosition = lookAtPosition; }
+        public void SetLookAtWeight(float weight, float bodyWeight = 0f, float headWeight = 1f, float eyesWeight = 0f, float clampWeight = 0.5f) { m_lookAtWeight = weight; }
         public float GetIKRotationWeight(AvatarIKGoal goal) { return m_ikRotationWeights.TryGetValue(goal, out float l_f) ? l_f : 0f; }
 
         internal override void OnAttached() { EngineLoop.s_animators.Add(this); }

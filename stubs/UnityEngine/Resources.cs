@@ -2,7 +2,8 @@
 // here). Resources.Load reads text assets from a Resources folder: the environment variable
 // UNITY_RESOURCES_PATH when set, else "Resources" beside the running assembly. A path
 // ("Data/Fielders") names a file with any text extension (.json .txt .xml .bytes .csv ...), found
-// case-insensitively, and gives a TextAsset. Anything else (sprites, prefabs, animator controllers)
+// case-insensitively, and gives a TextAsset; a ".asset" file (JSON naming its class in "m_Script")
+// gives that ScriptableObject. Anything else (sprites, prefabs, animator controllers)
 // is null unless the start program or a test registered it with RegisterAsset, as Unity gives null
 // for a missing asset.
 using System;
@@ -19,6 +20,7 @@ namespace UnityEngine
         private static readonly string[] s_textExtensions = { ".json", ".txt", ".xml", ".bytes", ".csv", ".html", ".htm", ".yaml", ".yml", ".fnt" };
         private static readonly Dictionary<string, Object> s_registered = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
         private static readonly Dictionary<string, TextAsset> s_textCache = new Dictionary<string, TextAsset>(StringComparer.OrdinalIgnoreCase);
+        private static readonly Dictionary<string, Object> s_scriptableCache = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>Not Unity's: the Resources folder (UNITY_RESOURCES_PATH, else Resources beside the assembly).</summary>
         public static string FolderPath
@@ -39,6 +41,8 @@ namespace UnityEngine
             string l_key = Normalize(path);
             if (s_registered.TryGetValue(l_key, out Object l_registered) && l_registered && systemTypeInstance.IsInstanceOfType(l_registered))
                 return l_registered;
+            Object l_scriptable = LoadScriptableAsset(l_key, systemTypeInstance);
+            if (l_scriptable) return l_scriptable;
             if (!systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) return null;
             if (s_textCache.TryGetValue(l_key, out TextAsset l_cached) && l_cached) return l_cached;
             string l_file = FindFile(l_key);
@@ -82,11 +86,33 @@ namespace UnityEngine
             }
             s_registered.Clear();
             s_textCache.Clear();
+            s_scriptableCache.Clear();
+        }
+
+        /// <summary>
+        /// A ScriptableObject asset: a ".asset" file holding JsonUtility's JSON of the object with
+        /// "m_Script" naming its class, as Unity's .asset names its script. Loaded once, like Unity's.
+        /// </summary>
+        private static Object LoadScriptableAsset(string a_key, Type a_type)
+        {
+            if (s_scriptableCache.TryGetValue(a_key, out Object l_cached) && l_cached) return a_type.IsInstanceOfType(l_cached) ? l_cached : null;
+            string l_file = FindFile(a_key, new[] { ".asset" });
+            if (l_file == null) return null;
+            string l_json = File.ReadAllText(l_file);
+            string l_script = System.Text.Json.JsonDocument.Parse(l_json).RootElement.GetProperty("m_Script").GetString();
+            Type l_class = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(l_script)).FirstOrDefault(t => t != null && typeof(ScriptableObject).IsAssignableFrom(t));
+            if (l_class == null) return null;
+            Object l_asset = (Object)JsonUtility.FromJson(l_json, l_class);
+            l_asset.name = Path.GetFileNameWithoutExtension(l_file);
+            s_scriptableCache[a_key] = l_asset;
+            return a_type.IsInstanceOfType(l_asset) ? l_asset : null;
         }
 
         private static string Normalize(string a_path) { return a_path.Replace('\\', '/').Trim('/'); }
 
-        private static string FindFile(string a_path)
+        private static string FindFile(string a_path) { return FindFile(a_path, s_textExtensions); }
+
+        private static string FindFile(string a_path, string[] a_extensions)
         {
             string[] l_parts = a_path.Split('/');
             string l_dir = FolderPath;
@@ -102,7 +128,7 @@ namespace UnityEngine
             if (!Directory.Exists(l_dir)) return null;
             string l_name = l_parts[l_parts.Length - 1];
             string[] l_candidates = Directory.EnumerateFiles(l_dir)
-                .Where(f => s_textExtensions.Contains(Path.GetExtension(f).ToLowerInvariant()))
+                .Where(f => a_extensions.Contains(Path.GetExtension(f).ToLowerInvariant()))
                 .Where(f => string.Equals(Path.GetFileNameWithoutExtension(f), l_name, StringComparison.OrdinalIgnoreCase))
                 .OrderBy(f => Path.GetFileNameWithoutExtension(f) == l_name ? 0 : 1)
                 .ToArray();

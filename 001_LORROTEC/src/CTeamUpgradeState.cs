@@ -1,0 +1,23 @@
+/// <summary>
+/// Shows the team upgrade page for as long as this state is active.
+/// </summary>
+public class CTeamUpgradeState : CGameState
+{
+    public override void Initialize()
+    {
+        base.Initialize();
+        m_stateEvent = CGameState.StateEvents.TEAM_UPGRADE_STATE;
+    }
+
+    public override void OnEnter()
+    {
+        base.OnEnter();
+        RI_UIManager.Instance.ShowPage(RI_UIPage.EUIPageId.TEAM_UPGRADE_PAGE);
+    }
+
+    public override void OnExit()
+    {
+        base.OnExit();
+        RI_UIManager.Instance.HidePage(RI_UIPage.EUIPageId.TEAM_UPGRADE_PAGE);
+    }
+}

@@ -1,0 +1,120 @@
+using System.Collections.Generic;
+using System.Globalization;
+using UnityEngine;
+
+/// <summary>
+/// A tour: its seasons, each of fixtures of matches. The world tour, the world cup (one season
+/// whose fixtures are its stages: group, qualifiers, semi-finals, final) and the tournament
+/// (one season: league, semi-finals, final) are all tours. A fresh tour is read from Resources;
+/// the user's progress is saved as CSV rows in JSON arrays.
+/// </summary>
+[System.Serializable]
+public class CWorldTour
+{
+    /// <summary>The tour's seasons.</summary>
+    public List<CSeason> m_lstOfSeason = new List<CSeason>();
+    /// <summary>Trophies (fixtures) in the tour, and those the user has won.</summary>
+    public int TotalTrophyCount;
+    public int TrophyWonCount;
+
+    /// <summary>The fresh tour held in Resources at this path, or null when it is missing.</summary>
+    public static CWorldTour Load(string a_strPath)
+    {
+        TextAsset l_asset = Resources.Load(a_strPath, typeof(TextAsset)) as TextAsset;
+        if (l_asset == null)
+        {
+            DebugUtils.Error("CWorldTour: no tour at " + a_strPath);
+            return null;
+        }
+        return JsonUtility.FromJson<CWorldTour>(l_asset.text);
+    }
+
+    /// <summary>The season with this id, or null.</summary>
+    public CSeason GetSeason(int a_iID)
+    {
+        return m_lstOfSeason.Find(a_season => a_season.m_iID == a_iID);
+    }
+
+    /// <summary>Each season as "id,points earned,total points".</summary>
+    public string GetSeasonString()
+    {
+        List<string> l_lstRows = new List<string>();
+        foreach (CSeason l_season in m_lstOfSeason)
+        {
+            l_lstRows.Add(Csv(l_season.m_iID, l_season.SeasonPointsEarned, l_season.SeasonTotalPoints));
+        }
+        return ToJsonArray(l_lstRows);
+    }
+
+    /// <summary>Each fixture as "season,fixture,played,won,drawn,points,completed".</summary>
+    public string GetFixtureString()
+    {
+        List<string> l_lstRows = new List<string>();
+        foreach (CSeason l_season in m_lstOfSeason)
+        {
+            foreach (CFixtures l_fixture in l_season.m_lstOfFixtures)
+            {
+                l_lstRows.Add(Csv(l_season.m_iID, l_fixture.m_iID, l_fixture.m_MatchPlayed, l_fixture.m_MatchWon, l_fixture.m_MatchDrawn,
+                    l_fixture.UserPointForFixture, l_fixture.m_bCompleted));
+            }
+        }
+        return ToJsonArray(l_lstRows);
+    }
+
+    /// <summary>Each match as "season,fixture,match,team1,team2,status,winner,run rate".</summary>
+    public string GetFixtureTeamString()
+    {
+        List<string> l_lstRows = new List<string>();
+        foreach (CSeason l_season in m_lstOfSeason)
+        {
+            foreach (CFixtures l_fixture in l_season.m_lstOfFixtures)
+            {
+                AddTeamRows(l_lstRows, l_season.m_iID, l_fixture);
+            }
+        }
+        return ToJsonArray(l_lstRows);
+    }
+
+    /// <summary>The world cup's group stage matches, as GetFixtureTeamString writes them.</summary>
+    public string WorldCupGroupStageTeamObjectToCSVJSON() { return WorldCupStageToCSVJSON(0); }
+    /// <summary>The world cup's qualifier matches.</summary>
+    public string WorldCupQualifiersTeamObjectToCSVJSON() { return WorldCupStageToCSVJSON(1); }
+    /// <summary>The world cup's semi-final matches.</summary>
+    public string WorldCupSemiFinalsTeamObjectToCSVJSON() { return WorldCupStageToCSVJSON(2); }
+    /// <summary>The world cup's final.</summary>
+    public string WorldCupFinalsTeamObjectToCSVJSON() { return WorldCupStageToCSVJSON(3); }
+
+    private string WorldCupStageToCSVJSON(int a_iStage)
+    {
+        List<string> l_lstRows = new List<string>();
+        if (m_lstOfSeason.Count > 0 && m_lstOfSeason[0].m_lstOfFixtures.Count > a_iStage)
+        {
+            AddTeamRows(l_lstRows, m_lstOfSeason[0].m_iID, m_lstOfSeason[0].m_lstOfFixtures[a_iStage]);
+        }
+        return ToJsonArray(l_lstRows);
+    }
+
+    private static void AddTeamRows(List<string> a_lstRows, int a_iSeasonID, CFixtures a_fixture)
+    {
+        foreach (CWorldTourTeam l_team in a_fixture.m_lstOfTeam)
+        {
+            a_lstRows.Add(Csv(a_iSeasonID, a_fixture.m_iID, l_team.m_iID, l_team.m_team1ID, l_team.m_team2ID, l_team.m_MatchStatus,
+                l_team.m_winningTeamID, l_team.m_RunRate));
+        }
+    }
+
+    private static string Csv(params object[] a_arrValues)
+    {
+        string[] l_arrText = new string[a_arrValues.Length];
+        for (int l_i = 0; l_i < a_arrValues.Length; l_i++)
+        {
+            l_arrText[l_i] = System.Convert.ToString(a_arrValues[l_i], CultureInfo.InvariantCulture);
+        }
+        return string.Join(",", l_arrText);
+    }
+
+    private static string ToJsonArray(List<string> a_lstRows)
+    {
+        return System.Text.Json.JsonSerializer.Serialize(a_lstRows);
+    }
+}

@@ -1,0 +1,36 @@
+/// <summary>
+/// The calls the game makes to its server; NetworkManager.NetwokCallToken holds the one in flight.
+/// </summary>
+public enum NetworkCall
+{
+    None,
+    LoadingBowlingAIdata,
+    LoadBattingAIdata,
+    LoadAbusiveData,
+    LoadLeagueData,
+    LoadChallengersData,
+    LoadFeaturedPlayersData,
+    LoadConfig,
+    LoadMasterEventData,
+    LoadUserABTestData,
+    LoadPromotionData,
+    GetHighestScoreTournaments,
+    GetHighestScoreMatches,
+    AddOrUpdataUserABTestData,
+    LoadLatestObjectives,
+    AddOrUpdataUserDataForEvents,
+    LoadUserInventory,
+    LoadGameSpecificUserData,
+    LoadUserEventsData,
+    LoadUserEventsDataOnly,
+    LoadDRMUIDData,
+    UpdateDRMUIDData,
+    CreateUserInventory,
+    CreateUserData,
+    LoadMasterEconomyData,
+    LoadMasterTableData,
+    UpdateUserData,
+    ReUpdateNewUserData,
+    LoadVersionData,
+    LoadDailyObjectiveMasterData,
+}

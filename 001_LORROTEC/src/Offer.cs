@@ -1,0 +1,5 @@
+/// <summary>One item offered by the sale popup.</summary>
+[System.Serializable]
+public class Offer
+{
+}

@@ -1,0 +1,5 @@
+/// <summary>Where and how often one advert placement shows.</summary>
+[System.Serializable]
+public class ShowAdsDetails
+{
+}
