@@ -41,10 +41,10 @@ public static class Program
 
     /// <summary>
     /// The first scene's root objects: the game manager, the two UI managers under the UI root,
-    /// the scene-loading handler, the state machine with its controller and default data, and one
-    /// object holding every game state.
+    /// the scene-loading handler, the state machine with its controller and default data, one
+    /// object holding every game state, and the match's (CGameSceneBuilder).
     /// </summary>
-    private static void CreateFirstScene()
+    public static void CreateFirstScene()
     {
         new GameObject("GameManager").AddComponent<CGameManager>();
 
@@ -69,5 +69,6 @@ public static class Program
         }
 
         l_fsmObject.AddComponent<CGameFSMController>();
+        CGameSceneBuilder.Hook();
     }
 }

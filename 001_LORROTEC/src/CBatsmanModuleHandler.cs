@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -73,6 +74,29 @@ public class CBatsmanModuleHandler : CBaseModuleHandler
         NonStriker.DoStart();
         m_StrikerFSM.DoStart();
         m_NonStrikerFSM.DoStart();
+    }
+
+    /// <summary>The batting side's current pair take the striker's and non-striker's places.</summary>
+    public override IEnumerator SetupAvatar()
+    {
+        CMatchScoreManager l_score = CGameFSM.Instance.MatchScoreManager;
+        CMatchDataVO l_team = CGameSettings.IsPlayerBatting ? l_score.m_UserMatchData : l_score.m_OpponentMatchData;
+        SetupBatsman(Striker, l_team, l_team.CurrentStrikerId);
+        SetupBatsman(NonStriker, l_team, l_team.CurrentNonStrikerId);
+        yield return null;
+    }
+
+    public override IEnumerator Resume_SetupAvatar()
+    {
+        return SetupAvatar();
+    }
+
+    private void SetupBatsman(CBatsman a_batsman, CMatchDataVO a_team, int a_iPlayerId)
+    {
+        a_batsman.IGPlayer.m_iID = a_iPlayerId;
+        a_batsman.m_IsBatsmanOut = false;
+        a_team.SetBatsmanData(a_batsman, CGameFSM.Instance.IsUserTeam(a_team));
+        a_batsman.name = a_batsman.IGPlayer.m_strPlayerName;
     }
 
     protected override void OnStop()

@@ -116,7 +116,8 @@ public partial class CGameFSM
     /// <summary>
     /// Moves to the state registered under the event. With a_bUseLoading the machine enters the
     /// loading state first, set to go on to that state once its loading is done; the scene
-    /// loading handler drives that.
+    /// loading handler drives that. The loading state itself as the target is the way into the
+    /// match (the menu's switch to the game scene): it goes on to gameplay.
     /// </summary>
     public void TransitionTo(CGameState.StateEvents a_event, bool a_bUseLoading)
     {
@@ -126,7 +127,8 @@ public partial class CGameFSM
             CLoadingState l_loading = GetStateByTransitionEvent<CLoadingState>(CGameState.StateEvents.LOADING_STATE);
             if (l_loading != null)
             {
-                l_loading.SetLoadingParameters(l_previous != null ? l_previous.m_stateEvent : CGameState.StateEvents.NONE_STATE, a_event);
+                CGameState.StateEvents l_next = a_event == CGameState.StateEvents.LOADING_STATE ? CGameState.StateEvents.GAMEPLAY_STATE : a_event;
+                l_loading.SetLoadingParameters(l_previous != null ? l_previous.m_stateEvent : CGameState.StateEvents.NONE_STATE, l_next);
                 a_event = CGameState.StateEvents.LOADING_STATE;
             }
         }
@@ -291,11 +293,13 @@ public partial class CGameFSM
 
     public void OnLoginAccountInternetConnectionLost(CUIPage aPage)
     {
+        ErrorType = ErrorPopupType.LostInternetConnectivity;
         ShowGenericPopup(aPage, "Online connection lost.", "Internet Connectivity Lost", CGenericPopupPage.EPopupId.Popup1);
     }
 
     public void OnLoginAccountError(CUIPage aPage)
     {
+        ErrorType = ErrorPopupType.InvalidData;
         ShowGenericPopup(aPage, "Login failed (error " + m_ErrorCodeLogin + "). Check your email and password.", "Login", CGenericPopupPage.EPopupId.PopUpLoginRelated);
     }
 
@@ -326,6 +330,7 @@ public partial class CGameFSM
 
     public void OnRegisterFailed(CUIPage aPage)
     {
+        ErrorType = ErrorPopupType.InvalidData;
         ShowGenericPopup(aPage, "The account could not be created (error " + m_RegisterUserErrorCode + ").", "Create Account", CGenericPopupPage.EPopupId.PopUpLoginRelated);
     }
     /// <summary>The players' roster.</summary>
@@ -388,6 +393,26 @@ public partial class CGameFSM
         JSON l_data = new JSON(a_strData);
         savedJsonResponseFromLoad = l_data;
         SetUserProfile(l_data);
+        SetUserDaliyObjective(l_data);
+        setUserStorage(l_data);
+        setAchievement(l_data);
+        setWorldTourSeasonData(l_data);
+        setWorldTourFixtureData(l_data);
+        setWorldTourTeamData(l_data);
+        setWorldCupInfo(l_data);
+        setWorldCupGroupStageData(l_data);
+        setWorldCupQualifierStageData(l_data);
+        setWorldCupSemiFinalStageData(l_data);
+        setWorldCupFinalStageData(l_data);
+        setRemoveAdInfo(l_data);
+        setOnlyBattingInfo(l_data);
+        setPlayerCountryLevelInfo(l_data);
+        setOnlyBattingLevelInfo(l_data);
+        setQuickMatch_Over2(l_data);
+        setQuickMatch_Over5(l_data);
+        setQuickMatch_Over20(l_data);
+        setMultiplayerLeagueMatchCount(l_data);
+        setMultiplayerRewadDetails(l_data);
     }
 
     /// <summary>The user's profile record from the user's game data.</summary>
@@ -434,6 +459,278 @@ public partial class CGameFSM
     public void SetGenericPopupForLossOfInternetConnectivity(object a_objContext)
     {
         CObjectBehaviourSingleton<CUIManager>.Instance.AddPage(CUIPage.EUIPageId.GENERIC_POPUP, OnLoginAccountInternetConnectionLost);
+    }
+
+    // ---- the user's game data read back (rest)
+
+    /// <summary>What went wrong last in signing in: the login and account states act on it when its popup closes.</summary>
+    public ErrorPopupType ErrorType;
+    /// <summary>Cleared when the login page opens (a world cup sign-in is not under way).</summary>
+    public bool IsComingFromLoginForWorldCup;
+    /// <summary>Purchases and progress kept in the user's game data.</summary>
+    public bool m_IsRemoveAdPurchased;
+    public int m_PlayerCountryLevel;
+    /// <summary>Quick matches won of 2, 5 and 20 overs.</summary>
+    public int m_QuickMatch_Over_2;
+    public int m_QuickMatch_Over_5;
+    public int m_QuickMatch_Over_20;
+    /// <summary>The promotion master's campaigns, the campaign on offer (set at start-up), and when it ends (UTC).</summary>
+    public CPromotionalPopupValues m_promotionalValues;
+    public PromoCampaign m_PromoValue;
+    public System.DateTime m_CampaignEndTime;
+
+    /// <summary>
+    /// After a sign-in popup: unless the user is signed in (the loading of his data then goes on),
+    /// the sign-in page of the current state shows again for another try.
+    /// </summary>
+    public void CheckIfLoggedInOrNot()
+    {
+        if (Singleton<UserManager>.Instance.IsLoggedin)
+        {
+            return;
+        }
+        bool l_bCrossPromotion = CurrentState != null && CurrentState.m_stateEvent == CGameState.StateEvents.CROSS_PROMOTION_LOGIN_STATE;
+        GameUIManager.AddPage(l_bCrossPromotion ? CUIPage.EUIPageId.CROSS_PROMOTION_LOGIN_PAGE : CUIPage.EUIPageId.LOGIN_PAGE);
+    }
+
+    /// <summary>True when the game server cannot be reached.</summary>
+    public bool IsNotOnline()
+    {
+        return !Singleton<NetworkManager>.Instance.IsOnline;
+    }
+
+    /// <summary>Offline, tells the player the connection is lost.</summary>
+    public void IsOnlineIfNotShowMessage()
+    {
+        if (IsNotOnline())
+        {
+            SetGenericPopupForLossOfInternetConnectivity(null);
+        }
+    }
+
+    /// <summary>The campaign on offer ends at its end time (read as CGameTimer reads it, UTC); its countdown runs to then.</summary>
+    public void InitialiseTimerForCampaign()
+    {
+        System.Globalization.DateTimeStyles l_styles = System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal;
+        if (!System.DateTime.TryParseExact(m_PromoValue.m_endTime, "dd/MM/yy,HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, l_styles, out m_CampaignEndTime))
+        {
+            m_CampaignEndTime = System.DateTime.Parse(m_PromoValue.m_endTime, System.Globalization.CultureInfo.InvariantCulture, l_styles);
+        }
+    }
+
+    /// <summary>The value saved under the key in the user's game data; false (the value left as it is) when none is.</summary>
+    private static bool TryGetSaved(JSON a_data, string a_strKey, out string a_strValue)
+    {
+        a_strValue = a_data[a_strKey];
+        return !string.IsNullOrEmpty(a_strValue);
+    }
+
+    private static bool ReadSavedInt(JSON a_data, string a_strKey, ref int a_iValue)
+    {
+        string l_strValue;
+        int l_iValue;
+        if (!TryGetSaved(a_data, a_strKey, out l_strValue) || !int.TryParse(l_strValue, out l_iValue))
+        {
+            return false;
+        }
+        a_iValue = l_iValue;
+        return true;
+    }
+
+    private static void ReadSavedBool(JSON a_data, string a_strKey, ref bool a_bValue)
+    {
+        string l_strValue;
+        bool l_bValue;
+        if (TryGetSaved(a_data, a_strKey, out l_strValue) && bool.TryParse(l_strValue, out l_bValue))
+        {
+            a_bValue = l_bValue;
+        }
+    }
+
+    /// <summary>The world tour (or cup) progress the game data applies to: the one held, else the saved or fresh one.</summary>
+    private CWorldTour SavedTour(bool a_bCup)
+    {
+        if (a_bCup)
+        {
+            WorldCupData = WorldCupData ?? CTourData.Load("User_WorldCupData", "Tour/WorldCup");
+            return WorldCupData != null ? WorldCupData.Tour : null;
+        }
+        WorldTourData = WorldTourData ?? CTourData.Load("User_WorldTourData", "Tour/WorldTour");
+        return WorldTourData != null ? WorldTourData.Tour : null;
+    }
+
+    private void ReadSavedTourRows(JSON a_data, string a_strKey, bool a_bCup, System.Action<CWorldTour, string> a_read)
+    {
+        string l_strValue;
+        CWorldTour l_tour;
+        if (TryGetSaved(a_data, a_strKey, out l_strValue) && (l_tour = SavedTour(a_bCup)) != null)
+        {
+            a_read(l_tour, l_strValue);
+        }
+    }
+
+    /// <summary>The daily objectives' progress ("dob2").</summary>
+    public void SetUserDaliyObjective(JSON responseGameSpecificObj)
+    {
+        string l_strValue;
+        if (TryGetSaved(responseGameSpecificObj, StorageManager.m_userDaliyObjective, out l_strValue))
+        {
+            CUserProfileRC.Instance.UserObjectivesData.DaliyObjectiveCSVJSONToObject(l_strValue);
+        }
+    }
+
+    /// <summary>The values the objectives keep ("storage2").</summary>
+    public void setUserStorage(JSON responseGameSpecificObj)
+    {
+        string l_strValue;
+        if (TryGetSaved(responseGameSpecificObj, StorageManager.m_userStorageRC, out l_strValue))
+        {
+            CUserProfileRC.Instance.UserObjectivesData.LocalStorageCSVJSONToObject(l_strValue);
+        }
+    }
+
+    /// <summary>The achievement counts ("ach2").</summary>
+    public void setAchievement(JSON responseGameSpecificObj)
+    {
+        string l_strValue;
+        if (TryGetSaved(responseGameSpecificObj, StorageManager.KEY_ACHIEVEMENT_VERSION, out l_strValue))
+        {
+            CUserProfileRC.Instance.UserObjectivesData.AchivementCSVJSONToObject(l_strValue);
+        }
+    }
+
+    /// <summary>The world tour's season points.</summary>
+    public void setWorldTourSeasonData(JSON responseGameSpecificObj)
+    {
+        ReadSavedTourRows(responseGameSpecificObj, StorageManager.m_userSeasonKey, false, (a_tour, a_strRows) => a_tour.SetSeasonString(a_strRows));
+    }
+
+    /// <summary>The world tour's fixture tallies.</summary>
+    public void setWorldTourFixtureData(JSON responseGameSpecificObj)
+    {
+        ReadSavedTourRows(responseGameSpecificObj, StorageManager.m_userFixtureKey, false, (a_tour, a_strRows) => a_tour.SetFixtureString(a_strRows));
+    }
+
+    /// <summary>The world tour's match results.</summary>
+    public void setWorldTourTeamData(JSON responseGameSpecificObj)
+    {
+        ReadSavedTourRows(responseGameSpecificObj, StorageManager.m_userFixtureTeamKey, false, (a_tour, a_strRows) => a_tour.SetFixtureTeamString(a_strRows));
+    }
+
+    /// <summary>The world cup as saved: "team,matches played,0,0,cups won,bought".</summary>
+    public void setWorldCupInfo(JSON responseGameSpecificObj)
+    {
+        string l_strValue;
+        if (!TryGetSaved(responseGameSpecificObj, StorageManager.m_userWorldCup_infoKey, out l_strValue))
+        {
+            return;
+        }
+        string[] l_arrFields = l_strValue.Split(',');
+        if (l_arrFields.Length == 6)
+        {
+            WorldCup_PlayerTeamID = l_arrFields[0];
+            int.TryParse(l_arrFields[1], out m_UserNoOfMatchecsPlayed);
+            m_NoOfWorldCupWon = l_arrFields[4];
+            m_IsWorldCupPurchased = l_arrFields[5];
+        }
+    }
+
+    /// <summary>The world cup's group stage results.</summary>
+    public void setWorldCupGroupStageData(JSON responseGameSpecificObj)
+    {
+        ReadSavedTourRows(responseGameSpecificObj, StorageManager.m_userWorldCupGroupStageKey, true, (a_tour, a_strRows) => a_tour.SetFixtureTeamString(a_strRows));
+    }
+
+    /// <summary>The world cup's qualifier results.</summary>
+    public void setWorldCupQualifierStageData(JSON responseGameSpecificObj)
+    {
+        ReadSavedTourRows(responseGameSpecificObj, StorageManager.m_userWorldCupQualifierStageKey, true, (a_tour, a_strRows) => a_tour.SetFixtureTeamString(a_strRows));
+    }
+
+    /// <summary>The world cup's semi-final results.</summary>
+    public void setWorldCupSemiFinalStageData(JSON responseGameSpecificObj)
+    {
+        ReadSavedTourRows(responseGameSpecificObj, StorageManager.m_userWorldCupSemifinalStageKey, true, (a_tour, a_strRows) => a_tour.SetFixtureTeamString(a_strRows));
+    }
+
+    /// <summary>The world cup's final result.</summary>
+    public void setWorldCupFinalStageData(JSON responseGameSpecificObj)
+    {
+        ReadSavedTourRows(responseGameSpecificObj, StorageManager.m_userWorldCupFinalStageKey, true, (a_tour, a_strRows) => a_tour.SetFixtureTeamString(a_strRows));
+    }
+
+    /// <summary>Whether the adverts were bought off.</summary>
+    public void setRemoveAdInfo(JSON responseGameSpecificObj)
+    {
+        ReadSavedBool(responseGameSpecificObj, StorageManager.m_userRemoveAds_infoKey, ref m_IsRemoveAdPurchased);
+    }
+
+    /// <summary>Whether only batting was bought.</summary>
+    public void setOnlyBattingInfo(JSON responseGameSpecificObj)
+    {
+        ReadSavedBool(responseGameSpecificObj, StorageManager.m_userOnlyBatting_infoKey, ref m_IsOnlyBattingPurchased);
+    }
+
+    /// <summary>The player's country level.</summary>
+    public void setPlayerCountryLevelInfo(JSON responseGameSpecificObj)
+    {
+        ReadSavedInt(responseGameSpecificObj, StorageManager.m_userPlayerCountryLevel_infoKey, ref m_PlayerCountryLevel);
+    }
+
+    /// <summary>The only-batting level reached, kept here and in the prefs the map page reads.</summary>
+    public void setOnlyBattingLevelInfo(JSON responseGameSpecificObj)
+    {
+        if (ReadSavedInt(responseGameSpecificObj, StorageManager.m_userOnlyBattingLevel_infoKey, ref m_OnlyBattingLevel))
+        {
+            PlayerPrefs.SetInt("OnlyBattingLevel", m_OnlyBattingLevel);
+        }
+    }
+
+    /// <summary>Quick matches won of 2 overs, kept here and in the prefs the collection update writes from.</summary>
+    public void setQuickMatch_Over2(JSON responseGameSpecificObj)
+    {
+        if (ReadSavedInt(responseGameSpecificObj, StorageManager.m_QuickMatchOver_2_infoKey, ref m_QuickMatch_Over_2))
+        {
+            PlayerPrefs.SetInt("QuickMatchMode_2", m_QuickMatch_Over_2);
+        }
+    }
+
+    /// <summary>Quick matches won of 5 overs, as setQuickMatch_Over2.</summary>
+    public void setQuickMatch_Over5(JSON responseGameSpecificObj)
+    {
+        if (ReadSavedInt(responseGameSpecificObj, StorageManager.m_QuickMatchOver_5_infoKey, ref m_QuickMatch_Over_5))
+        {
+            PlayerPrefs.SetInt("QuickMatchMode_5", m_QuickMatch_Over_5);
+        }
+    }
+
+    /// <summary>Quick matches won of 20 overs, as setQuickMatch_Over2.</summary>
+    public void setQuickMatch_Over20(JSON responseGameSpecificObj)
+    {
+        if (ReadSavedInt(responseGameSpecificObj, StorageManager.m_QuickMatchOver_20_infoKey, ref m_QuickMatch_Over_20))
+        {
+            PlayerPrefs.SetInt("QuickMatchMode_20", m_QuickMatch_Over_20);
+        }
+    }
+
+    /// <summary>The league matches played, kept in the prefs in its encoded form.</summary>
+    public void setMultiplayerLeagueMatchCount(JSON responseGameSpecificObj)
+    {
+        string l_strValue;
+        if (TryGetSaved(responseGameSpecificObj, StorageManager.m_MultiplayerLeagueMatchCountKey, out l_strValue))
+        {
+            PlayerPrefs.SetString(StorageManager.m_MultiplayerLeagueMatchCountKey, l_strValue);
+        }
+    }
+
+    /// <summary>The league rewards not yet given, kept in the prefs in its encoded form.</summary>
+    public void setMultiplayerRewadDetails(JSON responseGameSpecificObj)
+    {
+        string l_strValue;
+        if (TryGetSaved(responseGameSpecificObj, StorageManager.m_MultiplayerLeagueRewardKey, out l_strValue))
+        {
+            PlayerPrefs.SetString(StorageManager.m_MultiplayerLeagueRewardKey, l_strValue);
+        }
     }
 
     #endregion
@@ -526,6 +823,11 @@ public partial class CGameFSM
     /// <summary>The user bats first: on to the first innings.</summary>
     public void TossPlayerSelectedBattingCallback()
     {
+        // The only-batting map calls this after OnlyBattingPlayClicked, which starts the chase itself or refuses it.
+        if (CurrentGameMode == EGameMode.OnlyBatting)
+        {
+            return;
+        }
         CGameSettings.IsPlayerBatting = true;
         m_isUserBatting = true;
         TransitionTo(CGameState.StateEvents.FIRST_INNING_ENTRY_STATE);
@@ -1112,6 +1414,160 @@ public partial class CGameFSM
 
     #endregion
 
+    // ---- the match's scene objects, tutorial, pause menu and stadium (rest)
+
+    /// <summary>Set to fetch the stadiums that come as downloads (2 and 3) before the match scene loads.</summary>
+    public static bool skipStadiumdownload;
+    /// <summary>True while the match is paused; play and input wait while it is set.</summary>
+    public bool PauseGame;
+    /// <summary>Set when the tutorial froze the first ball for the swipe hint; the batting page shows the hint and clears it.</summary>
+    public bool m_tutorialHandSwipe;
+    /// <summary>Set after a ball for the batting page to go on by itself.</summary>
+    public bool autoTapToContinueOn;
+    /// <summary>The tutorial's fade and skip button and the stadium's advert boards (from the scene).</summary>
+    public GameObject tutorialFadeImage;
+    public GameObject tutorialSkipButton;
+    public GameObject stadiumAdBanners;
+    /// <summary>When the match's first ball was set up, for the match-time event.</summary>
+    public System.DateTime matchTotalTime;
+    /// <summary>The debug page's choices: the tier, the player and upgrades it puts in the match, and the batsman's attributes (0: his own) with their labels.</summary>
+    public string tierText;
+    public int _debugPlayerId;
+    public int _debugBatUpdId;
+    public int _debugBowlUpdId;
+    public int _debugFieldUpdId;
+    public int _batsmanStrength;
+    public int _batsmanAbility;
+    public int _batsmanAccuracy;
+    public int _batsmanElevation;
+    public UnityEngine.UI.Text _batsmanStrengthText;
+    public UnityEngine.UI.Text _batsmanAbilityText;
+    public UnityEngine.UI.Text _batsmanAccuracyText;
+    public UnityEngine.UI.Text _batsmanElevationText;
+
+    /// <summary>How near the bowler may stand to the umpire while he signals.</summary>
+    public const float MIN_BOWLER_UMPIRE_DISTANCE = 2f;
+
+    /// <summary>
+    /// Fetches the downloadable stadium. Stand-in: no stadium bundle can be had, so it reports the
+    /// stadium absent and ends; the scene load that follows finds no scene.
+    /// </summary>
+    public System.Collections.IEnumerator downloadStadium()
+    {
+        DebugUtils.Warning("CGameFSM: no stadium bundle can be downloaded for stadium " + CGameSettings.CurrentStadiumID);
+        yield break;
+    }
+
+    /// <summary>The ball was hit (the fielding cheat's hit): it leaves the bowling flight off the bat.</summary>
+    public void BallHit()
+    {
+        ModuleHandler.BallModuleHandler.BallInBatZone();
+    }
+
+    /// <summary>The ball is hit into the field: the keeper goes up to the stumps to take the throw.</summary>
+    public void OnWicketkeeperRunState()
+    {
+        ModuleHandler.WicketKeeperModuleHandler.ChangeStateTo(CWicketKeeperState.EStateEvents.WicketKeeperWaitForThrowState);
+    }
+
+    /// <summary>After the hit, the score HUD shows the shot's region and grid (set by SetRegionAndGridInfo) and its timing.</summary>
+    public void HandleOtherMiscCalculations()
+    {
+        CNewInGameScoreHud l_hud = RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.INGAME_SCORE_HUD_PAGE) as CNewInGameScoreHud;
+        if (l_hud != null)
+        {
+            l_hud.SetRegionAndGrid(m_strShotRegionInfo, m_strShotGridInfo);
+            ModuleHandler.SetShotTiming();
+        }
+    }
+
+    /// <summary>A dead ball: the bowler steps back from the umpire, who signals it, to MIN_BOWLER_UMPIRE_DISTANCE.</summary>
+    public void KeepBowlerAwayFromUmpire()
+    {
+        CBowler l_bowler = ModuleHandler.BowlingModuleHandler.Bowler;
+        GameObject l_umpire = ModuleHandler.UmpireModuleHandler.m_Umpire;
+        if (l_bowler == null || l_umpire == null)
+        {
+            return;
+        }
+        Vector3 l_vUmpire = l_umpire.transform.position;
+        Vector3 l_vAway = l_bowler.BowlerPosition - l_vUmpire;
+        l_vAway.y = 0f;
+        if (l_vAway.magnitude >= MIN_BOWLER_UMPIRE_DISTANCE)
+        {
+            return;
+        }
+        // Standing on the umpire's spot, the bowler steps back towards his run-up.
+        Vector3 l_vDirection = l_vAway.sqrMagnitude > 0.0001f ? l_vAway.normalized : Vector3.back;
+        l_bowler.BowlerPosition = new Vector3(l_vUmpire.x, l_bowler.BowlerPosition.y, l_vUmpire.z) + l_vDirection * MIN_BOWLER_UMPIRE_DISTANCE;
+    }
+
+    /// <summary>The match is over or left: the bowling marker goes and the match's player art is released.</summary>
+    public void DestroyGameRelatedAssets()
+    {
+        DeleteBowlingMarker();
+        Singleton<AssetBundleManager>.Instance.ReleaseImageAssets();
+    }
+
+    /// <summary>The camera choice was changed from the pause menu: play goes on under it.</summary>
+    public void OnSimulateButtonClicked()
+    {
+        OnResumeButtonClicked();
+    }
+
+    /// <summary>Back from the scorecard shown over the paused match: the pause menu again.</summary>
+    public void OnScoreBackClick()
+    {
+        RI_UIManager.Instance.HidePage(RI_UIPage.EUIPageId.SCORECARD);
+        RI_UIManager.Instance.ShowPage(RI_UIPage.EUIPageId.PAUSE_PAGE);
+    }
+
+    /// <summary>From the pause menu: the settings over the paused match; their back button returns to the pause menu.</summary>
+    public void OnOptionsButtonClicked()
+    {
+        PlayIngameEventSounds(SoundType.sfx_cricket_procricket_button_press1_03);
+        RI_UIManager.Instance.HidePage(RI_UIPage.EUIPageId.PAUSE_PAGE);
+        RI_UIManager.Instance.ShowPage(RI_UIPage.EUIPageId.SETTINGS_PAGE);
+    }
+
+    /// <summary>From the pause menu: the match so far is abandoned and played again from the toss, same teams and overs.</summary>
+    public void OnReplayButtonClicked()
+    {
+        AbandonMatch();
+        ResumeMatch = false;
+        CGameSettings.ResumeMatch = false;
+        MatchScoreManager.InitialiseTeams();
+        TransitionTo(CGameState.StateEvents.TOSS_STATE);
+    }
+
+    /// <summary>From the pause menu: the match is abandoned and the game goes back to the main menu.</summary>
+    public void OnQuitToGameButtonClicked()
+    {
+        AbandonMatch();
+        QuitToGame();
+    }
+
+    /// <summary>The stadium view is skipped: the innings begins with the batsmen walking in.</summary>
+    public void StadiumViewClickSkipCallback()
+    {
+        ModuleHandler.GameplayLoadingComplete();
+    }
+
+    /// <summary>Ends the match in play as a forced quit: its objective events are dropped, play stops and the players go.</summary>
+    private void AbandonMatch()
+    {
+        CGameSettings.GameForceQuit = true;
+        CAchievementAndObjectiveManager.Instance.InterruptMatchAndObjectives();
+        PauseGame = false;
+        Time.timeScale = 1f;
+        RI_UIManager.Instance.HideAllpages();
+        if (ModuleHandler != null)
+        {
+            InGameChangeStateTo(CInGameState.StateEvents.None);
+            ModuleHandler.DestroyAllAvatar();
+        }
+    }
+
     #endregion
 
     #region Menus (issue 7)
@@ -1305,9 +1761,15 @@ public partial class CGameFSM
         OpenMenuState(CGameState.StateEvents.SETTINGS_STATE);
     }
 
-    /// <summary>Back from the settings.</summary>
+    /// <summary>Back from the settings: to the pause menu when opened over a paused match, else the screen before.</summary>
     public void onMenuSettingsBackClick()
     {
+        if (PauseGame)
+        {
+            RI_UIManager.Instance.HidePage(RI_UIPage.EUIPageId.SETTINGS_PAGE);
+            RI_UIManager.Instance.ShowPage(RI_UIPage.EUIPageId.PAUSE_PAGE);
+            return;
+        }
         GoBack();
     }
 
@@ -1495,9 +1957,19 @@ public partial class CGameFSM
         ResumeMatch = false;
         CGameSettings.ResumeMatch = false;
         m_isUserBatting = CGameSettings.IsPlayerBatting;
+        // The teams are made afresh, which starts a match at its first innings: the over's innings is kept.
+        CGameSettings.EMatchInnings l_eInning = CGameSettings.ECurrentInning;
         MatchScoreManager.InitialiseTeams();
-        TransitionTo(CGameSettings.ECurrentInning == CGameSettings.EMatchInnings.FirstInning
+        CGameSettings.ECurrentInning = l_eInning;
+        TransitionTo(l_eInning == CGameSettings.EMatchInnings.FirstInning
             ? CGameState.StateEvents.FIRST_INNING_ENTRY_STATE : CGameState.StateEvents.SECOND_INNING_ENTRY_STATE);
+    }
+
+    /// <summary>Coins a player's card costs: the economy's buy value of the card's tier (0 for a player not in the master).</summary>
+    public int GetPlayerCostById(int a_iPlayerID)
+    {
+        CPlayerData l_card = Singleton<CMasterTables>.Instance.GetPlayerDataById(a_iPlayerID);
+        return l_card == null ? 0 : l_card.CurrentBuyPrice;
     }
 
     /// <summary>A quick match from the live scenario page: resumes the one saved, else sets up a new one.</summary>
@@ -1879,7 +2351,8 @@ public partial class CGameFSM
                 "Buy Only Batting in the store to play it.", "ONLY BATTING", CGenericPopupPage.EPopupId.Popup1));
             return;
         }
-        if (a_iLevel > m_OnlyBattingLevel + 1)
+        m_OnlyBattingLevel = PlayerPrefs.GetInt(ONLY_BATTING_LEVEL_KEY, m_OnlyBattingLevel);
+        if (a_iLevel > m_OnlyBattingLevel)
         {
             return;
         }
@@ -1890,13 +2363,31 @@ public partial class CGameFSM
         OppositionTeamID = a_iOpponentTeam;
         ResumeMatch = false;
         CGameSettings.ResumeMatch = false;
+        MatchScoreManager.InitialiseTeams();
         CGameSettings.ECurrentInning = CGameSettings.EMatchInnings.SecondInning;
         CGameSettings.MaxBallToLoopAGame = 6 * a_iOvers;
         CGameSettings.LiveScenarioTargetScore = a_iTarget;
         CGameSettings.IsPlayerBatting = true;
         m_isUserBatting = true;
-        MatchScoreManager.InitialiseTeams();
         TransitionTo(CGameState.StateEvents.SECOND_INNING_ENTRY_STATE);
+    }
+
+    /// <summary>Where the only-batting level reached is kept (the map's current level, from 0).</summary>
+    public const string ONLY_BATTING_LEVEL_KEY = "OnlyBattingLevel";
+
+    /// <summary>
+    /// The only-batting match is over: a win at the level reached (rmobTeamLevel, saved when it was
+    /// chosen on the map) opens the next level, up to the map's last.
+    /// </summary>
+    public void RecordOnlyBattingResult(CWorldTourTeam.EMatchStatus a_eResult)
+    {
+        m_OnlyBattingLevel = PlayerPrefs.GetInt(ONLY_BATTING_LEVEL_KEY, m_OnlyBattingLevel);
+        if (a_eResult == CWorldTourTeam.EMatchStatus.WIN && PlayerPrefs.GetInt("rmobTeamLevel") == m_OnlyBattingLevel
+            && m_OnlyBattingLevel < COnlyBatsCountrySettings.SouthAfrica_Level)
+        {
+            m_OnlyBattingLevel++;
+            PlayerPrefs.SetInt(ONLY_BATTING_LEVEL_KEY, m_OnlyBattingLevel);
+        }
     }
 
 
@@ -1987,6 +2478,37 @@ public partial class CGameFSM
         UserInventory.AddItemListToInventory(l_lstCards);
         l_profile.FTUECardsGranted = true;
         CGameSettings.SetTeamOverallValue();
+    }
+
+    // ---- naming the team, only batting's back (rest)
+
+    /// <summary>
+    /// The team is named (an empty name keeps the one it has; the logo is already chosen on the
+    /// page): the world tour or cup the player set out for opens.
+    /// </summary>
+    public void NameYourTeamNext(string a_strTeamName)
+    {
+        PlayIngameEventSounds(SoundType.sfx_cricket_procricket_button_press1_03);
+        if (!string.IsNullOrEmpty(a_strTeamName))
+        {
+            CUserProfileRC.Instance.RCProfileData.TeamName = a_strTeamName;
+            CGameSettings.UserTeamName = a_strTeamName;
+        }
+        OnWorldCupEntry();
+    }
+
+    /// <summary>Back from naming the team: to the screen before, else the main menu.</summary>
+    public void NameYourTeamBack()
+    {
+        PlayIngameEventSounds(SoundType.sfx_cricket_procricket_button_press1_03);
+        GoBack();
+    }
+
+    /// <summary>Back from the only-batting map: the main menu.</summary>
+    public void QuickMatcheBackButtonPressed()
+    {
+        PlayIngameEventSounds(SoundType.sfx_cricket_procricket_button_press1_03);
+        ChangeStateToMainMenu();
     }
 
     #endregion

@@ -694,12 +694,14 @@ public class CMatchScoreManager
         }
     }
 
-    /// <summary>Keeps the result of the live scenario's over in the prefs, under its over number.</summary>
+    /// <summary>A live scenario over won is kept as completed, under its over number, where its strip reads it.</summary>
     public void SetLiveScenarioResult()
     {
         CIPLMatchData l_data = CGameFSM.Instance.Current_LS_MatchData;
-        string l_strOver = l_data != null ? l_data.overNumber : string.Empty;
-        PlayerPrefs.SetInt("LiveScenarioResult_" + l_strOver, (int)MatchResult);
+        if (l_data != null && MatchResult == CWorldTourTeam.EMatchStatus.WIN)
+        {
+            CGameSettings.setLiveScenarioOverResult(l_data.overNumber, true);
+        }
     }
 
     /// <summary>Writes the result into the tournament fixture being played: status, winner and the user's run rate.</summary>

@@ -29,7 +29,7 @@ public class CObjectiveAndAchievementSaveData
     /// <summary>The daily progress, saved as "\"3,0\"".</summary>
     public string DaliyObjectiveObjectToCSVJSON()
     {
-        return LitJson.JsonMapper.ToJson(string.Join(",", m_lstDailyProgress));
+        return System.Text.Json.JsonSerializer.Serialize(string.Join(",", m_lstDailyProgress));
     }
 
     /// <summary>The kept values, saved as "\"key=value,...\"".</summary>
@@ -40,12 +40,52 @@ public class CObjectiveAndAchievementSaveData
         {
             l_lstPairs.Add(l_pair.Key + "=" + l_pair.Value);
         }
-        return LitJson.JsonMapper.ToJson(string.Join(",", l_lstPairs));
+        return System.Text.Json.JsonSerializer.Serialize(string.Join(",", l_lstPairs));
     }
 
     /// <summary>The achievement counts, saved as "\"12,1\"".</summary>
     public string AchivementObjectToCSVJSON()
     {
-        return LitJson.JsonMapper.ToJson(string.Join(",", m_lstAchievements));
+        return System.Text.Json.JsonSerializer.Serialize(string.Join(",", m_lstAchievements));
+    }
+
+    /// <summary>Reads back DaliyObjectiveObjectToCSVJSON.</summary>
+    public void DaliyObjectiveCSVJSONToObject(string a_strJSON)
+    {
+        ReadInts(a_strJSON, m_lstDailyProgress);
+    }
+
+    /// <summary>Reads back LocalStorageObjectToCSVJSON.</summary>
+    public void LocalStorageCSVJSONToObject(string a_strJSON)
+    {
+        m_dicLocalStorage.Clear();
+        foreach (string l_strPair in Values(a_strJSON))
+        {
+            int l_iEquals = l_strPair.IndexOf('=');
+            if (l_iEquals > 0)
+            {
+                m_dicLocalStorage[l_strPair.Substring(0, l_iEquals)] = l_strPair.Substring(l_iEquals + 1);
+            }
+        }
+    }
+
+    /// <summary>Reads back AchivementObjectToCSVJSON.</summary>
+    public void AchivementCSVJSONToObject(string a_strJSON)
+    {
+        ReadInts(a_strJSON, m_lstAchievements);
+    }
+
+    private static void ReadInts(string a_strJSON, List<int> a_lstInto)
+    {
+        a_lstInto.Clear();
+        foreach (string l_strValue in Values(a_strJSON))
+        {
+            a_lstInto.Add(int.Parse(l_strValue));
+        }
+    }
+
+    private static string[] Values(string a_strJSON)
+    {
+        return System.Text.Json.JsonSerializer.Deserialize<string>(a_strJSON).Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries);
     }
 }

@@ -58,7 +58,9 @@ public class CResultState : CInGameState
                 GameModuleHandler.DeleteTournamentMatchData();
 
                 break;
-
+            case CGameFSM.EGameMode.OnlyBatting:
+                CGameFSM.Instance.RecordOnlyBattingResult(matchScoreManager.MatchResult);
+                break;
         }
 
         setUpUI();

@@ -399,9 +399,8 @@ public class CSceneLoadingHandler : MBSingleton<CSceneLoadingHandler>
 	/// </summary>
 	private void Percentage(int value, string data = "")
 	{
-		if(data == "GameFromMainMenu" && CUserProfileRC.Instance.GetFTUEStatus() == CUserProfileRC.EFTUEStatus.NotStarted)
+		if(progressBar != null && data == "GameFromMainMenu" && CUserProfileRC.Instance.GetFTUEStatus() == CUserProfileRC.EFTUEStatus.NotStarted)
 		{
-			// This branch does not check progressBar for null.
 			progressBar.value = 1;
 			progressBarPer.text = 100 + "%";
 		}

@@ -94,6 +94,82 @@ public class CWorldTour
         return ToJsonArray(l_lstRows);
     }
 
+    /// <summary>Reads back GetSeasonString: each season named takes its points; rows of unknown seasons are skipped.</summary>
+    public void SetSeasonString(string a_strJSON)
+    {
+        foreach (string[] l_arrRow in Rows(a_strJSON, 3))
+        {
+            CSeason l_season = GetSeason(Int(l_arrRow[0]));
+            if (l_season != null)
+            {
+                l_season.SeasonPointsEarned = Int(l_arrRow[1]);
+                l_season.SeasonTotalPoints = Int(l_arrRow[2]);
+            }
+        }
+    }
+
+    /// <summary>Reads back GetFixtureString: each fixture named takes its tally.</summary>
+    public void SetFixtureString(string a_strJSON)
+    {
+        foreach (string[] l_arrRow in Rows(a_strJSON, 7))
+        {
+            CFixtures l_fixture = GetFixture(Int(l_arrRow[0]), Int(l_arrRow[1]));
+            if (l_fixture != null)
+            {
+                l_fixture.m_MatchPlayed = Int(l_arrRow[2]);
+                l_fixture.m_MatchWon = Int(l_arrRow[3]);
+                l_fixture.m_MatchDrawn = Int(l_arrRow[4]);
+                l_fixture.UserPointForFixture = Int(l_arrRow[5]);
+                l_fixture.m_bCompleted = bool.Parse(l_arrRow[6]);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Reads back GetFixtureTeamString, or a world cup stage's rows (they carry their season and
+    /// fixture): each match named takes its teams, status, winner and run rate.
+    /// </summary>
+    public void SetFixtureTeamString(string a_strJSON)
+    {
+        foreach (string[] l_arrRow in Rows(a_strJSON, 8))
+        {
+            CFixtures l_fixture = GetFixture(Int(l_arrRow[0]), Int(l_arrRow[1]));
+            int l_iMatchID = Int(l_arrRow[2]);
+            CWorldTourTeam l_team = l_fixture == null ? null : l_fixture.m_lstOfTeam.Find(a_team => a_team.m_iID == l_iMatchID);
+            if (l_team != null)
+            {
+                l_team.m_team1ID = Int(l_arrRow[3]);
+                l_team.m_team2ID = Int(l_arrRow[4]);
+                l_team.m_MatchStatus = (CWorldTourTeam.EMatchStatus)System.Enum.Parse(typeof(CWorldTourTeam.EMatchStatus), l_arrRow[5]);
+                l_team.m_winningTeamID = Int(l_arrRow[6]);
+                l_team.m_RunRate = float.Parse(l_arrRow[7], CultureInfo.InvariantCulture);
+            }
+        }
+    }
+
+    private CFixtures GetFixture(int a_iSeasonID, int a_iFixtureID)
+    {
+        CSeason l_season = GetSeason(a_iSeasonID);
+        return l_season == null ? null : l_season.m_lstOfFixtures.Find(a_fixture => a_fixture.m_iID == a_iFixtureID);
+    }
+
+    private static IEnumerable<string[]> Rows(string a_strJSON, int a_iFields)
+    {
+        foreach (string l_strRow in System.Text.Json.JsonSerializer.Deserialize<List<string>>(a_strJSON))
+        {
+            string[] l_arrRow = l_strRow.Split(',');
+            if (l_arrRow.Length == a_iFields)
+            {
+                yield return l_arrRow;
+            }
+        }
+    }
+
+    private static int Int(string a_strValue)
+    {
+        return int.Parse(a_strValue, CultureInfo.InvariantCulture);
+    }
+
     private static void AddTeamRows(List<string> a_lstRows, int a_iSeasonID, CFixtures a_fixture)
     {
         foreach (CWorldTourTeam l_team in a_fixture.m_lstOfTeam)

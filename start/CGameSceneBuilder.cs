@@ -1,0 +1,290 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Does Unity's part for the match: the scene content no file holds here. The match controllers
+/// (the game module handler, each module handler with its state machine and states, tagged
+/// "GameController") and the in-match pages under the UI manager are in the first scene, as the
+/// menus' code finds them before a match; the stadium scene (GameScene_00, which the asset bundle
+/// manager loads for a match) gets the ball, batsmen, stumps, umpire, camera and the holders the
+/// avatars go under, handed to the controllers, and the prefabs the game instantiates from
+/// Resources (bowler, keeper, animator controllers) as blank objects holding the game's components.
+/// Widgets and bones a component holds are blank child objects, as the prefab would hold them.
+/// </summary>
+public static class CGameSceneBuilder
+{
+    private static readonly string[] c_arrAnimatorControllers =
+    {
+        "AnimationController/FielderAnimationController", "AnimationController/FielderAnimationController_AI",
+        "AnimationController/StumpsStrikerAnimController", "AnimationController/StumpsNonStrikerAnimController",
+        "AnimationController/StrikerAnimControllerNew_1", "AnimationController/StrikerAnimControllerNewLeftHanded_1",
+        "AnimationController/NonStrikerAnimControllerNew", "AnimationController/NonStrikerAnimControllerNewLeftHanded",
+    };
+
+    /// <summary>The in-match pages by id, as the game scene's UI holds them.</summary>
+    private static readonly Dictionary<RI_UIPage.EUIPageId, Type> c_dicPages = new Dictionary<RI_UIPage.EUIPageId, Type>
+    {
+        { RI_UIPage.EUIPageId.RUNNING_CONTROL_PAGE, typeof(CNewRunningControlPage) },
+        { RI_UIPage.EUIPageId.BATSMAN_ENTRY_PAGE, typeof(CNewBatsmanEntryPage) },
+        { RI_UIPage.EUIPageId.BATSMAN_EXIT_PAGE, typeof(CNewBatsmanExitPage) },
+        { RI_UIPage.EUIPageId.BATTING_CONTROL_PAGE, typeof(CNewBattingControlPage) },
+        { RI_UIPage.EUIPageId.BATTING_ORDER_SELECTION_PAGE, typeof(CNewBattingSelectionPage) },
+        { RI_UIPage.EUIPageId.BattingSelection_PAGE, typeof(CNewBattingSelection) },
+        { RI_UIPage.EUIPageId.PAUSE_BUTTON_PAGE, typeof(CNewPauseButtonPage) },
+        { RI_UIPage.EUIPageId.BOWLING_CONTROL_PAGE, typeof(CNewBowlingControlPage) },
+        { RI_UIPage.EUIPageId.BOWLING_ORDER_SELECTION_PAGE, typeof(CNewBowlingSelectionPage) },
+        { RI_UIPage.EUIPageId.BowlingSelection_PAGE, typeof(CNewBowlingSelection) },
+        { RI_UIPage.EUIPageId.INGAME_SCORE_HUD_PAGE, typeof(CNewInGameScoreHud) },
+        { RI_UIPage.EUIPageId.INGAME_EVENT_POPUPS_PAGE, typeof(CNewIngameEventPopups) },
+        { RI_UIPage.EUIPageId.Loading_PAGE, typeof(CNewLoadingPage) },
+        { RI_UIPage.EUIPageId.PAUSE_PAGE, typeof(CNewPauseMenuPage) },
+        { RI_UIPage.EUIPageId.DRS_POPUP, typeof(CDRSPopup) },
+        { RI_UIPage.EUIPageId.DRS_InfoPage, typeof(CDRSInfoPage) },
+        { RI_UIPage.EUIPageId.FATIGUE_POPUP, typeof(CFatigueOutPopUp) },
+        { RI_UIPage.EUIPageId.HAWKKYE_SKIP_PAGE, typeof(CHawkeyePage) },
+        { RI_UIPage.EUIPageId.SCORE_CARD_PAGE, typeof(CNewScorePage) },
+        { RI_UIPage.EUIPageId.BatsmanGameEntry, typeof(CGameEntryPage) },
+        { RI_UIPage.EUIPageId.OVER_COMPLETE_INDICATOR_PAGE, typeof(CNewOverCompleteIndicator) },
+        { RI_UIPage.EUIPageId.SKIP_PAGE, typeof(CNewSkipPage) },
+        { RI_UIPage.EUIPageId.RESULT_PAGE, typeof(CNewWinLosePage) },
+    };
+
+    /// <summary>
+    /// Unity's build settings (the scenes by build index, as CGameSettings.EGameScenes numbers
+    /// them), the match controllers and in-match pages in the scene being built, and the stadium
+    /// scene's content whenever it loads.
+    /// </summary>
+    public static void Hook()
+    {
+        SceneManager.SetBuildScenes(Enumerable.Range(0, (int)CGameSettings.EGameScenes.LoadingScene_4x3 + 1)
+            .Select(a_i => ((CGameSettings.EGameScenes)a_i).ToString()).ToArray());
+        CreateControllers();
+        CreatePages();
+        SceneManager.sceneLoaded -= OnSceneLoaded;
+        SceneManager.sceneLoaded += OnSceneLoaded;
+    }
+
+    private static void OnSceneLoaded(Scene a_scene, LoadSceneMode a_mode)
+    {
+        if (a_scene.name == CGameSettings.EGameScenes.GameScene_00.ToString() && CGameModuleHandler.Instance != null)
+        {
+            CreateStadium(CGameModuleHandler.Instance);
+        }
+    }
+
+    /// <summary>The game module handler and its module handlers, in the order they set up.</summary>
+    private static void CreateControllers()
+    {
+        GameObject l_root = NewObject("GameModuleHandler", null, "GameController", false);
+        CGameModuleHandler l_game = l_root.AddComponent<CGameModuleHandler>();
+
+        CInGameModuleHandler l_inGame = NewObject("InGameModule", l_root.transform).AddComponent<CInGameModuleHandler>();
+        l_inGame.m_InGameFSM = l_inGame.gameObject.AddComponent<CInGameFSM>();
+        AddStates(typeof(CInGameState), l_inGame.gameObject);
+        l_inGame.BeforeResetForNextBallstate = l_inGame.GetComponent<CBeforeResetForNextBall>();
+
+        CCameraModuleHandler l_camera = NewObject("CameraModule", l_root.transform).AddComponent<CCameraModuleHandler>();
+        l_camera.m_CameraFSM = l_camera.gameObject.AddComponent<CCameraFSM>();
+        AddStates(typeof(CCameraState), l_camera.gameObject);
+
+        CUmpireModuleHandler l_umpire = NewObject("UmpireModule", l_root.transform).AddComponent<CUmpireModuleHandler>();
+        CStumpsModuleHandler l_stumps = NewObject("StumpsModule", l_root.transform).AddComponent<CStumpsModuleHandler>();
+
+        CBallModuleHandler l_ball = NewObject("BallModule", l_root.transform).AddComponent<CBallModuleHandler>();
+        l_ball.BallFSM = l_ball.gameObject.AddComponent<CBallFSM>();
+        AddStates(typeof(CBallState), l_ball.gameObject);
+
+        CBatsmanModuleHandler l_batsmen = NewObject("BatsmanModule", l_root.transform).AddComponent<CBatsmanModuleHandler>();
+        l_batsmen.m_StrikerFSM = NewObject("StrikerFSM", l_batsmen.transform).AddComponent<CStrikerFSM>();
+        AddStates(typeof(CStrikerState), l_batsmen.m_StrikerFSM.gameObject);
+        l_batsmen.m_NonStrikerFSM = NewObject("NonStrikerFSM", l_batsmen.transform).AddComponent<CNonStrikerFSM>();
+        AddStates(typeof(CNonStrikerState), l_batsmen.m_NonStrikerFSM.gameObject);
+
+        CBowlingModuleHandler l_bowling = NewObject("BowlingModule", l_root.transform).AddComponent<CBowlingModuleHandler>();
+        l_bowling.m_BowlerFSM = l_bowling.gameObject.AddComponent<CBowlingFSM>();
+        l_bowling.m_BowlingAIRegionData = l_bowling.gameObject.AddComponent<CBowlingAIRegionData>();
+
+        CWicketKeeperModuleHandler l_keeper = NewObject("WicketKeeperModule", l_root.transform).AddComponent<CWicketKeeperModuleHandler>();
+        l_keeper.WicketKeeperFSM = l_keeper.gameObject.AddComponent<CWicketKeeperFSM>();
+
+        CFieldingModuleHandler l_fielding = NewObject("FieldingModule", l_root.transform).AddComponent<CFieldingModuleHandler>();
+        l_fielding.m_FieldingFSM = l_fielding.gameObject.AddComponent<CFieldingFSM>();
+
+        l_game.m_listOfModuleHandlers = new List<CBaseModuleHandler> { l_inGame, l_camera, l_umpire, l_stumps, l_ball, l_batsmen, l_keeper, l_fielding, l_bowling };
+        l_root.SetActive(true);
+    }
+
+    /// <summary>The in-match pages, hidden, under the UI manager that keeps them.</summary>
+    private static void CreatePages()
+    {
+        foreach (KeyValuePair<RI_UIPage.EUIPageId, Type> l_pair in c_dicPages)
+        {
+            GameObject l_go = NewObject(l_pair.Key.ToString(), RI_UIManager.Instance.transform, null, false);
+            l_go.AddComponent<RectTransform>();
+            RI_UIPage l_page = (RI_UIPage)l_go.AddComponent(l_pair.Value);
+            l_page.m_PageId = l_pair.Key;
+            FillParts(l_page);
+            l_go.SetActive(true);
+            l_go.SetActive(false);
+        }
+    }
+
+    /// <summary>
+    /// The stadium: the players' avatar controller, ball, batsmen, stumps, umpire, camera and the
+    /// holders of the avatars the handlers instantiate, handed to the controllers.
+    /// </summary>
+    private static void CreateStadium(CGameModuleHandler a_game)
+    {
+        RuntimeAnimatorController l_controller = new RuntimeAnimatorController();
+        foreach (string l_strPath in c_arrAnimatorControllers)
+        {
+            Resources.RegisterAsset(l_strPath, l_controller);
+        }
+        RegisterPrefab("MainCharacters/bowler_generic", NewPlayer<CBowler>("bowler_generic", null).gameObject);
+        RegisterPrefab("MainCharacters/wicketkeeper_generic", NewPlayer<CWicketKeeper>("wicketkeeper_generic", null).gameObject);
+        RegisterPrefab("dummyBall", NewObject("dummyBall", null, null, false));
+
+        GameObject l_root = NewObject("GameScene", null, "GameScene", false);
+        NewObject("AvatarController", l_root.transform, "AvatarController").AddComponent<CAvatarController>();
+
+        CBallModuleHandler l_ballHandler = a_game.BallModuleHandler;
+        GameObject l_ball = NewObject("Ball", l_root.transform);
+        l_ball.AddComponent<Rigidbody>();
+        l_ball.AddComponent<SphereCollider>();
+        l_ball.AddComponent<TrailRenderer>();
+        l_ballHandler.Ball = l_ball.AddComponent<CBall>();
+        FillParts(l_ballHandler.Ball);
+        l_ballHandler.m_BallShadow = NewObject("BallShadow", l_root.transform);
+
+        CBatsmanModuleHandler l_batsmen = a_game.BatsmanModuleHandler;
+        l_batsmen.m_BatsmanHolder = NewObject("Batsmen", l_root.transform);
+        l_batsmen.Striker = NewPlayer<CBatsman>("Striker", l_batsmen.m_BatsmanHolder.transform);
+        l_batsmen.NonStriker = NewPlayer<CBatsman>("NonStriker", l_batsmen.m_BatsmanHolder.transform);
+        l_batsmen.Striker.gameObject.SetActive(true);
+        l_batsmen.NonStriker.gameObject.SetActive(true);
+
+        CStumpsModuleHandler l_stumps = a_game.StumpsModuleHandler;
+        l_stumps.StrikerStumps = NewStumps("StrikerStumps", l_root.transform, 10.06f, typeof(CStumpsStrikerState), typeof(CStumpsStrikerState.StateEvents));
+        l_stumps.NonStrikerStumps = NewStumps("NonStrikerStumps", l_root.transform, -10.06f, typeof(CStumpsNonStrikerState), typeof(CStumpsNonStrikerState.StateEvents));
+
+        CUmpireModuleHandler l_umpire = a_game.UmpireModuleHandler;
+        l_umpire.m_Umpire = NewObject("Umpire", l_root.transform);
+        l_umpire.m_Umpire.transform.position = new Vector3(0f, 0f, -12.5f);
+        l_umpire.m_Umpire.AddComponent<Animator>();
+        foreach (CUmpireState.StateEvents l_signal in Enum.GetValues(typeof(CUmpireState.StateEvents)))
+        {
+            l_umpire.m_Umpire.AddComponent<CUmpireState>().m_stateEvent = l_signal;
+        }
+
+        GameObject l_cameraHolder = NewObject("CameraHolder", l_root.transform);
+        GameObject l_camera = NewObject("Main Camera", l_cameraHolder.transform, "MainCamera");
+        a_game.CameraModuleHandler.m_CameraFSM.m_CameraRef = l_camera.AddComponent<Camera>();
+
+        a_game.BowlingModuleHandler.m_bowlerHolder = NewObject("Bowlers", l_root.transform);
+        a_game.FieldingModuleHandler.m_FielderHolder = NewObject("Fielders", l_root.transform);
+        a_game.WicketKeeperModuleHandler.m_WicketKeeperrHolder = NewObject("WicketKeepers", l_root.transform);
+        l_root.SetActive(true);
+    }
+
+    /// <summary>A player as his prefab holds him, not yet woken: an animator, the game's component and its bones.</summary>
+    private static T NewPlayer<T>(string a_strName, Transform a_parent) where T : Component
+    {
+        GameObject l_go = NewObject(a_strName, a_parent, null, false);
+        l_go.AddComponent<Animator>();
+        T l_player = l_go.AddComponent<T>();
+        FillParts(l_player);
+        return l_player;
+    }
+
+    /// <summary>Makes the object a prefab at the path; its copies are active and wake when made.</summary>
+    private static void RegisterPrefab(string a_strPath, GameObject a_prefab)
+    {
+        Resources.RegisterAsset(a_strPath, a_prefab);
+        a_prefab.SetActive(true);
+    }
+
+    /// <summary>A set of stumps at the end, with an animator and one fall state per event.</summary>
+    private static CStumps NewStumps(string a_strName, Transform a_parent, float a_fZ, Type a_stateType, Type a_eventType)
+    {
+        GameObject l_go = NewObject(a_strName, a_parent);
+        l_go.transform.position = new Vector3(0f, 0f, a_fZ);
+
+        l_go.AddComponent<Animator>();
+        CStumps l_stumps = l_go.AddComponent<CStumps>();
+        l_stumps.m_GlowController = l_go.AddComponent<CStumpsGlow>();
+        FillParts(l_stumps);
+        FillParts(l_stumps.m_GlowController);
+        foreach (object l_event in Enum.GetValues(a_eventType))
+        {
+            Component l_state = l_go.AddComponent(a_stateType);
+            a_stateType.GetField("m_stateEvent").SetValue(l_state, l_event);
+        }
+        return l_stumps;
+    }
+
+    /// <summary>Every state of a family, as the scene holds them: one component of each kind.</summary>
+    private static void AddStates(Type a_baseType, GameObject a_go)
+    {
+        foreach (Type l_type in a_baseType.Assembly.GetTypes().Where(a_t => a_baseType.IsAssignableFrom(a_t) && a_t != a_baseType && !a_t.IsAbstract).OrderBy(a_t => a_t.Name))
+        {
+            a_go.AddComponent(l_type);
+        }
+    }
+
+    /// <summary>
+    /// The engine parts a component's serialized fields name that are still empty (widgets, bones,
+    /// colliders, child objects): blank child objects holding them, as the prefab would.
+    /// </summary>
+    private static void FillParts(Component a_component)
+    {
+        for (Type l_type = a_component.GetType(); l_type != null && l_type.Assembly != typeof(GameObject).Assembly; l_type = l_type.BaseType)
+        {
+            foreach (FieldInfo l_field in l_type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            {
+                bool l_bSerialized = (l_field.IsPublic || l_field.IsDefined(typeof(SerializeField), false)) && !l_field.IsDefined(typeof(NonSerializedAttribute), false);
+                Type l_fieldType = l_field.FieldType;
+                if (l_bSerialized && l_field.GetValue(a_component) == null && (l_fieldType.IsArray || (l_fieldType.IsGenericType && l_fieldType.GetGenericTypeDefinition() == typeof(List<>))))
+                {
+                    // Unity's serializer gives a list or array field an empty one at least.
+                    l_field.SetValue(a_component, l_fieldType.IsArray ? Array.CreateInstance(l_fieldType.GetElementType(), 0) : Activator.CreateInstance(l_fieldType));
+                    continue;
+                }
+                if (!l_bSerialized || l_fieldType.Assembly != typeof(GameObject).Assembly || l_field.GetValue(a_component) as UnityEngine.Object != null)
+                {
+                    continue;
+                }
+                if (l_fieldType == typeof(GameObject))
+                {
+                    l_field.SetValue(a_component, NewObject(l_field.Name, a_component.transform));
+                }
+                else if (l_fieldType == typeof(Transform))
+                {
+                    l_field.SetValue(a_component, NewObject(l_field.Name, a_component.transform).transform);
+                }
+                else if (typeof(Component).IsAssignableFrom(l_fieldType) && !l_fieldType.IsAbstract && l_fieldType != typeof(Behaviour) && l_fieldType != typeof(Component))
+                {
+                    l_field.SetValue(a_component, NewObject(l_field.Name, a_component.transform).AddComponent(l_fieldType));
+                }
+            }
+        }
+    }
+
+    private static GameObject NewObject(string a_strName, Transform a_parent, string a_strTag = null, bool a_bActive = true)
+    {
+        GameObject l_go = new GameObject(a_strName);
+        l_go.SetActive(a_bActive);
+        if (a_parent != null)
+        {
+            l_go.transform.SetParent(a_parent, false);
+        }
+        if (a_strTag != null)
+        {
+            l_go.tag = a_strTag;
+        }
+        return l_go;
+    }
+}
