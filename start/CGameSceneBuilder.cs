@@ -53,6 +53,23 @@ public static class CGameSceneBuilder
         { RI_UIPage.EUIPageId.RESULT_PAGE, typeof(CNewWinLosePage) },
     };
 
+    /// <summary>The pages' strip prefab fields (by name) and the strip each prefab holds.</summary>
+    private static readonly Dictionary<string, Type> c_dicStripPrefabs = new Dictionary<string, Type>
+    {
+        { "m_ScoreCardBattingStrips", typeof(CScoreCardStrip) },
+        { "m_ScoreCardBowlingStrips", typeof(CScoreCardStrip) },
+        { "m_BatsmanStrips", typeof(CBatsmanStrip) },
+        { "m_BowlerStrips", typeof(CBowlerStrip) },
+    };
+
+    /// <summary>The pages' object fields (by name) whose object is a widget the page reads from it.</summary>
+    private static readonly Dictionary<string, Type> c_dicWidgetObjects = new Dictionary<string, Type>
+    {
+        { "m_BowlingSpeedValObj", typeof(UnityEngine.UI.Image) },
+        { "m_NoBallObj", typeof(UnityEngine.UI.Image) },
+        { "toggleButton", typeof(UnityEngine.UI.Button) },
+    };
+
     /// <summary>
     /// Unity's build settings (the scenes by build index, as CGameSettings.EGameScenes numbers
     /// them), the match controllers and in-match pages in the scene being built, and the stadium
@@ -64,6 +81,7 @@ public static class CGameSceneBuilder
             .Select(a_i => ((CGameSettings.EGameScenes)a_i).ToString()).ToArray());
         CreateControllers();
         CreatePages();
+        CreateRewardCoins(CGameFSM.Instance);
         SceneManager.sceneLoaded -= OnSceneLoaded;
         SceneManager.sceneLoaded += OnSceneLoaded;
     }
@@ -86,6 +104,8 @@ public static class CGameSceneBuilder
         l_inGame.m_InGameFSM = l_inGame.gameObject.AddComponent<CInGameFSM>();
         AddStates(typeof(CInGameState), l_inGame.gameObject);
         l_inGame.BeforeResetForNextBallstate = l_inGame.GetComponent<CBeforeResetForNextBall>();
+        // The cheerleaders' stage prefab, without its art.
+        l_inGame.GetComponent<CCheerleadersState>().m_CheerLeaderWithStage = NewObject("CheerLeaderWithStage", null, null, false);
 
         CCameraModuleHandler l_camera = NewObject("CameraModule", l_root.transform).AddComponent<CCameraModuleHandler>();
         l_camera.m_CameraFSM = l_camera.gameObject.AddComponent<CCameraFSM>();
@@ -113,9 +133,26 @@ public static class CGameSceneBuilder
 
         CFieldingModuleHandler l_fielding = NewObject("FieldingModule", l_root.transform).AddComponent<CFieldingModuleHandler>();
         l_fielding.m_FieldingFSM = l_fielding.gameObject.AddComponent<CFieldingFSM>();
+        typeof(CFieldingModuleHandler).GetField("m_fieldingAI", BindingFlags.Instance | BindingFlags.NonPublic)
+            .SetValue(l_fielding, NewObject("FieldingAI", l_fielding.transform).AddComponent<CFieldingAI>());
 
         l_game.m_listOfModuleHandlers = new List<CBaseModuleHandler> { l_inGame, l_camera, l_umpire, l_stumps, l_ball, l_batsmen, l_keeper, l_fielding, l_bowling };
+        foreach (CBaseModuleHandler l_handler in l_game.m_listOfModuleHandlers)
+        {
+            FillParts(l_handler, false);
+        }
         l_root.SetActive(true);
+    }
+
+    /// <summary>
+    /// The state machine's widgets in the first scene: the replay caption, and the twenty reward
+    /// coins the result and menu pages fly to the coin counter, and the counter.
+    /// </summary>
+    private static void CreateRewardCoins(CGameFSM a_fsm)
+    {
+        a_fsm.actionReplayText = NewObject("ActionReplayText", RI_UIManager.Instance.transform, null, false).AddComponent<UnityEngine.UI.Text>();
+        a_fsm.coinDestination = NewObject("CoinCounter", RI_UIManager.Instance.transform);
+        a_fsm.coinAnimation = Enumerable.Range(0, 20).Select(a_i => NewObject("Coin" + a_i, RI_UIManager.Instance.transform, null, false)).ToArray();
     }
 
     /// <summary>The in-match pages, hidden, under the UI manager that keeps them.</summary>
@@ -128,9 +165,25 @@ public static class CGameSceneBuilder
             RI_UIPage l_page = (RI_UIPage)l_go.AddComponent(l_pair.Value);
             l_page.m_PageId = l_pair.Key;
             FillParts(l_page);
+            foreach (KeyValuePair<string, Type> l_strip in c_dicStripPrefabs)
+            {
+                FieldInfo l_field = l_pair.Value.GetField(l_strip.Key);
+                if (l_field != null)
+                {
+                    l_field.SetValue(l_page, NewStrip(l_strip.Key, l_strip.Value));
+                }
+            }
             l_go.SetActive(true);
             l_go.SetActive(false);
         }
+    }
+
+    /// <summary>A list page's strip prefab: the strip component with its texts.</summary>
+    private static GameObject NewStrip(string a_strName, Type a_stripType)
+    {
+        GameObject l_strip = NewObject(a_strName, null);
+        FillParts(l_strip.AddComponent(a_stripType));
+        return l_strip;
     }
 
     /// <summary>
@@ -157,6 +210,8 @@ public static class CGameSceneBuilder
         l_ball.AddComponent<SphereCollider>();
         l_ball.AddComponent<TrailRenderer>();
         l_ballHandler.Ball = l_ball.AddComponent<CBall>();
+        // The prefab's projectile script (not in the sources), which the states switch off while the ball is held.
+        l_ballHandler.Ball.m_projectile = l_ball.AddComponent<MonoBehaviour>();
         FillParts(l_ballHandler.Ball);
         l_ballHandler.m_BallShadow = NewObject("BallShadow", l_root.transform);
 
@@ -237,9 +292,10 @@ public static class CGameSceneBuilder
 
     /// <summary>
     /// The engine parts a component's serialized fields name that are still empty (widgets, bones,
-    /// colliders, child objects): blank child objects holding them, as the prefab would.
+    /// colliders, child objects): blank child objects holding them, as the prefab would; with
+    /// a_bParts false only its serialized strings get their empty default.
     /// </summary>
-    private static void FillParts(Component a_component)
+    private static void FillParts(Component a_component, bool a_bParts = true)
     {
         for (Type l_type = a_component.GetType(); l_type != null && l_type.Assembly != typeof(GameObject).Assembly; l_type = l_type.BaseType)
         {
@@ -247,6 +303,16 @@ public static class CGameSceneBuilder
             {
                 bool l_bSerialized = (l_field.IsPublic || l_field.IsDefined(typeof(SerializeField), false)) && !l_field.IsDefined(typeof(NonSerializedAttribute), false);
                 Type l_fieldType = l_field.FieldType;
+                if (l_bSerialized && l_fieldType == typeof(string) && l_field.GetValue(a_component) == null)
+                {
+                    // Unity's serializer gives a string field an empty string at least.
+                    l_field.SetValue(a_component, string.Empty);
+                    continue;
+                }
+                if (!a_bParts)
+                {
+                    continue;
+                }
                 if (l_bSerialized && l_field.GetValue(a_component) == null && (l_fieldType.IsArray || (l_fieldType.IsGenericType && l_fieldType.GetGenericTypeDefinition() == typeof(List<>))))
                 {
                     // Unity's serializer gives a list or array field an empty one at least.
@@ -259,7 +325,13 @@ public static class CGameSceneBuilder
                 }
                 if (l_fieldType == typeof(GameObject))
                 {
-                    l_field.SetValue(a_component, NewObject(l_field.Name, a_component.transform));
+                    GameObject l_child = NewObject(l_field.Name, a_component.transform);
+                    Type l_widget;
+                    if (c_dicWidgetObjects.TryGetValue(l_field.Name, out l_widget))
+                    {
+                        l_child.AddComponent(l_widget);
+                    }
+                    l_field.SetValue(a_component, l_child);
                 }
                 else if (l_fieldType == typeof(Transform))
                 {

@@ -31,7 +31,10 @@ public class CBallDataVO
     public bool m_bIsFreeHit;
     public int m_ProvisionalRuns;
     public bool m_bBatsmanCrossOverDone;
+    /// <summary>The field setting the ball was bowled to (a replay sets the field from it).</summary>
     public int m_ifieldsetID;
+    /// <summary>The fielder who took the ball (the catcher or run-out fielder of a wicket), -1 for none.</summary>
+    public int m_iFielderId = -1;
 
     public CBallPosition m_stratPos;
     public CBallPosition m_bouncePos;

@@ -821,10 +821,16 @@ public class CBowlingModuleHandler : CBaseModuleHandler
     
     #region Set Up Bowling Data for AI/User
     /// <summary>
-    /// Setups the user bowling data.
+    /// Setups the user bowling data: the bowling page has set line, length, speed, swing and side;
+    /// the pitch deviation the bowler's accuracy allows is kept for the ball's record, and the HUD
+    /// shows the ball's speed and angle, as for the computer's ball.
     /// </summary>
     public void SetupUserBowlingData()
     {
+        CBowlingData l_BowlingData = CGameModuleHandler.Instance.BowlingData;
+        m_PitchDevaition = GetOutputAccuracyToUse();
+        CNewInGameScoreHud l_hud = (CNewInGameScoreHud)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.INGAME_SCORE_HUD_PAGE);
+        l_hud.SetSpeedAndAngle(l_BowlingData.BowlingAttributes.Speed, l_BowlingData.SpinAngle);
     }
 
     internal void SetupAIBowlingData()

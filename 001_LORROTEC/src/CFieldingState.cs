@@ -135,6 +135,36 @@ public class CFieldingState : CState
         }
     }
 
+    /// <summary>
+    /// While the field chases a ball to the rope, the ball's crossing it (its rope bounce) is the
+    /// boundary: four or six is scored, and the score HUD and umpire follow a moment later, as
+    /// after a catch over the rope.
+    /// </summary>
+    public override void GameUpdate(float a_fDeltaTime)
+    {
+        base.GameUpdate(a_fDeltaTime);
+        if (TransitionEvent == StateEvents.FielderFourSixState && !m_bBoundaryScored
+            && GameModuleHandler.BallModuleHandler.BallFSM.CurrentState.m_stateEvent == CBallState.StateEvents.RopeBounceState)
+        {
+            m_bBoundaryScored = true;
+            GameModuleHandler.CalculateRunScored(true);
+            Invoke("InvokeCheckScoreHUDAndShowUmpire", 0.3f);
+        }
+    }
+
+    public override void OnExit()
+    {
+        m_bBoundaryScored = false;
+        base.OnExit();
+    }
+
+    private bool m_bBoundaryScored;
+
+    private void InvokeCheckScoreHUDAndShowUmpire()
+    {
+        GameModuleHandler.CheckScoreHUDAndShowUmpire();
+    }
+
     private void PlayForAll(CAnimationEnums.FielderAnimation a_anim)
     {
         foreach (CFielder l_fielder in Fielders)

@@ -966,7 +966,7 @@ public partial class CGameFSM
     public void BowlingInputDone()
     {
         isBowlerbowlling = true;
-        ModuleHandler.OnBatsmanReadyEvent();
+        OnBatsmanReadyEvent();
     }
 
     /// <summary>
@@ -1144,9 +1144,16 @@ public partial class CGameFSM
         ModuleHandler.LoadBattingAttributesIfTweaked();
     }
 
-    /// <summary>The striker is ready: the bowler runs in and the field gets set.</summary>
+    /// <summary>
+    /// The striker is ready: the delivery is set up and its flight worked out (a replay flies the
+    /// recorded ball instead), then the bowler runs in and the field gets set.
+    /// </summary>
     public void OnBatsmanReadyEvent()
     {
+        if (!CGameSettings.ReplayMode)
+        {
+            ModuleHandler.SetBowlingData();
+        }
         ModuleHandler.OnBatsmanReadyEvent();
     }
 

@@ -2847,6 +2847,11 @@ public class CGameModuleHandler : CObjectBehaviour
         {
             BowlingModuleHandler.SetupAIBowlingData();
         }
+        else
+        {
+            BowlingModuleHandler.SetupUserBowlingData();
+        }
+        SetBowlingTrajectoryPositions(new CBowlingSimulation().GetTrajectoryPoints(BowlingData, Time.fixedDeltaTime));
 
         if (CDebugSettings.Instance.showBowlingTranjectoryEndPoint)
         {

@@ -29,6 +29,8 @@ public class CIGTeam
     public enum ETeamModeType
     {
         IPL,
+        /// <summary>A country of the only-batting map (ids 1 to 14, as the map passes them).</summary>
+        International,
     }
 
     public int m_iID;

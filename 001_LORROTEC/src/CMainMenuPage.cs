@@ -35,14 +35,21 @@ public class CMainMenuPage : CUIPage
     /// </summary>
     public void UpdateDailyObjectives(CObjectiveAndAchievementSaveData a_data, List<CAchievementAndObjectiveManager.CDailyObjective> a_lstObjectives)
     {
-        for (int i = 0; i < m_lstObjectiveTexts.Count; i++)
+        FillObjectiveRows(m_lstObjectiveTexts, m_lstObjectiveProgress, m_lstObjectiveRewards, a_data, a_lstObjectives);
+    }
+
+    /// <summary>Fills objective rows (what to do, progress, reward) as the main menu and the daily objective page show them.</summary>
+    public static void FillObjectiveRows(List<UILabel> a_lstTexts, List<UILabel> a_lstProgress, List<UILabel> a_lstRewards,
+        CObjectiveAndAchievementSaveData a_data, List<CAchievementAndObjectiveManager.CDailyObjective> a_lstObjectives)
+    {
+        for (int i = 0; i < a_lstTexts.Count; i++)
         {
             bool l_bShown = i < a_lstObjectives.Count;
             CAchievementAndObjectiveManager.CDailyObjective l_objective = l_bShown ? a_lstObjectives[i] : null;
             int l_iProgress = l_bShown && i < a_data.m_lstDailyProgress.Count ? a_data.m_lstDailyProgress[i] : 0;
-            m_lstObjectiveTexts[i].text = l_bShown ? l_objective.m_eEventType + " x" + l_objective.m_iTarget : string.Empty;
-            m_lstObjectiveProgress[i].text = !l_bShown ? string.Empty : l_iProgress >= l_objective.m_iTarget ? "DONE" : l_iProgress + "/" + l_objective.m_iTarget;
-            m_lstObjectiveRewards[i].text = l_bShown ? l_objective.m_iReward.ToString() : string.Empty;
+            a_lstTexts[i].text = l_bShown ? l_objective.m_eEventType + " x" + l_objective.m_iTarget : string.Empty;
+            a_lstProgress[i].text = !l_bShown ? string.Empty : l_iProgress >= l_objective.m_iTarget ? "DONE" : l_iProgress + "/" + l_objective.m_iTarget;
+            a_lstRewards[i].text = l_bShown ? l_objective.m_iReward.ToString() : string.Empty;
         }
     }
 }

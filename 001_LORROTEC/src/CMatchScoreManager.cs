@@ -247,7 +247,8 @@ public class CMatchScoreManager
         l_ball.m_Wicket = WicketOfThisBall();
         l_ball.m_bByes = !CGameSettings.m_bBallHit && l_ball.m_RunsScored > 0;
         l_ball.m_bBatsmanCrossOverDone = CGameSettings.m_bBatsmanCrossOverDone;
-        l_ball.m_ifieldsetID = CGameSettings.CurrentFielderId;
+        l_ball.m_ifieldsetID = CGameSettings.m_ifieldsetID;
+        l_ball.m_iFielderId = CGameSettings.CurrentFielderId;
         l_ball.BatsmanAnimation = CGameSettings.CurrentBatsmanAnimation;
         if (CGameSettings.m_bBoundaryHit && l_ball.m_RunsScored == 6)
         {
@@ -329,8 +330,8 @@ public class CMatchScoreManager
                 l_out.m_bStillToBat = false;
                 l_out.m_WicketTakerBowlerId = a_ball.m_BowlerId;
                 l_out.m_WicketTakerBowlerName = l_bowler.ModelPlayer != null ? l_bowler.ModelPlayer.m_strPlayerName : string.Empty;
-                CTeamDataVO l_fielder = l_bowl.GetPlayerByID(a_ball.m_ifieldsetID);
-                l_out.m_WicketTakerFielderId = l_fielder != null ? a_ball.m_ifieldsetID : -1;
+                CTeamDataVO l_fielder = l_bowl.GetPlayerByID(a_ball.m_iFielderId);
+                l_out.m_WicketTakerFielderId = l_fielder != null ? a_ball.m_iFielderId : -1;
                 l_out.m_WicketTakerFielderName = l_fielder != null ? l_fielder.ModelPlayer.m_strPlayerName : string.Empty;
                 l_out.m_WicketString = WicketText(a_ball.m_Wicket, l_out);
             }
@@ -444,6 +445,27 @@ public class CMatchScoreManager
         if (a_handler.BatsmanModuleHandler != null)
         {
             a_ball.m_ProvisionalRuns = a_handler.BatsmanModuleHandler.m_ProvisionalRuns;
+        }
+        // The shot as it left the bat (kept live for the replay) and the striker's clip.
+        a_ball.m_vecStartPos = ToPosition(CGameSettings.m_vecShotStartPos);
+        a_ball.m_vecDirection = ToPosition(CGameSettings.m_vecShotDirection);
+        CProjectileDataWithDirectionElevation l_shot = a_handler.GetBallBatHitdata();
+        if (l_shot != null && CGameSettings.m_bBallHit)
+        {
+            a_ball.m_ShotStrength = l_shot.forceMagnitude;
+            a_ball.m_ShotElevation = l_shot.elevationAngle;
+        }
+        a_ball.BT_BlendTreeWeight = CGameSettings.BlendTreeWeight;
+        a_ball.m_ShotAnimationWeight = CGameSettings.ShotAnimationWeight;
+        a_ball.a_AnimationHash = CGameSettings.AnimationHash;
+        // The bowled flight, point by point, for the replay and the hawk-eye.
+        Dictionary<float, CBallPositionNTime> l_dicPoints = a_handler.BowlingModuleHandler != null ? a_handler.BowlingModuleHandler.GetBowlingTrajectoryPointsList() : null;
+        if (l_dicPoints != null)
+        {
+            foreach (KeyValuePair<float, CBallPositionNTime> l_point in l_dicPoints)
+            {
+                a_ball.m_lstOfPoints.Add(new CBallPositionInVector3NTime { m_positionX = l_point.Value.m_position.x, m_positionY = l_point.Value.m_position.y, m_positionZ = l_point.Value.m_position.z, m_time = l_point.Value.m_time, m_key = l_point.Key });
+            }
         }
         CBowlingData l_bowling = a_handler.m_bowlingData;
         if (l_bowling == null)

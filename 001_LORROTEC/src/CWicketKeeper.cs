@@ -77,6 +77,20 @@ public class CWicketKeeper : CFielder
         PlayAnimationInAnimator(Animator.StringToHash(a_anim.ToString()));
     }
 
+    /// <summary>
+    /// The catch clip's event at its catch frame, on a ball the batsman let go past: the ball is
+    /// taken in the gloves and the ball is dead (in a replay, the replay ends).
+    /// </summary>
+    public void AnimEventWicketKeeperCatchBall()
+    {
+        if (CGameSettings.m_bBallHit)
+        {
+            return;
+        }
+        GameModuleHandler.BallModuleHandler.ChangeStateTo(CBallState.StateEvents.WicketKeeperInHandState);
+        CGameModuleHandler.Instance.SetGameReadyForReset(false);
+    }
+
     /// <summary>Drops the keeper's animator controller, as the module is torn down.</summary>
     public void DetroyAnimationControllers()
     {

@@ -134,7 +134,8 @@ namespace UnityEngine
 
         public Vector3 localPosition { get { return m_localPosition; } set { m_localPosition = value; } }
 
-        public Quaternion localRotation { get { return m_localRotation; } set { m_localRotation = value; } }
+        /// <summary>The rotation relative to the parent; as in Unity, a rotation given is kept normalized.</summary>
+        public Quaternion localRotation { get { return m_localRotation; } set { m_localRotation = Quaternion.Normalize(value); } }
 
         public Vector3 localScale { get { return m_localScale; } set { m_localScale = value; } }
 
@@ -155,7 +156,7 @@ namespace UnityEngine
         public Quaternion rotation
         {
             get { return m_parent == null ? m_localRotation : m_parent.rotation * m_localRotation; }
-            set { m_localRotation = m_parent == null ? value : Quaternion.Inverse(m_parent.rotation) * value; }
+            set { m_localRotation = Quaternion.Normalize(m_parent == null ? value : Quaternion.Inverse(m_parent.rotation) * value); }
         }
 
         public Vector3 eulerAngles
