@@ -14,255 +14,11 @@ using Xunit.Abstractions;
 public class QuickMatchPlayTests
 {
     private readonly ITestOutputHelper m_output;
-    private readonly List<string> m_lstLog = new List<string>();
-    private readonly List<Exception> m_lstExceptions = new List<Exception>();
-
-    private readonly string m_strOtherTestsSave = Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+    private readonly CMatchDriver m_driver = new CMatchDriver();
 
     public QuickMatchPlayTests(ITestOutputHelper a_output)
     {
         m_output = a_output;
-    }
-
-    /// <summary>
-    /// The game started as the start program starts it, on a returning player's save in a save
-    /// folder of its own, run to the main menu.
-    /// </summary>
-    private void StartAtMainMenu()
-    {
-        string l_strSave = Path.Combine(Path.GetTempPath(), "lorrotec-play-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(l_strSave);
-        Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", l_strSave);
-        File.WriteAllText(Path.Combine(Application.persistentDataPath, "obscuredprefs.json"), "{\"Tutorial\":\"bool:1\"}");
-        File.WriteAllText(Path.Combine(Application.persistentDataPath, "UserProfileProCricket_PCUser"), "{\"pro2\":\"0,MyTeam,1,1,0,False;\"}");
-        EngineLoop.Reset();
-        // The same match each run: the game draws its deliveries and shots from Unity's Random.
-        UnityEngine.Random.InitState(7);
-        CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.Reload();
-        // The PC build's local user, whoever an earlier test signed in (the user manager outlives a reset).
-        Singleton<UserManager>.Instance.IsLoggedin = false;
-        EngineLoop.ExceptionLogged += OnException;
-        Program.CreateFirstScene();
-        RunUntil(() => CGameFSM.Instance.CurrentState != null && CGameFSM.Instance.CurrentState.m_stateEvent == CGameState.StateEvents.MAINMENU_STATE, 600);
-    }
-
-    private void OnException(Exception a_ex)
-    {
-        m_lstExceptions.Add(a_ex);
-        string l_str = "exception: " + string.Join("\n", a_ex.ToString().Split('\n'), 0, Math.Min(5, a_ex.ToString().Split('\n').Length));
-        if (!m_lstLog.Contains(l_str)) m_lstLog.Add(l_str);
-    }
-
-    private object m_lastGameState, m_lastInGameState;
-
-    /// <summary>Runs frames until the condition holds, logging each state entered; false when the limit passes.</summary>
-    private bool RunUntil(Func<bool> a_condition, int a_iFrames)
-    {
-        for (int i = 0; i < a_iFrames; i++)
-        {
-            if (a_condition())
-            {
-                return true;
-            }
-            EngineLoop.RunFrame();
-            FireAnimationEvents();
-            GiveUserInput();
-            object l_game = CGameFSM.Instance != null && CGameFSM.Instance.CurrentState != null ? (object)CGameFSM.Instance.CurrentState.m_stateEvent : null;
-            object l_inGame = CInGameFSM.Instance != null && CInGameFSM.Instance.CurrentState != null ? (object)CInGameFSM.Instance.CurrentState.m_stateEvent : null;
-            if (!Equals(l_game, m_lastGameState)) { m_lstLog.Add("game state " + l_game); m_lastGameState = l_game; }
-            if (!Equals(l_inGame, m_lastInGameState)) { m_lstLog.Add("in-game state " + l_inGame); m_lastInGameState = l_inGame; }
-            TrackStates();
-        }
-        return a_condition();
-    }
-
-    private readonly Dictionary<string, string> m_dicLastStates = new Dictionary<string, string>();
-
-    /// <summary>Logs each change of the players' and the ball's states.</summary>
-    private void TrackStates()
-    {
-        CGameModuleHandler l_game = CGameModuleHandler.Instance;
-        if (l_game == null || l_game.BallModuleHandler.BallFSM.CurrentState == null)
-        {
-            return;
-        }
-        Track("ball", l_game.BallModuleHandler.BallFSM.CurrentState.m_stateEvent);
-        Track("keeper", l_game.WicketKeeperModuleHandler.WicketKeeperFSM.CurrentState?.StateEvent);
-        Track("bowler", l_game.BowlingModuleHandler.m_BowlerFSM.CurrentState?.m_StateEvent);
-        Track("striker", CStrikerFSM.Instance?.CurrentState?.m_stateEvent);
-        Track("non-striker", CNonStrikerFSM.Instance?.CurrentState?.m_stateEvent);
-        Track("fielding", l_game.FieldingModuleHandler.m_FieldingFSM.CurrentState?.TransitionEvent);
-    }
-
-    private void Track(string a_strName, object a_state)
-    {
-        string l_str = a_state == null ? "none" : a_state.ToString();
-        string l_strLast;
-        if (!m_dicLastStates.TryGetValue(a_strName, out l_strLast) || l_strLast != l_str)
-        {
-            m_dicLastStates[a_strName] = l_str;
-            m_lstLog.Add("  " + a_strName + " " + l_str + " @" + Time.frameCount);
-        }
-    }
-
-    private readonly Dictionary<string, int> m_dicFramesInState = new Dictionary<string, int>();
-
-    /// <summary>
-    /// Stands in for the animation clips' events, which the stand-in engine does not fire (the
-    /// clips are not available): once a player has been in the state that plays a clip for that
-    /// clip's length in frames, the event method the clip calls is invoked by name on the player.
-    /// </summary>
-    private void FireAnimationEvents()
-    {
-        CGameModuleHandler l_game = CGameModuleHandler.Instance;
-        if (l_game == null || CStrikerFSM.Instance == null || CStrikerFSM.Instance.CurrentState == null)
-        {
-            return;
-        }
-        CBatsmanModuleHandler l_batsmen = l_game.BatsmanModuleHandler;
-        FireInState("striker entry", CStrikerFSM.Instance.CurrentState.m_stateEvent == CStrikerState.StateEvents.GameEntry, 30, l_batsmen.Striker, "AnimEventStrikerBatsmanGameEntry");
-        CBowlingModuleHandler l_bowling = l_game.BowlingModuleHandler;
-        // The run-up clip plays from the bowler's run-up until the ball leaves his hand.
-        CBallState l_ballState = l_game.BallModuleHandler.BallFSM.CurrentState;
-        bool l_bRunUp = l_bowling.m_BowlerFSM.CurrentState != null && l_bowling.m_BowlerFSM.CurrentState.m_StateEvent == CBowlingState.EStateEvents.BowlingRunupState
-            && CGameFSM.Instance.isBowlerbowlling && l_ballState != null && l_ballState.m_stateEvent == CBallState.StateEvents.Idle;
-        FireInState("bowler jump", l_bRunUp, 40, l_bowling.Bowler, "AnimEventJumpedForBowling");
-        FireInState("bowler release", l_bRunUp, 55, l_bowling.Bowler, "AnimEventDetachBall");
-        // The shot clip meets the ball at its hit frame (30 frames a second) at the speed it plays.
-        CBatsman l_striker = l_batsmen.Striker;
-        bool l_bShot = CStrikerFSM.Instance.CurrentState.m_stateEvent == CStrikerState.StateEvents.ShotHit;
-        float l_fHitFrame = l_striker.m_currentShotData != null ? l_striker.m_currentShotData.m_HitFrameNumber : 0f;
-        float l_fSpeed = CGameSettings.m_BatsmanAnimationTargetSpeed > 0f ? CGameSettings.m_BatsmanAnimationTargetSpeed : 1f;
-        FireInState("shot contact", l_bShot, Math.Max(1, (int)Math.Round(l_fHitFrame * 2f / l_fSpeed)), l_striker, "AnimEventBallInBatZone");
-        CFieldingModuleHandler l_fielding = l_game.FieldingModuleHandler;
-        bool l_bFieldersWalkIn = l_fielding.m_FieldingFSM.CurrentState != null && l_fielding.m_FieldingFSM.CurrentState.TransitionEvent == CFieldingState.StateEvents.FielderEntryState;
-        if (l_fielding.ListOfFielder.Count > 0)
-        {
-            FireInState("fielders entry", l_bFieldersWalkIn, 60, l_fielding.ListOfFielder[0], "AnimEventFielderGameEntry");
-        }
-        // The chosen fielder's clip takes the ball when the AI has it reach him, and throws it in a moment later.
-        LORROTEC.CFieldingAIData l_ai = l_fielding.FieldingAIData;
-        CFieldingState.StateEvents? l_eField = l_fielding.m_FieldingFSM.CurrentState?.TransitionEvent;
-        bool l_bGoing = l_ai != null && l_ai.FielderID >= 0 && l_ai.FielderID < l_fielding.ListOfFielder.Count && l_eField != null
-            && l_eField != CFieldingState.StateEvents.FielderIdleState && l_eField != CFieldingState.StateEvents.FielderAlertState && l_eField != CFieldingState.StateEvents.FielderEntryState
-            && l_eField != CFieldingState.StateEvents.FielderFieldingState && l_eField != CFieldingState.StateEvents.FielderAppealState && l_eField != CFieldingState.StateEvents.FielderCelebrationState
-            && l_eField != CFieldingState.StateEvents.FielderFourSixState
-            && l_game.BallModuleHandler.BallFSM.CurrentState.m_stateEvent == CBallState.StateEvents.ThirdProjectile;
-        if (l_bGoing)
-        {
-            bool l_bCatch = l_eField == CFieldingState.StateEvents.FielderCatchingState || l_eField == CFieldingState.StateEvents.FielderJumpCatchState || l_eField == CFieldingState.StateEvents.FielderRunCatchState;
-            FireInState("fielder takes", true, Math.Max(1, (int)(l_ai.CollisionTime * 60f)), l_fielding.ListOfFielder[l_ai.FielderID], l_bCatch ? "AnimEventCatchBallInAir" : "AnimEventCatchBall");
-        }
-        else
-        {
-            FireInState("fielder takes", false, 1, null, null);
-        }
-        bool l_bInHand = l_game.BallModuleHandler.BallFSM.CurrentState.m_stateEvent == CBallState.StateEvents.FielderInHand && l_ai != null && l_ai.FielderID >= 0 && l_ai.FielderID < l_fielding.ListOfFielder.Count;
-        if (l_bInHand || m_dicFramesInState.ContainsKey("fielder throws"))
-        {
-            FireInState("fielder throws", l_bInHand, 20, l_bInHand ? l_fielding.ListOfFielder[l_ai.FielderID] : null, "AnimEventThrowBall");
-        }
-        CWicketKeeperModuleHandler l_keeper = l_game.WicketKeeperModuleHandler;
-        if (l_keeper.WicketKeeper != null && l_keeper.WicketKeeperFSM.CurrentState != null)
-        {
-            // The catch clip's catch frame (at 30 frames a second) at the speed it plays.
-            bool l_bCollecting = l_keeper.WicketKeeperFSM.CurrentState.StateEvent == CWicketKeeperState.EStateEvents.WicketKeeperCollectMissBallState;
-            int l_iCatchFrames = l_keeper.m_CatchAnimation == null ? 1 : Math.Max(1, (int)(l_keeper.m_CatchAnimation.m_iCatchFrameNumber * 2f / l_keeper.WicketKeeper.m_AnimationTargetSpeed));
-            FireInState("keeper catch", l_bCollecting, l_iCatchFrames, l_keeper.WicketKeeper, "AnimEventWicketKeeperCatchBall");
-        }
-    }
-
-    /// <summary>
-    /// The user's input as the pages take it: the batting page's tap to continue when a ball is to
-    /// be faced and his swipe at the ball, and the bowling page's taps for speed and swing.
-    /// </summary>
-    private void GiveUserInput()
-    {
-        CGameModuleHandler l_game = CGameModuleHandler.Instance;
-        CInGameState l_state = CInGameFSM.Instance != null ? CInGameFSM.Instance.CurrentState : null;
-        if (l_game == null || l_state == null)
-        {
-            return;
-        }
-        CNewBattingControlPage l_batting = (CNewBattingControlPage)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.BATTING_CONTROL_PAGE);
-        if (l_state.m_stateEvent == CInGameState.StateEvents.BattingControlState && l_batting.Active)
-        {
-            if (!m_bTapped)
-            {
-                m_bTapped = true;
-                m_lstLog.Add("input: tap to continue");
-                l_batting.OnTapToContinueClicked();
-            }
-        }
-        else
-        {
-            m_bTapped = false;
-        }
-
-        // The batting page's swipe: pressed as the ball is released, let go up and across the
-        // screen the next frame.
-        CBallModuleHandler l_ball = l_game.BallModuleHandler;
-        bool l_bFacing = CGameSettings.IsPlayerBatting && l_ball.BallFSM.CurrentState != null && l_ball.IsBallInBowlingState() && l_batting.Active;
-        if (!l_bFacing)
-        {
-            m_iSwipe = 0;
-        }
-        else if (m_iSwipe == 0 && l_ball.Ball.m_transform.position.z > m_fSwipeAtZ)
-        {
-            m_iSwipe = 1;
-            m_lstLog.Add("input: swipe");
-            Input.SimulateMousePosition(new Vector3(Screen.width * 0.5f, Screen.height * 0.3f, 0f));
-            Input.SimulateMouseButtonDown(0);
-        }
-        else if (m_iSwipe == 1)
-        {
-            m_iSwipe = 2;
-            Input.SimulateMousePosition(new Vector3(Screen.width * 0.4f, Screen.height * 0.6f, 0f));
-            Input.SimulateMouseButtonUp(0);
-        }
-
-        // The bowling page: a tap sets the speed, a second the swing; the marker held past its time bowls the ball.
-        CNewBowlingControlPage l_bowling = (CNewBowlingControlPage)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.BOWLING_CONTROL_PAGE);
-        bool l_bBowlingInput = l_state.m_stateEvent == CInGameState.StateEvents.BowlingControlState && l_bowling.Active && !CGameFSM.Instance.isBowlerbowlling;
-        m_iBowlingInputFrames = l_bBowlingInput ? m_iBowlingInputFrames + 1 : 0;
-        if (m_iBowlingInputFrames == 20 || m_iBowlingInputFrames == 45)
-        {
-            m_lstLog.Add("input: bowling tap");
-            l_bowling.OnClickSpeedSwing();
-        }
-    }
-
-    private bool m_bTapped;
-    private int m_iSwipe;
-    /// <summary>Where the ball is when the user swipes: at release, as the shot clip takes about half a second to the bat.</summary>
-    private float m_fSwipeAtZ = -20f;
-    private int m_iBowlingInputFrames;
-
-    private void FireInState(string a_strKey, bool a_bInState, int a_iFrames, Component a_target, string a_strEvent)
-    {
-        int l_iFrames;
-        m_dicFramesInState.TryGetValue(a_strKey, out l_iFrames);
-        m_dicFramesInState[a_strKey] = a_bInState ? l_iFrames + 1 : 0;
-        if (a_bInState && l_iFrames + 1 == a_iFrames)
-        {
-            m_lstLog.Add("animation event " + a_strEvent + " on " + a_target.name);
-            try
-            {
-                a_target.GetType().GetMethod(a_strEvent, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).Invoke(a_target, null);
-            }
-            catch (System.Reflection.TargetInvocationException l_ex)
-            {
-                // Unity logs an exception thrown by an animation event and goes on.
-                Debug.LogException(l_ex.InnerException);
-            }
-        }
-    }
-
-    private void Dump()
-    {
-        EngineLoop.ExceptionLogged -= OnException;
-        Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", m_strOtherTestsSave);
-        foreach (string l_str in m_lstLog) m_output.WriteLine(l_str);
     }
 
     /// <summary>
@@ -276,7 +32,7 @@ public class QuickMatchPlayTests
     {
         try
         {
-            StartAtMainMenu();
+            m_driver.StartAtMainMenu();
             CGameFSM l_fsm = CGameFSM.Instance;
             l_fsm.QuickMatchODIButonPressed();
             List<CIGTeam> l_teams = l_fsm.TeamData.ListOfTeams;
@@ -286,10 +42,10 @@ public class QuickMatchPlayTests
             l_fsm.TossPlayerSelectedBattingCallback();
 
             CGameModuleHandler l_game = CGameModuleHandler.Instance;
-            Assert.True(RunUntil(() => l_game.BowlingModuleHandler.m_BowlerFSM.CurrentState != null
+            Assert.True(m_driver.RunUntil(() => l_game.BowlingModuleHandler.m_BowlerFSM.CurrentState != null
                 && l_game.BowlingModuleHandler.m_BowlerFSM.CurrentState.m_StateEvent == CBowlingState.EStateEvents.BowlingRunupState, 900));
 
-            Assert.Empty(m_lstExceptions);
+            Assert.Empty(m_driver.m_lstExceptions);
             Assert.Equal(CGameState.StateEvents.GAMEPLAY_STATE, l_fsm.CurrentState.m_stateEvent);
             Assert.Equal(CInGameState.StateEvents.BattingControlState, CInGameFSM.Instance.CurrentState.m_stateEvent);
             Assert.True(UnityEngine.SceneManagement.SceneManager.GetSceneByName("GameScene_00").isLoaded);
@@ -304,7 +60,7 @@ public class QuickMatchPlayTests
         }
         finally
         {
-            Dump();
+            m_driver.Dump(m_output);
         }
     }
 
@@ -320,7 +76,7 @@ public class QuickMatchPlayTests
     {
         try
         {
-            StartAtMainMenu();
+            m_driver.StartAtMainMenu();
             CGameFSM l_fsm = CGameFSM.Instance;
             l_fsm.QuickMatchODIButonPressed();
             List<CIGTeam> l_teams = l_fsm.TeamData.ListOfTeams;
@@ -330,10 +86,10 @@ public class QuickMatchPlayTests
             CMatchDataVO l_user = l_score.m_UserMatchData;
             CMatchDataVO l_opponent = l_score.m_OpponentMatchData;
 
-            Assert.True(RunUntil(() => InGameState == CInGameState.StateEvents.ScoreState, 20000));
-            Assert.Empty(m_lstExceptions);
+            Assert.True(m_driver.RunUntil(() => CMatchDriver.InGameState == CInGameState.StateEvents.ScoreState, 20000));
+            Assert.Empty(m_driver.m_lstExceptions);
             AssertInningsAddsUp(l_user, l_opponent);
-            Assert.True(m_lstLog.Contains("in-game state ReplayState") == l_user.m_TeamData.Exists(a_p => a_p.m_Fours + a_p.m_Sixes > 0));
+            Assert.True(m_driver.m_lstLog.Contains("in-game state ReplayState") == l_user.m_TeamData.Exists(a_p => a_p.m_Fours + a_p.m_Sixes > 0));
             CNewScorePage l_card = (CNewScorePage)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.SCORE_CARD_PAGE);
             Assert.True(l_card.Active);
             Assert.Equal(l_user.m_TotalScore + "/" + l_user.m_TotalWickets, l_card.m_Total.text);
@@ -345,11 +101,11 @@ public class QuickMatchPlayTests
             Assert.True(l_bowlers.Active);
             l_bowlers.NextButtonPressed();
             int l_iCoins = CGameSettings.GetUserCurrency();
-            Assert.True(RunUntil(() => InGameState == CInGameState.StateEvents.ResultState, 20000));
+            Assert.True(m_driver.RunUntil(() => CMatchDriver.InGameState == CInGameState.StateEvents.ResultState, 20000));
 
-            Assert.Empty(m_lstExceptions);
+            Assert.Empty(m_driver.m_lstExceptions);
             Assert.False(CGameSettings.IsPlayerBatting);
-            Assert.Contains("input: bowling tap", m_lstLog);
+            Assert.Contains("input: bowling tap", m_driver.m_lstLog);
             AssertInningsAddsUp(l_opponent, l_user);
             int l_iUserRuns = l_user.m_TotalScore, l_iOpponentRuns = l_opponent.m_TotalScore;
             string l_strResult = l_iUserRuns == l_iOpponentRuns ? "MATCH TIED"
@@ -366,13 +122,8 @@ public class QuickMatchPlayTests
         }
         finally
         {
-            Dump();
+            m_driver.Dump(m_output);
         }
-    }
-
-    private static CInGameState.StateEvents? InGameState
-    {
-        get { return CInGameFSM.Instance != null && CInGameFSM.Instance.CurrentState != null ? CInGameFSM.Instance.CurrentState.m_stateEvent : (CInGameState.StateEvents?)null; }
     }
 
     /// <summary>
