@@ -104,6 +104,7 @@ public static class CGameSceneBuilder
         l_inGame.m_InGameFSM = l_inGame.gameObject.AddComponent<CInGameFSM>();
         AddStates(typeof(CInGameState), l_inGame.gameObject);
         l_inGame.BeforeResetForNextBallstate = l_inGame.GetComponent<CBeforeResetForNextBall>();
+        CreateHawkEyePrefabs(l_inGame.GetComponent<CDRSState>(), l_inGame.GetComponent<CHawkEyeState>());
         // The cheerleaders' stage prefab, without its art.
         l_inGame.GetComponent<CCheerleadersState>().m_CheerLeaderWithStage = NewObject("CheerLeaderWithStage", null, null, false);
 
@@ -142,6 +143,36 @@ public static class CGameSceneBuilder
             FillParts(l_handler, false);
         }
         l_root.SetActive(true);
+    }
+
+    /// <summary>
+    /// The review's and Hawk-Eye's prefabs: the tracked ball (its collider and a kinematic body, and
+    /// the line its path is drawn with), and the crease with the pitch's zones and the striker's
+    /// stumps as triggers the ball is judged by (in line between the middle lines, off and on to
+    /// the pitch's edges, along the pitch).
+    /// </summary>
+    private static void CreateHawkEyePrefabs(CDRSState a_drs, CHawkEyeState a_hawkEye)
+    {
+        GameObject l_ball = NewObject("HawkeyeBall", null);
+        Rigidbody l_body = l_ball.AddComponent<Rigidbody>();
+        l_body.isKinematic = true;
+        l_body.useGravity = false;
+        l_ball.AddComponent<SphereCollider>().radius = CGameSettings.m_ballRadius;
+        CHawkEye l_hawkEye = l_ball.AddComponent<CHawkEye>();
+        l_hawkEye.m_linerender = NewObject("HawkeyeLine", null);
+        l_hawkEye.m_linerender.AddComponent<LineRenderer>();
+        Resources.RegisterAsset("Hawkeye/HawkeyeLine", l_hawkEye.m_linerender);
+        Resources.RegisterAsset("Hawkeye/HawkeyeBall", l_ball);
+        a_drs.m_Ball = a_hawkEye.m_Ball = l_ball;
+
+        GameObject l_crease = NewObject("Crease", null);
+        const float c_fMiddle = 0.106f, c_fEdge = 1.5463f, c_fLength = 20.12f;
+        NewTrigger("PitchRef", l_crease.transform, new Vector3(0f, -0.09f, 0f), new Vector3(2f * c_fMiddle, 0.2f, c_fLength));
+        NewTrigger("PitchRef_off", l_crease.transform, new Vector3((c_fMiddle + c_fEdge) / 2f, -0.09f, 0f), new Vector3(c_fEdge - c_fMiddle, 0.2f, c_fLength));
+        NewTrigger("PitchRef_ON", l_crease.transform, new Vector3(-(c_fMiddle + c_fEdge) / 2f, -0.09f, 0f), new Vector3(c_fEdge - c_fMiddle, 0.2f, c_fLength));
+        NewTrigger("Striker Stumps", l_crease.transform, new Vector3(0f, 0.3555f, c_fLength / 2f), new Vector3(0.2286f, 0.711f, 0.04f));
+        Resources.RegisterAsset("Hawkeye/Crease", l_crease);
+        a_drs.m_Crease = l_crease;
     }
 
     /// <summary>
@@ -206,10 +237,14 @@ public static class CGameSceneBuilder
 
         CBallModuleHandler l_ballHandler = a_game.BallModuleHandler;
         GameObject l_ball = NewObject("Ball", l_root.transform);
-        l_ball.AddComponent<Rigidbody>();
-        l_ball.AddComponent<SphereCollider>();
-        l_ball.AddComponent<TrailRenderer>();
         l_ballHandler.Ball = l_ball.AddComponent<CBall>();
+        // The ball's own transform, body, collider (the ball's radius) and trail, as the prefab links them.
+        l_ballHandler.Ball.m_transform = l_ball.transform;
+        l_ballHandler.Ball.m_rigidBody = l_ball.AddComponent<Rigidbody>();
+        SphereCollider l_ballCollider = l_ball.AddComponent<SphereCollider>();
+        l_ballCollider.radius = CGameSettings.m_ballRadius;
+        l_ballHandler.Ball.m_collider = l_ballCollider;
+        l_ballHandler.Ball.TrailRenderer = l_ball.AddComponent<TrailRenderer>();
         // The prefab's projectile script (not in the sources), which the states switch off while the ball is held.
         l_ballHandler.Ball.m_projectile = l_ball.AddComponent<MonoBehaviour>();
         FillParts(l_ballHandler.Ball);
@@ -219,6 +254,11 @@ public static class CGameSceneBuilder
         l_batsmen.m_BatsmanHolder = NewObject("Batsmen", l_root.transform);
         l_batsmen.Striker = NewPlayer<CBatsman>("Striker", l_batsmen.m_BatsmanHolder.transform);
         l_batsmen.NonStriker = NewPlayer<CBatsman>("NonStriker", l_batsmen.m_BatsmanHolder.transform);
+        foreach (CBatsman l_batsman in new[] { l_batsmen.Striker, l_batsmen.NonStriker })
+        {
+            // The pads (the body layer 16 the bowled ball is judged on): both legs in the stance, to the knee rolls.
+            NewTrigger("Pads", l_batsman.transform, new Vector3(0f, 0.3f, 0f), new Vector3(0.8f, 0.6f, 0.3f)).layer = 16;
+        }
         l_batsmen.Striker.gameObject.SetActive(true);
         l_batsmen.NonStriker.gameObject.SetActive(true);
 
@@ -269,6 +309,8 @@ public static class CGameSceneBuilder
         l_go.transform.position = new Vector3(0f, 0f, a_fZ);
 
         l_go.AddComponent<Animator>();
+        // The three stumps as one trigger: 22.86 cm across, 71.1 cm high.
+        AddTrigger(l_go, new Vector3(0f, 0.3555f, 0f), new Vector3(0.2286f, 0.711f, 0.04f));
         CStumps l_stumps = l_go.AddComponent<CStumps>();
         l_stumps.m_GlowController = l_go.AddComponent<CStumpsGlow>();
         FillParts(l_stumps);
@@ -279,6 +321,23 @@ public static class CGameSceneBuilder
             a_stateType.GetField("m_stateEvent").SetValue(l_state, l_event);
         }
         return l_stumps;
+    }
+
+    /// <summary>A child object holding a box trigger of the size, its centre at a_centre.</summary>
+    private static GameObject NewTrigger(string a_strName, Transform a_parent, Vector3 a_centre, Vector3 a_size)
+    {
+        GameObject l_go = NewObject(a_strName, a_parent);
+        AddTrigger(l_go, a_centre, a_size);
+        return l_go;
+    }
+
+    private static BoxCollider AddTrigger(GameObject a_go, Vector3 a_centre, Vector3 a_size)
+    {
+        BoxCollider l_box = a_go.AddComponent<BoxCollider>();
+        l_box.isTrigger = true;
+        l_box.center = a_centre;
+        l_box.size = a_size;
+        return l_box;
     }
 
     /// <summary>Every state of a family, as the scene holds them: one component of each kind.</summary>

@@ -46,6 +46,9 @@ internal class CMatchDriver
         if (!m_lstLog.Contains(l_str)) m_lstLog.Add(l_str);
     }
 
+    /// <summary>A test's own input or check, run each frame after the user's input.</summary>
+    public Action m_OnFrame;
+
     private object m_lastGameState, m_lastInGameState;
 
     /// <summary>Runs frames until the condition holds, logging each state entered; false when the limit passes.</summary>
@@ -60,6 +63,8 @@ internal class CMatchDriver
             EngineLoop.RunFrame();
             FireAnimationEvents();
             GiveUserInput();
+            MoveRunningBatsmen();
+            if (m_OnFrame != null) m_OnFrame();
             object l_game = CGameFSM.Instance != null && CGameFSM.Instance.CurrentState != null ? (object)CGameFSM.Instance.CurrentState.m_stateEvent : null;
             object l_inGame = CInGameFSM.Instance != null && CInGameFSM.Instance.CurrentState != null ? (object)CInGameFSM.Instance.CurrentState.m_stateEvent : null;
             if (!Equals(l_game, m_lastGameState)) { m_lstLog.Add("game state " + l_game); m_lastGameState = l_game; }
@@ -98,7 +103,8 @@ internal class CMatchDriver
         }
     }
 
-    private readonly Dictionary<string, int> m_dicFramesInState = new Dictionary<string, int>();
+    /// <summary>Frames of game time (a frame at the time scale) each clip has played; clips play slower in a slowed replay.</summary>
+    private readonly Dictionary<string, float> m_dicFramesInState = new Dictionary<string, float>();
 
     /// <summary>
     /// Stands in for the animation clips' events, which the stand-in engine does not fire (the
@@ -227,16 +233,53 @@ internal class CMatchDriver
 
     private bool m_bTapped;
     private int m_iSwipe;
-    /// <summary>Where the ball is when the user swipes: at release, as the shot clip takes about half a second to the bat.</summary>
-    private float m_fSwipeAtZ = -20f;
+    /// <summary>
+    /// Where the ball is when the user swipes: at release, as the shot clip takes about half a
+    /// second to the bat; a test may swipe later, or never (float.MaxValue) to leave the ball.
+    /// </summary>
+    public float m_fSwipeAtZ = -20f;
+    /// <summary>Where the ball is when the user swipes, for a test that times the shot otherwise.</summary>
+    public float SwipeAtZ { set { m_fSwipeAtZ = value; } }
     private int m_iBowlingInputFrames;
+
+    /// <summary>
+    /// Stands in for the running clips' root motion and events: a batsman completing a run (or
+    /// turning for the next) is carried on to the crease he runs for at his running speed, and
+    /// the turn clip grounds the bat at the crease (AnimEventOnCompleteRun) half way through.
+    /// </summary>
+    private void MoveRunningBatsmen()
+    {
+        CGameModuleHandler l_game = CGameModuleHandler.Instance;
+        if (l_game == null || CStrikerFSM.Instance == null || CStrikerFSM.Instance.CurrentState == null || CNonStrikerFSM.Instance.CurrentState == null)
+        {
+            return;
+        }
+        CStrikerState.StateEvents l_eStriker = CStrikerFSM.Instance.CurrentState.m_stateEvent;
+        CNonStrikerState.StateEvents l_eNonStriker = CNonStrikerFSM.Instance.CurrentState.m_stateEvent;
+        MoveRunningBatsman("striker", l_game.BatsmanModuleHandler.Striker, l_eStriker == CStrikerState.StateEvents.CompleteRun, l_eStriker == CStrikerState.StateEvents.ConsecutiveRun);
+        MoveRunningBatsman("non-striker", l_game.BatsmanModuleHandler.NonStriker, l_eNonStriker == CNonStrikerState.StateEvents.CompleteRun, l_eNonStriker == CNonStrikerState.StateEvents.ConsecutiveRun);
+    }
+
+    private void MoveRunningBatsman(string a_strKey, CBatsman a_batsman, bool a_bCompleting, bool a_bTurning)
+    {
+        bool l_bForStrikerEnd = a_batsman.ERunningStatus == CBatsman.m_eRunningStatus.RunningForStrikerEnd || a_batsman.ERunningStatus == CBatsman.m_eRunningStatus.ReachedStrikerEnd;
+        float l_fCrease = l_bForStrikerEnd ? 10.06f : -10.06f;
+        Vector3 l_vPos = a_batsman.transform.position;
+        if ((a_bCompleting || a_bTurning) && Math.Abs(l_vPos.z - l_fCrease) > 0.01f)
+        {
+            float l_fStep = Math.Min(Math.Abs(l_fCrease - l_vPos.z), a_batsman.Speed * Time.deltaTime);
+            a_batsman.transform.position = new Vector3(l_vPos.x, l_vPos.y, l_vPos.z + Math.Sign(l_fCrease - l_vPos.z) * l_fStep);
+        }
+        FireInState(a_strKey + " turn", a_bTurning, 28, a_batsman, "AnimEventOnCompleteRun");
+    }
 
     private void FireInState(string a_strKey, bool a_bInState, int a_iFrames, Component a_target, string a_strEvent)
     {
-        int l_iFrames;
-        m_dicFramesInState.TryGetValue(a_strKey, out l_iFrames);
-        m_dicFramesInState[a_strKey] = a_bInState ? l_iFrames + 1 : 0;
-        if (a_bInState && l_iFrames + 1 == a_iFrames)
+        float l_fFrames;
+        m_dicFramesInState.TryGetValue(a_strKey, out l_fFrames);
+        m_dicFramesInState[a_strKey] = a_bInState ? l_fFrames + Time.timeScale : 0f;
+        // A destroyed player's clip plays no more.
+        if (a_bInState && l_fFrames < a_iFrames - 1e-3f && l_fFrames + Time.timeScale >= a_iFrames - 1e-3f && a_target != null)
         {
             m_lstLog.Add("animation event " + a_strEvent + " on " + a_target.name);
             try
@@ -257,6 +300,20 @@ internal class CMatchDriver
         EngineLoop.ExceptionLogged -= OnException;
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", m_strOtherTestsSave);
         foreach (string l_str in m_lstLog) a_output.WriteLine(l_str);
+    }
+
+    /// <summary>A menu page the first scene's UI holds, hidden under the UI manager, which keeps it by its id.</summary>
+    public T AddPage<T>(RI_UIPage.EUIPageId a_eId) where T : RI_UIPage
+    {
+        GameObject l_go = new GameObject(a_eId.ToString());
+        l_go.SetActive(false);
+        l_go.transform.SetParent(RI_UIManager.Instance.transform, false);
+        T l_page = l_go.AddComponent<T>();
+        l_page.m_PageId = a_eId;
+        // It registers itself as it wakes.
+        l_go.SetActive(true);
+        l_go.SetActive(false);
+        return l_page;
     }
 
     /// <summary>The in-match state machine's current state, if it has one.</summary>

@@ -4,7 +4,7 @@ using UnityEngine;
 /// The ball: its transform, body and collider, the shot it carries (swipe direction, elevation,
 /// magnitude), its trail and the timing circle shown around it while it is bowled. A tap while it
 /// is being bowled is judged here against the shot's timing regions; throws and deflections launch
-/// its body.
+/// its body; what it touches is told to its state.
 /// </summary>
 public class CBall : CObjectBehaviour
 {
@@ -129,6 +129,25 @@ public class CBall : CObjectBehaviour
         Vector3 l_velocity = l_flat / l_fTime;
         l_velocity.y = l_toTarget.y / l_fTime + 0.5f * Mathf.Abs(a_data.m_Gravity) * l_fTime;
         Launch(a_data.m_vecStartPos, l_velocity);
+    }
+
+    /// <summary>
+    /// Something the ball touched (the striker's pads, a throw's target) is told to the ball's
+    /// state; nothing is told before the ball's state machine has a state.
+    /// </summary>
+    private void OnTriggerEnter(Collider a_collider)
+    {
+        if (State != null) State.TriggerEnter(a_collider);
+    }
+
+    private void OnTriggerExit(Collider a_collider)
+    {
+        if (State != null) State.TriggerExit(a_collider);
+    }
+
+    private CBallState State
+    {
+        get { return CGameModuleHandler.Instance.BallModuleHandler.BallFSM.CurrentState; }
     }
 
     private void Launch(Vector3 a_start, Vector3 a_velocity)

@@ -215,6 +215,7 @@ public class CBatsmanModuleHandler : CBaseModuleHandler
     public void SetShotDirection(Vector3 a_vDirectionalSwipe)
     {
         m_ShotTapped = true;
+        CGameSettings.m_vDirectionalSwipe = a_vDirectionalSwipe;
         CGameModuleHandler.Instance.SetBallTargetPosition();
         Striker.SetGridAndRegionCalculations();
         Striker.ReceiveShotDirection(a_vDirectionalSwipe);
@@ -243,6 +244,49 @@ public class CBatsmanModuleHandler : CBaseModuleHandler
     public void SetBallTargetPosition(Vector3 a_vPosition)
     {
         Striker.SetBallTargetPosition(a_vPosition);
+    }
+
+    /// <summary>Most runs the computer's batsmen set out to take on one ball.</summary>
+    public int m_iMaxBattingAIRuns = 3;
+    /// <summary>How long a fielder takes from reaching the ball to letting the throw go, and how fast it comes in.</summary>
+    public float m_fPickUpTime = 0.35f;
+    public float m_fThrowSpeed = 25f;
+
+    /// <summary>
+    /// The computer's batsmen judge the runs in the ball from where and when the fielding AI has
+    /// the ball fielded (a_data): none for a catch or a boundary, otherwise as many runs as they
+    /// can complete, crease to crease, before the fielder's throw reaches the stumps; and set off
+    /// on the first.
+    /// </summary>
+    public void StartBattingAIRunning(LORROTEC.CFieldingAIData a_data)
+    {
+        if (CGameSettings.IsPlayerBatting || a_data == null)
+        {
+            return;
+        }
+        CGameSettings.m_BattingAIRuns = 0;
+        if (!a_data.ISBallCatched && !a_data.IsFour && !a_data.IsSix)
+        {
+            Vector3 l_vThrow = a_data.CollisionPoint - CGameSettings.m_StrikerEndCreasePosition;
+            l_vThrow.y = 0f;
+            float l_fBallBack = a_data.CollisionTime + m_fPickUpTime + l_vThrow.magnitude / m_fThrowSpeed;
+            float l_fRun = (CGameSettings.m_StrikerCreaseZPos - CGameSettings.m_NonStrikerCreaseZPos) / Striker.Speed;
+            CGameSettings.m_BattingAIRuns = Mathf.Clamp(Mathf.FloorToInt(l_fBallBack / l_fRun), 0, m_iMaxBattingAIRuns);
+        }
+        if (CGameSettings.m_BattingAIRuns > 0)
+        {
+            CGameFSM.Instance.UpRunningControlClicked();
+        }
+    }
+
+    /// <summary>The computer's batsmen have crossed: they turn for another run when they judged one more in the ball.</summary>
+    public void OnBattingAICrossOver()
+    {
+        if (!CGameSettings.IsPlayerBatting && m_ProvisionalRuns + 1 < CGameSettings.m_BattingAIRuns)
+        {
+            CGameSettings.m_bStrikerConsecutiveRun = true;
+            CGameSettings.m_bNonStrikerConsecutiveRun = true;
+        }
     }
 
     public Transform GetStrikerTransform()
@@ -294,7 +338,7 @@ public class CBatsmanModuleHandler : CBaseModuleHandler
         m_NonStrikerFSM.TransitionTo(a_event);
     }
 
-    /// <summary>The batsmen change ends: each takes the other's role, machine and animations.</summary>
+    /// <summary>The batsmen change ends: each takes the other's role, machine and animations, and the batting side's striker and non-striker.</summary>
     public void SwapBatsmans()
     {
         CBatsman l_old = Striker;
@@ -304,6 +348,9 @@ public class CBatsmanModuleHandler : CBaseModuleHandler
         m_NonStrikerFSM.NonStriker = NonStriker;
         Striker.AssignControllerAndAvatar(true);
         NonStriker.AssignControllerAndAvatar(false);
+        CMatchDataVO l_team = CGameFSM.Instance.MatchScoreManager.BattingTeam;
+        l_team.CurrentStrikerId = Striker.IGPlayer.m_iID;
+        l_team.CurrentNonStrikerId = NonStriker.IGPlayer.m_iID;
     }
 
     /// <summary>The non-striker stands on the side of the stumps away from the bowler's.</summary>

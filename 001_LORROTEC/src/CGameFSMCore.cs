@@ -920,7 +920,16 @@ public partial class CGameFSM
         CGameSettings.ResumeMatch = false;
         ResetIsUserInGameBool();
         RI_UIManager.Instance.HideAllpages();
-        ChangeStateToMainMenu();
+        if (ModuleHandler == null)
+        {
+            ChangeStateToMainMenu();
+            return;
+        }
+        // Out of the stadium as the game leaves a match: the match stopped, then the stadium
+        // unloaded and the menu loaded (CSceneLoadingHandler.MainMenuFromGame), which goes on to the menu.
+        ModuleHandler.CleanUpAfterMatch();
+        DestroyGameRelatedAssets();
+        MBSingleton<CSceneLoadingHandler>.Instance.SwitchLevel(CGameSettings.EGameScenes.GameSceneUI, CGameSettings.EGameScenes.EmptyScene);
     }
 
     // ---- bowling, fielding and keeping (issue 6)
@@ -1064,7 +1073,7 @@ public partial class CGameFSM
         }
     }
 
-    /// <summary>The batsmen have crossed: the running control shows the next run from the end they head for.</summary>
+    /// <summary>The batsmen have crossed: the running control shows the next run from the end they head for, and the computer's batsmen judge another.</summary>
     public void ConsecutiveRunHUD(bool a_bNonStrikerEnd)
     {
         CNewRunningControlPage l_page = RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.RUNNING_CONTROL_PAGE) as CNewRunningControlPage;
@@ -1072,6 +1081,7 @@ public partial class CGameFSM
         {
             l_page.ConsecutiveRun(a_bNonStrikerEnd);
         }
+        ModuleHandler.BatsmanModuleHandler.OnBattingAICrossOver();
     }
 
     public void OnShotTappedForBatting(Vector3 a_vDirectionalSwipe)
@@ -1968,6 +1978,8 @@ public partial class CGameFSM
         CGameSettings.EMatchInnings l_eInning = CGameSettings.ECurrentInning;
         MatchScoreManager.InitialiseTeams();
         CGameSettings.ECurrentInning = l_eInning;
+        // An over of the second innings comes in there as a resumed match does: its stadium and players are set up afresh.
+        CGameSettings.ResumeMatch = l_eInning == CGameSettings.EMatchInnings.SecondInning;
         TransitionTo(l_eInning == CGameSettings.EMatchInnings.FirstInning
             ? CGameState.StateEvents.FIRST_INNING_ENTRY_STATE : CGameState.StateEvents.SECOND_INNING_ENTRY_STATE);
     }
@@ -2369,11 +2381,14 @@ public partial class CGameFSM
         UserTeamID = a_iUserTeam;
         OppositionTeamID = a_iOpponentTeam;
         ResumeMatch = false;
-        CGameSettings.ResumeMatch = false;
+        // The chase comes in at the second innings as a resumed match does: its stadium and players are set up afresh.
+        CGameSettings.ResumeMatch = true;
         MatchScoreManager.InitialiseTeams();
         CGameSettings.ECurrentInning = CGameSettings.EMatchInnings.SecondInning;
         CGameSettings.MaxBallToLoopAGame = 6 * a_iOvers;
         CGameSettings.LiveScenarioTargetScore = a_iTarget;
+        // The target is the runs to win: the opponent's innings made one fewer (the chase is scored against it).
+        MatchScoreManager.m_OpponentMatchData.m_TotalScore = a_iTarget - 1;
         CGameSettings.IsPlayerBatting = true;
         m_isUserBatting = true;
         TransitionTo(CGameState.StateEvents.SECOND_INNING_ENTRY_STATE);

@@ -503,6 +503,7 @@ public class CGameModuleHandler : CObjectBehaviour
         }
 
         PutFieldersNotFieldingInIdleAndMakeThemLookAtTheBall(a_FieldingAIData);
+        BatsmanModuleHandler.StartBattingAIRunning(a_FieldingAIData);
     }
 
     private void SendBowlerToNonStrikerStumps(CFieldingAIData a_FieldingAIData)

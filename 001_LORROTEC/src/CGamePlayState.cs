@@ -54,7 +54,8 @@ public class CGamePlayState : CGameState
         }
         else
         {
-            if (CGameFSM.Instance.CurrentGameMode == CGameFSM.EGameMode.LiveScenario)
+            // An only-batting chase, like a live scenario's over, comes in at its innings from the menus.
+            if (CGameFSM.Instance.CurrentGameMode == CGameFSM.EGameMode.LiveScenario || CGameFSM.Instance.CurrentGameMode == CGameFSM.EGameMode.OnlyBatting)
             {
                 if (CGameSettings.ECurrentInning == CGameSettings.EMatchInnings.FirstInning)
                 {

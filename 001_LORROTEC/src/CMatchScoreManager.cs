@@ -455,6 +455,17 @@ public class CMatchScoreManager
             a_ball.m_ShotStrength = l_shot.forceMagnitude;
             a_ball.m_ShotElevation = l_shot.elevationAngle;
         }
+        if (CGameSettings.IsPlayerBatting)
+        {
+            // The user's shot for the replay to play again: when he swiped (from his tap to
+            // continue, as the replay counts it), which way and grounded or lofted.
+            a_ball.m_fShotTime = CGameSettings.m_flastballHitTime;
+            a_ball.m_vDirectionalSwipe_X = CGameSettings.m_vDirectionalSwipe.x;
+            a_ball.m_vDirectionalSwipe_Y = CGameSettings.m_vDirectionalSwipe.y;
+            a_ball.m_vDirectionalSwipe_Z = CGameSettings.m_vDirectionalSwipe.z;
+            a_ball.m_ShotType = CGameSettings.ShotType == CGameSettings.EShotType.Grounded
+                ? CDataDiloging.SBallDeliveryDetails.EShotType.m_GroundShot : CDataDiloging.SBallDeliveryDetails.EShotType.m_LoftedShot;
+        }
         a_ball.BT_BlendTreeWeight = CGameSettings.BlendTreeWeight;
         a_ball.m_ShotAnimationWeight = CGameSettings.ShotAnimationWeight;
         a_ball.a_AnimationHash = CGameSettings.AnimationHash;

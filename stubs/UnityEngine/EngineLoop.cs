@@ -1,7 +1,7 @@
 // Stand-in for Unity's player loop (Unity engine, not available here). Not a Unity API: the start
 // program and the tests drive the engine with it. One frame runs, in Unity's order: finished async
 // operations (scene and asset loads), Start of new behaviours, fixed steps (FixedUpdate, a simple
-// rigidbody step, WaitForFixedUpdate coroutines), Update, coroutines (yield null, WaitForSeconds,
+// rigidbody step, trigger messages, WaitForFixedUpdate coroutines), Update, coroutines (yield null, WaitForSeconds,
 // AsyncOperation), Invoke, OnAnimatorIK, LateUpdate, WaitForEndOfFrame coroutines, then the deferred
 // Destroy calls. Messages are found by reflection (private or public, declared on the class or a base
 // class) and an exception in one is logged with Debug.LogException and the loop goes on.
@@ -138,6 +138,7 @@ namespace UnityEngine
             s_pendingOps.Clear();
             s_cameras.Clear();
             s_rigidbodies.Clear();
+            Triggers.Reset();
             s_animators.Clear();
             s_fixedAccumulator = 0;
             s_fixedStepCount = 0;
@@ -226,6 +227,7 @@ namespace UnityEngine
         {
             foreach (Rigidbody l_body in s_rigidbodies.ToArray())
                 if (!l_body.m_destroyed && l_body.m_gameObject.activeInHierarchy) l_body.Step(a_fDeltaTime);
+            Triggers.Step();
         }
 
         // ---- activation
