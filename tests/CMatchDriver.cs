@@ -23,11 +23,7 @@ internal class CMatchDriver
     /// </summary>
     public void StartAtMainMenu()
     {
-        string l_strSave = Path.Combine(Path.GetTempPath(), "lorrotec-play-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(l_strSave);
-        Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", l_strSave);
-        File.WriteAllText(Path.Combine(Application.persistentDataPath, "obscuredprefs.json"), "{\"Tutorial\":\"bool:1\"}");
-        File.WriteAllText(Path.Combine(Application.persistentDataPath, "UserProfileProCricket_PCUser"), "{\"pro2\":\"0,MyTeam,1,1,0,False;\"}");
+        Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", TestSetup.NewReturningPlayerSave());
         EngineLoop.Reset();
         // The same match each run: the game draws its deliveries and shots from Unity's Random.
         UnityEngine.Random.InitState(7);

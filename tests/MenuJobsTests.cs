@@ -742,11 +742,7 @@ public class MenuJobsTests
         System.Action<System.Exception> l_onException = l_lstExceptions.Add;
         try
         {
-            string l_strSave = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "lorrotec-menus-" + System.Guid.NewGuid().ToString("N"));
-            System.IO.Directory.CreateDirectory(l_strSave);
-            System.Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", l_strSave);
-            System.IO.File.WriteAllText(System.IO.Path.Combine(l_strSave, "obscuredprefs.json"), "{\"Tutorial\":\"bool:1\"}");
-            System.IO.File.WriteAllText(System.IO.Path.Combine(l_strSave, "UserProfileProCricket_PCUser"), "{\"pro2\":\"0,MyTeam,1,1,0,False;\"}");
+            System.Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", TestSetup.NewReturningPlayerSave());
             EngineLoop.Reset();
             CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.Reload();
             // The PC build's local user, whoever an earlier test signed in (the user manager outlives a reset).

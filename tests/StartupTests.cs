@@ -42,10 +42,7 @@ public class StartupTests
     [Fact]
     public void PlayerWhoPlayedTheTutorialGoesToTheMainMenu()
     {
-        string l_strDir = NewSave();
-        File.WriteAllText(Path.Combine(l_strDir, "obscuredprefs.json"), "{\"Tutorial\":\"bool:1\"}");
-        File.WriteAllText(Path.Combine(l_strDir, "UserProfileProCricket_PCUser"), "{\"pro2\":\"0,MyTeam,1,1,0,False;\"}");
-        Assert.Contains("main menu reached", RunStart(l_strDir));
+        Assert.Contains("main menu reached", RunStart(TestSetup.NewReturningPlayerSave()));
     }
 
     [Fact]

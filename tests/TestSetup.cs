@@ -19,4 +19,16 @@ internal static class TestSetup
         Directory.CreateDirectory(l_strDir);
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", l_strDir);
     }
+
+    /// <summary>A new save folder holding a copy of the save of a player who has played the tutorial (start/saves).</summary>
+    internal static string NewReturningPlayerSave()
+    {
+        string l_strDir = Path.Combine(Path.GetTempPath(), "lorrotec-save-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(l_strDir);
+        foreach (string l_strFile in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "saves", "tutorial-played")))
+        {
+            File.Copy(l_strFile, Path.Combine(l_strDir, Path.GetFileName(l_strFile)));
+        }
+        return l_strDir;
+    }
 }
