@@ -11,26 +11,10 @@ using Xunit;
 /// </summary>
 public class MenuJobsTests
 {
-    /// <summary>A screen the job passes through whose own state needs the match scene: a game state under its event.</summary>
-    public class CPassState : CGameState
-    {
-        public StateEvents m_eEvent;
-        public override void Initialize() { base.Initialize(); m_stateEvent = m_eEvent; }
-    }
-
+    /// <summary>The menu screens, with a game state under each event the job passes through whose own state needs the match scene.</summary>
     private static CGameFSM NewGame(params CGameState.StateEvents[] a_arrPassStates)
     {
-        EngineLoop.Reset();
-        CGameFSM l_fsm = new GameObject("GameFSM").AddComponent<CGameFSM>();
-        CGameFSM.Instance = l_fsm;
-        new GameObject("RI_UIManager").AddComponent<RI_UIManager>();
-        foreach (CGameState.StateEvents l_event in a_arrPassStates)
-        {
-            GameObject l_go = new GameObject(l_event.ToString());
-            l_go.SetActive(false);
-            l_go.AddComponent<CPassState>().m_eEvent = l_event;
-            l_go.SetActive(true);
-        }
+        CGameFSM l_fsm = MenuTests.NewMenus(a_arrPassStates);
         l_fsm.FTUEManager = new CFTUEManager();
         MasterTableData.Instance = new MasterTableData(new JSON(Text("JSONResources/MasterTableData")));
         EconomyValues.m_objEconomyValues = new EconomyValues(new JSON(Text("JSONResources/EconomyMaster")));

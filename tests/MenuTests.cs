@@ -15,7 +15,8 @@ public class MenuTests
         public override void Initialize() { base.Initialize(); m_stateEvent = m_eEvent; }
     }
 
-    private static CGameFSM NewMenus(params CGameState.StateEvents[] a_arrEvents)
+    /// <summary>A game state machine with the page manager and a menu state under each event.</summary>
+    internal static CGameFSM NewMenus(params CGameState.StateEvents[] a_arrEvents)
     {
         EngineLoop.Reset();
         CGameFSM l_fsm = new GameObject("GameFSM").AddComponent<CGameFSM>();
