@@ -128,6 +128,8 @@ public static class CGameSceneBuilder
         CBowlingModuleHandler l_bowling = NewObject("BowlingModule", l_root.transform).AddComponent<CBowlingModuleHandler>();
         l_bowling.m_BowlerFSM = l_bowling.gameObject.AddComponent<CBowlingFSM>();
         l_bowling.m_BowlingAIRegionData = l_bowling.gameObject.AddComponent<CBowlingAIRegionData>();
+        // A ball that passes the batsman above his head (in his stance) is wide.
+        l_bowling.m_BallHeightForWideBall = 1.7f;
 
         CWicketKeeperModuleHandler l_keeper = NewObject("WicketKeeperModule", l_root.transform).AddComponent<CWicketKeeperModuleHandler>();
         l_keeper.WicketKeeperFSM = l_keeper.gameObject.AddComponent<CWicketKeeperFSM>();
@@ -168,8 +170,12 @@ public static class CGameSceneBuilder
         GameObject l_crease = NewObject("Crease", null);
         const float c_fMiddle = 0.106f, c_fEdge = 1.5463f, c_fLength = 20.12f;
         NewTrigger("PitchRef", l_crease.transform, new Vector3(0f, -0.09f, 0f), new Vector3(2f * c_fMiddle, 0.2f, c_fLength));
-        NewTrigger("PitchRef_off", l_crease.transform, new Vector3((c_fMiddle + c_fEdge) / 2f, -0.09f, 0f), new Vector3(c_fEdge - c_fMiddle, 0.2f, c_fLength));
-        NewTrigger("PitchRef_ON", l_crease.transform, new Vector3(-(c_fMiddle + c_fEdge) / 2f, -0.09f, 0f), new Vector3(c_fEdge - c_fMiddle, 0.2f, c_fLength));
+        // A right-hander's off side is -x (CHawkEye's RH pitch extreme): the trigger names are his sides.
+        // The side zones start a ball's width past the middle lines, so the ball touches one only
+        // when it pitched wholly outside the line (CHawkEye keeps the last zone entered).
+        float l_fSide = c_fMiddle + 2f * CGameSettings.m_ballRadius;
+        NewTrigger("PitchRef_off", l_crease.transform, new Vector3(-(l_fSide + c_fEdge) / 2f, -0.09f, 0f), new Vector3(c_fEdge - l_fSide, 0.2f, c_fLength));
+        NewTrigger("PitchRef_ON", l_crease.transform, new Vector3((l_fSide + c_fEdge) / 2f, -0.09f, 0f), new Vector3(c_fEdge - l_fSide, 0.2f, c_fLength));
         NewTrigger("Striker Stumps", l_crease.transform, new Vector3(0f, 0.3555f, c_fLength / 2f), new Vector3(0.2286f, 0.711f, 0.04f));
         Resources.RegisterAsset("Hawkeye/Crease", l_crease);
         a_drs.m_Crease = l_crease;

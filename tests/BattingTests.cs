@@ -122,12 +122,12 @@ public class BattingTests
         Assert.InRange(l_striker.Strength, 24f, 39.9f);
     }
 
-    /// <summary>Stumps 22.86 cm wide and 71.1 cm high at x 0; a right-hander's leg side is negative x.</summary>
+    /// <summary>Stumps 22.86 cm wide and 71.1 cm high at x 0; a right-hander's leg side is positive x (he takes guard at x 0.4).</summary>
     [Theory]
     [InlineData(0.05f, false, CBallModuleHandler.eLBWStates.Out)]
-    [InlineData(0.22f, false, CBallModuleHandler.eLBWStates.Close)]
-    [InlineData(0.60f, false, CBallModuleHandler.eLBWStates.NotEvenClose)]
-    [InlineData(-0.40f, false, CBallModuleHandler.eLBWStates.ContinueAsItIs)]
+    [InlineData(-0.22f, false, CBallModuleHandler.eLBWStates.Close)]
+    [InlineData(-0.60f, false, CBallModuleHandler.eLBWStates.NotEvenClose)]
+    [InlineData(0.40f, false, CBallModuleHandler.eLBWStates.ContinueAsItIs)]
     [InlineData(0.05f, true, CBallModuleHandler.eLBWStates.ContinueAsItIs)]
     public void BodyHitIsJudgedLegBeforeWicket(float a_fLineX, bool a_bBatTouchedFirst, CBallModuleHandler.eLBWStates a_eExpected)
     {

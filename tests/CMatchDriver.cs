@@ -21,16 +21,84 @@ internal class CMatchDriver
     /// The game started as the start program starts it, on a returning player's save in a save
     /// folder of its own, run to the main menu.
     /// </summary>
-    public void StartAtMainMenu()
+    /// <param name="a_bTutorialFinished">
+    /// The player has finished the whole tutorial (FTUE Complete saved): the user picks the
+    /// openers and the bowler on the selection pages, which the driver then confirms.
+    /// </param>
+    public void StartAtMainMenu(bool a_bTutorialFinished = false)
     {
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", TestSetup.NewReturningPlayerSave());
         EngineLoop.Reset();
         // The same match each run: the game draws its deliveries and shots from Unity's Random.
         UnityEngine.Random.InitState(7);
         CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.Reload();
+        m_bTutorialFinished = a_bTutorialFinished;
+        if (a_bTutorialFinished)
+        {
+            CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("FTUEStatus", (int)CFTUEManager.eFTUEStatus.Complete);
+        }
         // The PC build's local user, whoever an earlier test signed in (the user manager outlives a reset).
         Singleton<UserManager>.Instance.IsLoggedin = false;
         EngineLoop.ExceptionLogged += OnException;
+        Program.CreateFirstScene();
+        RunUntil(() => CGameFSM.Instance.CurrentState != null && CGameFSM.Instance.CurrentState.m_stateEvent == CGameState.StateEvents.MAINMENU_STATE, 600);
+    }
+
+    private bool m_bTutorialFinished;
+
+    /// <summary>
+    /// With the tutorial finished, the user confirms at an innings' entry the openers or the
+    /// bowler each selection page offers (the batting order kept, the page's first bowler).
+    /// </summary>
+    private void PickPlayers()
+    {
+        CGameState l_state = m_bTutorialFinished && CGameFSM.Instance != null ? CGameFSM.Instance.CurrentState : null;
+        if (l_state != null && InGameState == CInGameState.StateEvents.BattingSelectionState)
+        {
+            // The next batsman in, after a wicket: the order page's pick confirmed.
+            RI_UIPage l_next = RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.BATTING_ORDER_SELECTION_PAGE);
+            if (l_next.Active)
+            {
+                m_lstLog.Add("input: next batsman picked");
+                ((CNewBattingSelectionPage)l_next).OnNextButtonPressed();
+            }
+            return;
+        }
+        if (l_state == null || (l_state.m_stateEvent != CGameState.StateEvents.FIRST_INNING_ENTRY_STATE && l_state.m_stateEvent != CGameState.StateEvents.SECOND_INNING_ENTRY_STATE))
+        {
+            return;
+        }
+        RI_UIPage l_openers = RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.BattingSelection_PAGE);
+        RI_UIPage l_bowler = RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.BowlingSelection_PAGE);
+        RI_UIPage l_bowlingOrder = RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.BOWLING_ORDER_SELECTION_PAGE);
+        if (l_openers != null && l_openers.Active)
+        {
+            m_lstLog.Add("input: openers picked");
+            ((CNewBattingSelection)l_openers).OnNextButtonPressed();
+        }
+        else if (l_bowler != null && l_bowler.Active)
+        {
+            m_lstLog.Add("input: bowler picked");
+            ((CNewBowlingSelection)l_bowler).NextButtonPressed();
+        }
+        else if (l_bowlingOrder != null && l_bowlingOrder.Active)
+        {
+            m_lstLog.Add("input: bowler picked");
+            ((CNewBowlingSelectionPage)l_bowlingOrder).NextButtonPressed();
+        }
+    }
+
+    /// <summary>
+    /// The game quit and started again on the same save folder, as a new process would: the
+    /// engine cleared, the prefs read back from disk, the first scene made afresh, run to the main menu.
+    /// </summary>
+    public void RestartAtMainMenu()
+    {
+        EngineLoop.Reset();
+        CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.Reload();
+        Singleton<UserManager>.Instance.IsLoggedin = false;
+        m_bTapped = false;
+        m_iSwipe = 0;
         Program.CreateFirstScene();
         RunUntil(() => CGameFSM.Instance.CurrentState != null && CGameFSM.Instance.CurrentState.m_stateEvent == CGameState.StateEvents.MAINMENU_STATE, 600);
     }
@@ -60,6 +128,7 @@ internal class CMatchDriver
             FireAnimationEvents();
             GiveUserInput();
             MoveRunningBatsmen();
+            PickPlayers();
             if (m_OnFrame != null) m_OnFrame();
             object l_game = CGameFSM.Instance != null && CGameFSM.Instance.CurrentState != null ? (object)CGameFSM.Instance.CurrentState.m_stateEvent : null;
             object l_inGame = CInGameFSM.Instance != null && CInGameFSM.Instance.CurrentState != null ? (object)CInGameFSM.Instance.CurrentState.m_stateEvent : null;
@@ -116,6 +185,10 @@ internal class CMatchDriver
         }
         CBatsmanModuleHandler l_batsmen = l_game.BatsmanModuleHandler;
         FireInState("striker entry", CStrikerFSM.Instance.CurrentState.m_stateEvent == CStrikerState.StateEvents.GameEntry, 30, l_batsmen.Striker, "AnimEventStrikerBatsmanGameEntry");
+        // The dismissed striker's walk off ends the Exit clip.
+        FireInState("striker exit", CStrikerFSM.Instance.CurrentState.m_stateEvent == CStrikerState.StateEvents.Exit, 90, l_batsmen.Striker, "AnimEventOnBatsmanExitCompleted");
+        // The new batsman's walk to the crease ends the Entry clip.
+        FireInState("striker walk in", CStrikerFSM.Instance.CurrentState.m_stateEvent == CStrikerState.StateEvents.Entry, 90, l_batsmen.Striker, "AnimEventOnBatsmanEntryCompleted");
         CBowlingModuleHandler l_bowling = l_game.BowlingModuleHandler;
         // The run-up clip plays from the bowler's run-up until the ball leaves his hand.
         CBallState l_ballState = l_game.BallModuleHandler.BallFSM.CurrentState;

@@ -36,7 +36,7 @@ public class MenuJobsTests
     /// Gives each empty widget field of the component (uGUI widgets, NGUI labels and plain objects)
     /// a new child holding one, as the prefab would.
     /// </summary>
-    private static T Wire<T>(T a_comp) where T : Component
+    internal static T Wire<T>(T a_comp) where T : Component
     {
         foreach (FieldInfo l_field in a_comp.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
         {
@@ -92,7 +92,7 @@ public class MenuJobsTests
     // ---- Live scenarios
 
     /// <summary>The live scenario page as its prefab holds it, with its innings and over strip prefabs.</summary>
-    private static CLiveScenarios NewLiveScenarioPage()
+    internal static CLiveScenarios NewLiveScenarioPage()
     {
         GameObject l_inning = new GameObject("InningStrip");
         Wire(l_inning.AddComponent<CInningStrip>());

@@ -20,13 +20,13 @@ public class ResumeTests
     }
 
     /// <summary>A one-over quick match set up from the main menu, the user batting first.</summary>
-    private CGameFSM StartQuickMatch(int a_iPowerPlayOvers = 0)
+    private CGameFSM StartQuickMatch(int a_iPowerPlayOvers = 0, int a_iOvers = 1)
     {
         m_driver.StartAtMainMenu();
         CGameFSM l_fsm = CGameFSM.Instance;
         l_fsm.QuickMatchODIButonPressed();
         List<CIGTeam> l_teams = l_fsm.TeamData.ListOfTeams;
-        l_fsm.TeamSelectionNextButtonClicked(l_teams[0].m_iID, l_teams[1].m_iID, CGameFSM.EMatchFormat.QuickMatch, new COvers { m_NumberOfOver = 1, m_PowerPlayOver = a_iPowerPlayOvers });
+        l_fsm.TeamSelectionNextButtonClicked(l_teams[0].m_iID, l_teams[1].m_iID, CGameFSM.EMatchFormat.QuickMatch, new COvers { m_NumberOfOver = a_iOvers, m_PowerPlayOver = a_iPowerPlayOvers });
         l_fsm.TossPlayerSelectedBattingCallback();
         return l_fsm;
     }
@@ -153,6 +153,138 @@ public class ResumeTests
             Assert.Null(CGameModuleHandler.Instance.m_matchdata);
             Assert.False(l_resume.Active);
             Assert.Equal(CGameState.StateEvents.QUICK_MATCH_STATE, l_fsm.CurrentState.m_stateEvent);
+        }
+        finally
+        {
+            m_driver.Dump(m_output);
+        }
+    }
+
+    /// <summary>
+    /// A quick match of two overs with one of power play, the user batting: each ball of the first
+    /// over is bowled to the computer's power-play field (at most two fielders outside the circle),
+    /// and when the over ends the new bowler's field is a normal one.
+    /// </summary>
+    [Fact]
+    public void APowerPlayOverIsBowledToThePowerPlayFieldAndTheNextToTheNormalField()
+    {
+        try
+        {
+            CGameFSM l_fsm = StartQuickMatch(1, 2);
+            List<string> l_lstFields = new List<string>();
+            int l_iLastBall = -1;
+            m_driver.m_OnFrame = () =>
+            {
+                int l_iBalls = l_fsm.MatchScoreManager.m_OpponentMatchData.m_BallsBowled;
+                if (CMatchDriver.InGameState == CInGameState.StateEvents.BattingControlState && l_iBalls != l_iLastBall)
+                {
+                    l_iLastBall = l_iBalls;
+                    l_lstFields.Add(Field());
+                }
+            };
+            Assert.True(m_driver.RunUntil(() => CMatchDriver.InGameState == CInGameState.StateEvents.OverCompleteIndicator, 20000));
+
+            Assert.Empty(m_driver.m_lstExceptions);
+            Assert.Equal(Enumerable.Repeat("POWER_PLAY", 6), l_lstFields.Select(a_s => a_s.Split(' ')[0]));
+            Assert.All(l_lstFields, a_s => Assert.True(int.Parse(a_s.Split(' ')[1]) <= 2));
+            Assert.False(CGameModuleHandler.Instance.IsPowerPlayOn());
+            Assert.StartsWith("NONE ", Field());
+        }
+        finally
+        {
+            m_driver.Dump(m_output);
+        }
+    }
+
+    /// <summary>The computer's field: its preset's type and the fielders outside the circle.</summary>
+    private static string Field()
+    {
+        CFieldingModuleHandler l_fielding = CGameModuleHandler.Instance.FieldingModuleHandler;
+        return l_fielding.FieldSetting.m_ListOfFieldingPresets[l_fielding.fieldsetID].m_FieldingPresetType + " "
+            + l_fielding.ListOfFielder.Count(a_f => !a_f.m_IsInsideCircle);
+    }
+
+    /// <summary>
+    /// A live scenario's second-innings over from the main menu: the user chases the runs the
+    /// scenario leaves (14 off 6 balls for Delhi), the opponent's total set one short of them, and
+    /// the over is batted to its result, a loss when fewer are made.
+    /// </summary>
+    [Fact]
+    public void ALiveScenarioChaseFromTheMainMenuIsPlayedAgainstTheRunsItLeaves()
+    {
+        try
+        {
+            m_driver.StartAtMainMenu();
+            // An over the stand-ins play through to its end.
+            UnityEngine.Random.InitState(28);
+            CGameFSM l_fsm = CGameFSM.Instance;
+            CLiveScenarios l_page = MenuJobsTests.NewLiveScenarioPage();
+            foreach (int l_iID in new[] { 40106, 40110, 40105 })
+            {
+                CGameSettings.SetPlayerOwn(l_iID, true);
+            }
+            l_fsm.OnLiveScenarioButonPressed();
+            l_page.m_lstofGameobject.Find(a_go => a_go.name == "overs_21").GetComponent<COverStrip>().OnPlayButtonClick();
+            CMatchScoreManager l_score = l_fsm.MatchScoreManager;
+            Assert.Equal(13, l_score.m_OpponentMatchData.m_TotalScore);
+            ((CNewBattingSelection)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.BattingSelection_PAGE)).OnNextButtonPressed();
+
+            Assert.True(m_driver.RunUntil(() => CMatchDriver.InGameState == CInGameState.StateEvents.ResultState, 20000));
+            Assert.Empty(m_driver.m_lstExceptions);
+            Assert.Equal(6, l_score.m_OpponentMatchData.m_BallsBowled);
+            Assert.Equal(13, l_score.GetTargetScore());
+            int l_iRuns = l_score.m_UserMatchData.m_TotalScore;
+            Assert.Equal(l_iRuns >= 14 ? CWorldTourTeam.EMatchStatus.WIN : CWorldTourTeam.EMatchStatus.LOSE, l_score.MatchResult);
+            if (l_iRuns < 13)
+            {
+                Assert.Equal("MUMBAI WON BY " + (13 - l_iRuns) + " RUNS", l_score.MatchResultDescription);
+            }
+        }
+        finally
+        {
+            m_driver.Dump(m_output);
+        }
+    }
+
+    /// <summary>
+    /// A quick match saved after its first ball, the game quit and started again on the same save
+    /// (the match read back from disk as the game starts, the match settings as a new process has
+    /// them): the quick match button offers it, and it is resumed with the score carried on and
+    /// the over finished.
+    /// </summary>
+    [Fact]
+    public void AQuickMatchSavedAfterABallIsResumedFromDiskWhenTheGameStartsAgain()
+    {
+        try
+        {
+            CGameFSM l_fsm = StartQuickMatch();
+            Assert.True(m_driver.RunUntil(() => BallsPlayed(1), 6000));
+            CMatchDataVO l_user = l_fsm.MatchScoreManager.m_UserMatchData;
+            int l_iRuns = l_user.m_TotalScore, l_iWickets = l_user.m_TotalWickets, l_iStriker = l_user.CurrentStrikerId;
+
+            m_driver.RestartAtMainMenu();
+            CGameSettings.MaxBallToLoopAGame = 0;
+            CGameSettings.IsPlayerBatting = false;
+            CGameSettings.ResumeMatch = false;
+            l_fsm = CGameFSM.Instance;
+            Assert.NotNull(CGameModuleHandler.Instance.m_matchdata);
+            CResumeMatch l_resume = m_driver.AddPage<CResumeMatch>(RI_UIPage.EUIPageId.RESUME_MATCH_PAGE);
+            l_fsm.QuickMatchODIButonPressed();
+            Assert.Equal(CGameState.StateEvents.MATCH_RESUME_STATE, l_fsm.CurrentState.m_stateEvent);
+            l_resume.ResumeMatch();
+            Assert.True(m_driver.RunUntil(() => CMatchDriver.InGameState == CInGameState.StateEvents.BattingControlState, 3000));
+
+            CMatchScoreManager l_score = l_fsm.MatchScoreManager;
+            Assert.Equal(1, l_score.GetTotalBalls());
+            Assert.Equal(6, CGameSettings.MaxBallToLoopAGame);
+            Assert.Equal(l_iRuns, l_score.m_UserMatchData.m_TotalScore);
+            Assert.Equal(l_iStriker, CGameModuleHandler.Instance.BatsmanModuleHandler.Striker.IGPlayer.m_iID);
+
+            Assert.True(m_driver.RunUntil(() => CMatchDriver.InGameState == CInGameState.StateEvents.ScoreState, 20000));
+            Assert.Empty(m_driver.m_lstExceptions);
+            Assert.Equal(6, l_score.m_OpponentMatchData.m_BallsBowled);
+            Assert.Equal(l_iRuns + l_score.BallDataVO.Skip(1).Sum(a_b => RunsOf(a_b)), l_score.m_UserMatchData.m_TotalScore);
+            Assert.Equal(l_iWickets + l_score.BallDataVO.Skip(1).Count(a_b => a_b.IsWicket), l_score.m_UserMatchData.m_TotalWickets);
         }
         finally
         {

@@ -63,4 +63,132 @@ public class RunningTests
             m_driver.Dump(m_output);
         }
     }
+    /// <summary>The quick match of one over a side, the tutorial done, the user batting first (each ball swiped as the driver does), to the second innings' first ball.</summary>
+    private CGameFSM PlayFirstInnings()
+    {
+        // Past the tutorial, whose batting part has the computer's batsman play at every ball.
+        m_driver.StartAtMainMenu(true);
+        CGameFSM l_fsm = CGameFSM.Instance;
+        l_fsm.QuickMatchODIButonPressed();
+        List<CIGTeam> l_teams = l_fsm.TeamData.ListOfTeams;
+        l_fsm.TeamSelectionNextButtonClicked(l_teams[0].m_iID, l_teams[1].m_iID, CGameFSM.EMatchFormat.QuickMatch, new COvers { m_NumberOfOver = 1, m_PowerPlayOver = 0 });
+        l_fsm.TossPlayerSelectedBattingCallback();
+        Assert.True(m_driver.RunUntil(() => CMatchDriver.InGameState == CInGameState.StateEvents.ScoreState, 20000));
+        ((CNewScorePage)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.SCORE_CARD_PAGE)).OnClickSkip();
+        ((CNewBowlingSelectionPage)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.BOWLING_ORDER_SELECTION_PAGE)).NextButtonPressed();
+        return l_fsm;
+    }
+
+    /// <summary>
+    /// The user's drag of the bowling marker on the ball numbered a_iBall of his innings: pressed once
+    /// the speed and swing are set, dragged a_fPixels a frame across (right is positive) and let go.
+    /// </summary>
+    private void DragBowlingMarker(Func<bool> a_bThisBall, float a_fPixels)
+    {
+        int l_iFrame = 0;
+        m_driver.m_OnFrame += () =>
+        {
+            CNewBowlingControlPage l_page = (CNewBowlingControlPage)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.BOWLING_CONTROL_PAGE);
+            bool l_bMarker = CMatchDriver.InGameState == CInGameState.StateEvents.BowlingControlState && l_page.Active && a_bThisBall() && l_page.m_MarkerHoldCounter > 0.8f;
+            if (!l_bMarker)
+            {
+                l_iFrame = 0;
+                return;
+            }
+            l_iFrame++;
+            if (l_iFrame == 1)
+            {
+                Input.SimulateMousePosition(new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0f));
+                Input.SimulateMouseButtonDown(0);
+            }
+            else if (l_iFrame < 12)
+            {
+                Input.SimulateMousePosition(Input.mousePosition + new Vector3(a_fPixels, 0f, 0f));
+            }
+            else if (l_iFrame == 12)
+            {
+                Input.SimulateMouseButtonUp(0);
+            }
+        };
+    }
+
+    /// <summary>
+    /// The user drags his marker wide of the off stump on the first ball of his over: the ball passes
+    /// the batsman wide, the scorecard has one extra (a wide) to the batting side and the bowler, no
+    /// ball bowled, and the over still has six legal balls.
+    /// </summary>
+    [Fact]
+    public void AMarkerDraggedWideOfTheOffStumpBowlsAWide()
+    {
+        try
+        {
+            CGameFSM l_fsm = PlayFirstInnings();
+            CMatchScoreManager l_score = l_fsm.MatchScoreManager;
+            CMatchDataVO l_user = l_score.m_UserMatchData;
+            CMatchDataVO l_opponent = l_score.m_OpponentMatchData;
+            DragBowlingMarker(() => l_score.BallDataVO.Count(a_b => l_user.GetPlayerByID(a_b.m_BowlerId) != null) == 0, 100f);
+            Assert.True(m_driver.RunUntil(() => l_score.BallDataVO.Any(a_b => l_user.GetPlayerByID(a_b.m_BowlerId) != null), 5000));
+
+            Assert.Empty(m_driver.m_lstExceptions);
+            CBallDataVO l_ball = l_score.BallDataVO.Last();
+            Assert.Equal(CGameSettings.EBallType.WIDE_BALL, l_ball.m_BallType);
+            Assert.Equal(0, l_user.m_BallsBowled);
+            Assert.Equal(1 + l_ball.m_RunsScored, l_opponent.m_TotalExtras);
+            Assert.Equal(l_opponent.m_TotalExtras, l_opponent.m_TotalScore);
+            CTeamDataVO l_bowler = l_user.GetPlayerByID(l_ball.m_BowlerId);
+            Assert.Equal(1, l_bowler.m_WideBall);
+            Assert.Equal(0, l_bowler.m_BallsBowled);
+        }
+        finally
+        {
+            m_driver.Dump(m_output);
+        }
+    }
+    /// <summary>
+    /// The user taps the speed meter while it is still in the red on the first ball of his over: a
+    /// no-ball, one extra to the batting side and the bowler, faced but not counted in the over; the
+    /// next ball is a free hit, and the free hit used up by a legal ball leaves the one after it
+    /// an ordinary ball.
+    /// </summary>
+    [Fact]
+    public void ASpeedTappedInTheRedBowlsANoBallAndTheNextBallIsAFreeHit()
+    {
+        try
+        {
+            CGameFSM l_fsm = PlayFirstInnings();
+            CMatchScoreManager l_score = l_fsm.MatchScoreManager;
+            CMatchDataVO l_user = l_score.m_UserMatchData;
+            CMatchDataVO l_opponent = l_score.m_OpponentMatchData;
+            Func<List<CBallDataVO>> l_myBalls = () => l_score.BallDataVO.FindAll(a_b => l_user.GetPlayerByID(a_b.m_BowlerId) != null);
+            bool l_bTapped = false;
+            m_driver.m_OnFrame += () =>
+            {
+                CNewBowlingControlPage l_page = (CNewBowlingControlPage)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.BOWLING_CONTROL_PAGE);
+                if (!l_bTapped && CMatchDriver.InGameState == CInGameState.StateEvents.BowlingControlState && l_page.Active
+                    && l_page.m_BowlingSpeedValObj.GetComponent<UnityEngine.UI.Image>().fillAmount > 0.84f)
+                {
+                    l_bTapped = true;
+                    l_page.OnClickSpeedSwing();
+                }
+            };
+            Assert.True(m_driver.RunUntil(() => l_myBalls().Count == 3, 8000));
+
+            Assert.Empty(m_driver.m_lstExceptions);
+            List<CBallDataVO> l_balls = l_myBalls();
+            Assert.Equal(CGameSettings.EBallType.NO_BALL, l_balls[0].m_BallType);
+            Assert.False(l_balls[0].m_bIsFreeHit);
+            Assert.True(l_balls[1].m_bIsFreeHit);
+            Assert.Equal(l_balls[1].IsLegal, !l_balls[2].m_bIsFreeHit);
+            CTeamDataVO l_bowler = l_user.GetPlayerByID(l_balls[0].m_BowlerId);
+            Assert.Equal(1, l_bowler.m_NoBall);
+            Assert.Equal(l_balls.Count(a_b => a_b.IsLegal), l_user.m_BallsBowled);
+            Assert.True(l_opponent.m_TotalExtras >= 1);
+            Assert.Equal(l_opponent.m_TotalScore, l_opponent.m_TeamData.Sum(a_p => a_p.m_RunsScored) + l_opponent.m_TotalExtras);
+            Assert.Equal(3, l_opponent.m_TeamData.Sum(a_p => a_p.m_BallsFaced) - l_balls.Count(a_b => a_b.m_BallType == CGameSettings.EBallType.WIDE_BALL));
+        }
+        finally
+        {
+            m_driver.Dump(m_output);
+        }
+    }
 }

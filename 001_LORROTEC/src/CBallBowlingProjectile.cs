@@ -138,6 +138,8 @@ public class CBallBowlingProjectile : CBallState
 
 		if((!GetBall.m_bBallHitAIDirection)&&(!CGameSettings.IsPlayerBatting))
 		{
+			// The computer's batsman judges a coming wide from the flight as it leaves the hand, and leaves it.
+			GameModuleHandler.BallModuleHandler.CheckIfWideBall();
 			GameFSM.InitiateBattingAIShots();
 			GetBall.m_bBallHitAIDirection = true;
 			// Turns the batsman's hit frame into seconds at 30 frames per second: frame 15 gives
@@ -295,6 +297,8 @@ public class CBallBowlingProjectile : CBallState
 			{
 				m_bCheckForWide = false;
 				GameModuleHandler.BallModuleHandler.CheckIfWideBall();
+				if(CGameSettings.m_GoingToBeWideBall && !CGameSettings.m_bBallHit && CGameSettings.m_EBallType == CGameSettings.EBallType.NORMAL_BALL)
+					CGameSettings.m_EBallType = CGameSettings.EBallType.WIDE_BALL;
 				CheckForResetForNets();
 			}
 		}

@@ -208,7 +208,8 @@ public class CBallModuleHandler : CBaseModuleHandler
         }
         Vector3 l_stumps = GameModuleHandler.StumpsModuleHandler.StrikerStumps.transform.position;
         bool l_bRightHanded = GameModuleHandler.BatsmanModuleHandler.Striker.IGPlayer.PlayerModelDetail.BattingHand == CPlayerModel.EPlayerHandness.Right;
-        float l_fLegSide = l_bRightHanded ? -1f : 1f;
+        // A right-hander takes guard at +x facing -z: his leg side is +x, his off side -x.
+        float l_fLegSide = l_bRightHanded ? 1f : -1f;
         float l_fPitchedOff = (GameModuleHandler.BowlingData.BouncePosition.x - l_stumps.x) * l_fLegSide;
         if (l_fPitchedOff > m_StumpsHalfWidth + CGameSettings.m_ballRadius)
         {

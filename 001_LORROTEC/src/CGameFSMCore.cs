@@ -218,6 +218,8 @@ public partial class CGameFSM
         {
             GameManager.DoStart();
         }
+        // The match controllers, in the first scene: starting reads back a match left unfinished.
+        ModuleHandler.DoStart();
         StartFromHere();
     }
 
@@ -1484,6 +1486,8 @@ public partial class CGameFSM
     /// <summary>The ball is hit into the field: the keeper goes up to the stumps to take the throw.</summary>
     public void OnWicketkeeperRunState()
     {
+        // He no longer collects the ball as a miss (timed as the ball left the bowler's hand).
+        ModuleHandler.WicketKeeperModuleHandler.CancelInvoke("InvokeCollectMissedBallAnimationTrigger");
         ModuleHandler.WicketKeeperModuleHandler.ChangeStateTo(CWicketKeeperState.EStateEvents.WicketKeeperWaitForThrowState);
     }
 
@@ -1978,6 +1982,11 @@ public partial class CGameFSM
         CGameSettings.EMatchInnings l_eInning = CGameSettings.ECurrentInning;
         MatchScoreManager.InitialiseTeams();
         CGameSettings.ECurrentInning = l_eInning;
+        if (l_eInning == CGameSettings.EMatchInnings.SecondInning)
+        {
+            // The runs the chase needs, as the side that batted first made one fewer.
+            MatchScoreManager.BowlingTeam.m_TotalScore = CGameSettings.LiveScenarioTargetScore - 1;
+        }
         // An over of the second innings comes in there as a resumed match does: its stadium and players are set up afresh.
         CGameSettings.ResumeMatch = l_eInning == CGameSettings.EMatchInnings.SecondInning;
         TransitionTo(l_eInning == CGameSettings.EMatchInnings.FirstInning

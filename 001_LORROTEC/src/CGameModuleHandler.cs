@@ -3284,6 +3284,8 @@ public class CGameModuleHandler : CObjectBehaviour
 
     internal void GameplayLoadingComplete()
     {
+        // The computer's field for the first ball: the fielders' start has put back the first preset.
+        if (CGameSettings.IsPlayerBatting) BowlingModuleHandler.TestFieldingChangeForAI(true);
         InGameChangeStateTo(CInGameState.StateEvents.BattingEntryState);
     }
 
