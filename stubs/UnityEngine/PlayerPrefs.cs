@@ -124,6 +124,18 @@ namespace UnityEngine
     {
         private static readonly List<string> s_openedURLs = new List<string>();
 
+        /// <summary>Receives each message Debug logs, whether or not it is printed.</summary>
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+
+        /// <summary>Raised for each message Debug logs.</summary>
+        public static event LogCallback logMessageReceived;
+
+        internal static void RaiseLogMessage(string a_strMessage, LogType a_eType)
+        {
+            LogCallback l_callback = logMessageReceived;
+            if (l_callback != null) l_callback(a_strMessage, string.Empty, a_eType);
+        }
+
         /// <summary>UNITY_PERSISTENT_DATA_PATH, else LORROTEC in the local application data folder; created if missing.</summary>
         public static string persistentDataPath
         {
