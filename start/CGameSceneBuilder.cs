@@ -284,6 +284,8 @@ public static class CGameSceneBuilder
         GameObject l_cameraHolder = NewObject("CameraHolder", l_root.transform);
         GameObject l_camera = NewObject("Main Camera", l_cameraHolder.transform, "MainCamera");
         a_game.CameraModuleHandler.m_CameraFSM.m_CameraRef = l_camera.AddComponent<Camera>();
+        // The camera's cut-scene clips (Hawk-Eye's sweep), off until a state plays one.
+        l_camera.AddComponent<Animator>().enabled = false;
 
         a_game.BowlingModuleHandler.m_bowlerHolder = NewObject("Bowlers", l_root.transform);
         a_game.FieldingModuleHandler.m_FielderHolder = NewObject("Fielders", l_root.transform);
@@ -351,14 +353,15 @@ public static class CGameSceneBuilder
     {
         foreach (Type l_type in a_baseType.Assembly.GetTypes().Where(a_t => a_baseType.IsAssignableFrom(a_t) && a_t != a_baseType && !a_t.IsAbstract).OrderBy(a_t => a_t.Name))
         {
-            a_go.AddComponent(l_type);
+            // The scene's serialized state: its lists and strings empty at least.
+            FillParts(a_go.AddComponent(l_type), false);
         }
     }
 
     /// <summary>
     /// The engine parts a component's serialized fields name that are still empty (widgets, bones,
     /// colliders, child objects): blank child objects holding them, as the prefab would; with
-    /// a_bParts false only its serialized strings get their empty default.
+    /// a_bParts false only its serialized strings, lists and arrays get their empty defaults.
     /// </summary>
     private static void FillParts(Component a_component, bool a_bParts = true)
     {
@@ -374,14 +377,14 @@ public static class CGameSceneBuilder
                     l_field.SetValue(a_component, string.Empty);
                     continue;
                 }
-                if (!a_bParts)
-                {
-                    continue;
-                }
                 if (l_bSerialized && l_field.GetValue(a_component) == null && (l_fieldType.IsArray || (l_fieldType.IsGenericType && l_fieldType.GetGenericTypeDefinition() == typeof(List<>))))
                 {
                     // Unity's serializer gives a list or array field an empty one at least.
                     l_field.SetValue(a_component, l_fieldType.IsArray ? Array.CreateInstance(l_fieldType.GetElementType(), 0) : Activator.CreateInstance(l_fieldType));
+                    continue;
+                }
+                if (!a_bParts)
+                {
                     continue;
                 }
                 if (!l_bSerialized || l_fieldType.Assembly != typeof(GameObject).Assembly || l_field.GetValue(a_component) as UnityEngine.Object != null)

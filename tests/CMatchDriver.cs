@@ -129,6 +129,7 @@ internal class CMatchDriver
             GiveUserInput();
             MoveRunningBatsmen();
             PickPlayers();
+            CloseOverSummary();
             if (m_OnFrame != null) m_OnFrame();
             object l_game = CGameFSM.Instance != null && CGameFSM.Instance.CurrentState != null ? (object)CGameFSM.Instance.CurrentState.m_stateEvent : null;
             object l_inGame = CInGameFSM.Instance != null && CInGameFSM.Instance.CurrentState != null ? (object)CInGameFSM.Instance.CurrentState.m_stateEvent : null;
@@ -225,6 +226,14 @@ internal class CMatchDriver
         {
             FireInState("fielder takes", false, 1, null, null);
         }
+        // A dropped catch: the fielder's pick-up clip takes the ball off the ground (its throw follows as after any take).
+        bool l_bDropped = l_eField == CFieldingState.StateEvents.FielderMissCatchState && l_ai != null && l_ai.FielderID >= 0 && l_ai.FielderID < l_fielding.ListOfFielder.Count
+            && l_game.BallModuleHandler.BallFSM.CurrentState.m_stateEvent == CBallState.StateEvents.BallMissCatch;
+        FireInState("fielder picks up", l_bDropped, 30, l_bDropped ? l_fielding.ListOfFielder[l_ai.FielderID] : null, "AnimEventCatchMissedBall");
+        // A dropped catch: the dropper's pick-up clip takes the fallen ball back into his hand.
+        bool l_bPicking = l_eField == CFieldingState.StateEvents.FielderMissCatchState && l_ai != null && l_ai.FielderID >= 0 && l_ai.FielderID < l_fielding.ListOfFielder.Count
+            && l_game.BallModuleHandler.BallFSM.CurrentState.m_stateEvent == CBallState.StateEvents.BallMissCatch;
+        FireInState("fielder picks up", l_bPicking, 40, l_bPicking ? l_fielding.ListOfFielder[l_ai.FielderID] : null, "AnimEventCatchMissedBall");
         bool l_bInHand = l_game.BallModuleHandler.BallFSM.CurrentState.m_stateEvent == CBallState.StateEvents.FielderInHand && l_ai != null && l_ai.FielderID >= 0 && l_ai.FielderID < l_fielding.ListOfFielder.Count;
         if (l_bInHand || m_dicFramesInState.ContainsKey("fielder throws"))
         {
@@ -285,7 +294,7 @@ internal class CMatchDriver
         else if (m_iSwipe == 1)
         {
             m_iSwipe = 2;
-            Input.SimulateMousePosition(new Vector3(Screen.width * 0.4f, Screen.height * 0.6f, 0f));
+            Input.SimulateMousePosition(new Vector3(Screen.width * m_vSwipeTo.x, Screen.height * m_vSwipeTo.y, 0f));
             Input.SimulateMouseButtonUp(0);
         }
 
@@ -300,6 +309,30 @@ internal class CMatchDriver
         }
     }
 
+    private int m_iSummaryFrames;
+
+    /// <summary>
+    /// The user closes the end-of-over summary once he has read it (a second), and skips the
+    /// over's Hawk-Eye once each of its balls has been tracked to its end.
+    /// </summary>
+    private void CloseOverSummary()
+    {
+        RI_UIPage l_summary = RI_UIManager.Instance != null ? RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.OVER_COMPLETE_INDICATOR_PAGE) : null;
+        bool l_bSummary = InGameState == CInGameState.StateEvents.OverCompleteIndicator && l_summary != null && l_summary.Active;
+        m_iSummaryFrames = l_bSummary ? m_iSummaryFrames + 1 : 0;
+        if (m_iSummaryFrames == 60)
+        {
+            m_lstLog.Add("input: over summary closed");
+            ((CNewOverCompleteIndicator)l_summary).OnCloseButtonClicked();
+        }
+        CHawkEyeState l_hawkEye = CInGameFSM.Instance != null && InGameState == CInGameState.StateEvents.HawkEyeState ? (CHawkEyeState)CInGameFSM.Instance.CurrentState : null;
+        if (l_hawkEye != null && l_hawkEye.m_lstOfBalls.TrueForAll(a_ball => a_ball.m_Hawkeyestate == CHawkEye.Hawkeyestate.Completed))
+        {
+            m_lstLog.Add("input: Hawk-Eye skipped");
+            ((CHawkeyePage)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.HAWKKYE_SKIP_PAGE)).OnSkipButtonClick();
+        }
+    }
+
     private bool m_bTapped;
     private int m_iSwipe;
     /// <summary>
@@ -309,6 +342,8 @@ internal class CMatchDriver
     public float m_fSwipeAtZ = -20f;
     /// <summary>Where the ball is when the user swipes, for a test that times the shot otherwise.</summary>
     public float SwipeAtZ { set { m_fSwipeAtZ = value; } }
+    /// <summary>Where the swipe is let go, in fractions of the screen (it is pressed at the middle, 0.3 up).</summary>
+    public Vector2 m_vSwipeTo = new Vector2(0.4f, 0.6f);
     private int m_iBowlingInputFrames;
 
     /// <summary>

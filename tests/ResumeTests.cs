@@ -189,6 +189,15 @@ public class ResumeTests
             Assert.All(l_lstFields, a_s => Assert.True(int.Parse(a_s.Split(' ')[1]) <= 2));
             Assert.False(CGameModuleHandler.Instance.IsPowerPlayOn());
             Assert.StartsWith("NONE ", Field());
+
+            // The summary closed, the over's Hawk-Eye tracks its balls and is skipped, and the
+            // second over is bowled to the normal field through to the innings' end.
+            Assert.True(m_driver.RunUntil(() => CMatchDriver.InGameState == CInGameState.StateEvents.ScoreState, 20000));
+            Assert.Empty(m_driver.m_lstExceptions);
+            Assert.Contains("in-game state HawkEyeState", m_driver.m_lstLog);
+            Assert.Contains("input: Hawk-Eye skipped", m_driver.m_lstLog);
+            Assert.Equal(12, l_fsm.MatchScoreManager.m_OpponentMatchData.m_BallsBowled);
+            Assert.All(l_lstFields.Skip(6), a_s => Assert.StartsWith("NONE ", a_s));
         }
         finally
         {

@@ -114,4 +114,34 @@ public class ReviewTests
             m_driver.Dump(m_output);
         }
     }
+
+    /// <summary>
+    /// The seeded match's LBW is not reviewed: the user declines on the review's popup, the out
+    /// stands with his review kept, and the next batsman faces the next ball.
+    /// </summary>
+    [Fact]
+    public void AnLbwNotReviewedStandsAndTheReviewIsKept()
+    {
+        try
+        {
+            CGameModuleHandler l_game = StartBatting(true, 6);
+            m_driver.m_fSwipeAtZ = float.MaxValue;
+            Assert.True(m_driver.RunUntil(() => CMatchDriver.InGameState == CInGameState.StateEvents.DRSState, 20000));
+            CMatchDataVO l_user = CGameFSM.Instance.MatchScoreManager.m_UserMatchData;
+            int l_iStriker = l_user.CurrentStrikerId;
+            ((CDRSPopup)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.DRS_POPUP)).OnDeclineClicked();
+            int l_iBalls = CGameFSM.Instance.MatchScoreManager.BallDataVO.Count;
+            Assert.True(m_driver.RunUntil(() => CGameFSM.Instance.MatchScoreManager.BallDataVO.Count > l_iBalls, 5000));
+
+            Assert.Empty(m_driver.m_lstExceptions);
+            Assert.Equal(CGameSettings.EWicketType.LBW, CGameFSM.Instance.MatchScoreManager.BallDataVO[l_iBalls - 1].m_Wicket);
+            Assert.Equal(1, l_user.m_TotalWickets);
+            Assert.Equal(1, l_user.BattingReview);
+            Assert.NotEqual(l_iStriker, l_game.m_matchdata.GetLastBallData().m_BatsmanId);
+        }
+        finally
+        {
+            m_driver.Dump(m_output);
+        }
+    }
 }

@@ -191,4 +191,68 @@ public class RunningTests
             m_driver.Dump(m_output);
         }
     }
+    /// <summary>
+    /// The user bats, his swipe late enough (the ball 4 m short of the crease) to keep the fourth
+    /// ball of the seeded over in the field: he taps Run once, twice, or once and then Cancel. The
+    /// scorecard has the runs completed to him and his side, and the strike changes ends only
+    /// after an odd number; a cancelled run scores nothing and keeps the strike.
+    /// </summary>
+    [Theory]
+    [InlineData(1, false, 1)]
+    [InlineData(2, false, 2)]
+    [InlineData(1, true, 0)]
+    public void TheUsersRunTapsScoreTheRunsCompleted(int a_iTaps, bool a_bCancel, int a_iRuns)
+    {
+        try
+        {
+            m_driver.StartAtMainMenu(true);
+            m_driver.SwipeAtZ = -4f;
+            CGameFSM l_fsm = CGameFSM.Instance;
+            l_fsm.QuickMatchODIButonPressed();
+            List<CIGTeam> l_teams = l_fsm.TeamData.ListOfTeams;
+            l_fsm.TeamSelectionNextButtonClicked(l_teams[0].m_iID, l_teams[1].m_iID, CGameFSM.EMatchFormat.QuickMatch, new COvers { m_NumberOfOver = 1, m_PowerPlayOver = 0 });
+            l_fsm.TossPlayerSelectedBattingCallback();
+            CMatchScoreManager l_score = l_fsm.MatchScoreManager;
+            int l_iTaps = 0, l_iCancelWait = 0;
+            m_driver.m_OnFrame += () =>
+            {
+                CGameModuleHandler l_game = CGameModuleHandler.Instance;
+                CNewRunningControlPage l_page = (CNewRunningControlPage)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.RUNNING_CONTROL_PAGE);
+                if (l_game == null || l_score.BallDataVO.Count != 3 || !l_page.Active || !l_game.BatsmanModuleHandler.m_ShotTapped
+                    || l_game.BallModuleHandler.BallFSM.CurrentState.m_stateEvent == CBallState.StateEvents.BowlingProjectile)
+                {
+                    return;
+                }
+                if (l_iTaps < a_iTaps && l_page.m_Run.activeSelf)
+                {
+                    l_iTaps++;
+                    m_driver.m_lstLog.Add("input: run");
+                    l_page.TakeRun();
+                }
+                else if (a_bCancel && l_iTaps == a_iTaps && l_page.m_CancelRun.activeSelf && ++l_iCancelWait == 20)
+                {
+                    m_driver.m_lstLog.Add("input: cancel");
+                    l_page.CancelRun();
+                }
+            };
+            Assert.True(m_driver.RunUntil(() => l_score.BallDataVO.Count == 4, 9000));
+            // The next ball set up for the batsman on strike.
+            Assert.True(m_driver.RunUntil(() => CMatchDriver.InGameState == CInGameState.StateEvents.BattingControlState, 3000));
+
+            Assert.Empty(m_driver.m_lstExceptions);
+            CMatchDataVO l_user = l_score.m_UserMatchData;
+            CBallDataVO l_ball = l_score.BallDataVO[3];
+            Assert.Equal(a_iTaps, l_iTaps);
+            Assert.Equal(CBallDataVO.eBallBoundryType.none, l_ball.m_CurrentBallBoundryType);
+            Assert.Equal(a_iRuns, l_ball.m_RunsScored);
+            Assert.Equal(CGameSettings.EWicketType.NOT_OUT, l_ball.m_Wicket);
+            Assert.Equal(12 + a_iRuns, l_user.m_TotalScore);
+            Assert.Equal(12 + a_iRuns, l_user.GetPlayerByID(l_ball.m_BatsmanId).m_RunsScored);
+            Assert.Equal(a_iRuns % 2 == 1, l_user.CurrentStrikerId != l_ball.m_BatsmanId);
+        }
+        finally
+        {
+            m_driver.Dump(m_output);
+        }
+    }
 }
