@@ -37,8 +37,10 @@ internal class CMatchDriver
         {
             CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("FTUEStatus", (int)CFTUEManager.eFTUEStatus.Complete);
         }
-        // The PC build's local user, whoever an earlier test signed in (the user manager outlives a reset).
+        // The PC build's local user, whoever an earlier test signed in (the user manager outlives a reset),
+        // and out of any replay an earlier test stopped in (the game's settings are static).
         Singleton<UserManager>.Instance.IsLoggedin = false;
+        CGameSettings.ReplayMode = false;
         EngineLoop.ExceptionLogged += OnException;
         Program.CreateFirstScene();
         RunUntil(() => CGameFSM.Instance.CurrentState != null && CGameFSM.Instance.CurrentState.m_stateEvent == CGameState.StateEvents.MAINMENU_STATE, 600);
@@ -190,6 +192,12 @@ internal class CMatchDriver
         FireInState("striker exit", CStrikerFSM.Instance.CurrentState.m_stateEvent == CStrikerState.StateEvents.Exit, 90, l_batsmen.Striker, "AnimEventOnBatsmanExitCompleted");
         // The new batsman's walk to the crease ends the Entry clip.
         FireInState("striker walk in", CStrikerFSM.Instance.CurrentState.m_stateEvent == CStrikerState.StateEvents.Entry, 90, l_batsmen.Striker, "AnimEventOnBatsmanEntryCompleted");
+        // The same clips on a batsman dismissed, or coming in, at the non-striker's end.
+        if (CNonStrikerFSM.Instance != null && CNonStrikerFSM.Instance.CurrentState != null)
+        {
+            FireInState("non-striker exit", CNonStrikerFSM.Instance.CurrentState.m_stateEvent == CNonStrikerState.StateEvents.Exit, 90, l_batsmen.NonStriker, "AnimEventOnBatsmanExitCompleted");
+            FireInState("non-striker walk in", CNonStrikerFSM.Instance.CurrentState.m_stateEvent == CNonStrikerState.StateEvents.Entry, 90, l_batsmen.NonStriker, "AnimEventOnBatsmanEntryCompleted");
+        }
         CBowlingModuleHandler l_bowling = l_game.BowlingModuleHandler;
         // The run-up clip plays from the bowler's run-up until the ball leaves his hand.
         CBallState l_ballState = l_game.BallModuleHandler.BallFSM.CurrentState;

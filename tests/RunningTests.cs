@@ -255,4 +255,87 @@ public class RunningTests
             m_driver.Dump(m_output);
         }
     }
+
+    /// <summary>
+    /// The user bats, the fourth ball of the seeded over kept in the field as above, and the field
+    /// throws well enough to hit the stumps every time: the fielder takes the ball as the batsmen
+    /// turn for their fourth run and hits the non-striker's stumps directly. Three runs tapped, the
+    /// striker has grounded his bat past the line: not out. Four tapped, he is short of it: run
+    /// out, the three runs before it scored, and the next batsman in with his partner.
+    /// </summary>
+    [Theory]
+    [InlineData(3, false)]
+    [InlineData(4, true)]
+    public void ADirectHitRunsOutTheBatsmanShortOfTheCreaseLine(int a_iTaps, bool a_bOut)
+    {
+        try
+        {
+            m_driver.StartAtMainMenu(true);
+            m_driver.SwipeAtZ = -4f;
+            CGameFSM l_fsm = CGameFSM.Instance;
+            l_fsm.QuickMatchODIButonPressed();
+            List<CIGTeam> l_teams = l_fsm.TeamData.ListOfTeams;
+            l_fsm.TeamSelectionNextButtonClicked(l_teams[0].m_iID, l_teams[1].m_iID, CGameFSM.EMatchFormat.QuickMatch, new COvers { m_NumberOfOver = 1, m_PowerPlayOver = 0 });
+            l_fsm.TossPlayerSelectedBattingCallback();
+            CMatchScoreManager l_score = l_fsm.MatchScoreManager;
+            int l_iTaps = 0;
+            CGameSettings.EFielderThrowAtEnd l_eThrow = CGameSettings.EFielderThrowAtEnd.None;
+            float l_fStrikerZ = 0f;
+            m_driver.m_OnFrame += () =>
+            {
+                CGameModuleHandler l_game = CGameModuleHandler.Instance;
+                if (l_game == null || l_score.BallDataVO.Count != 3)
+                {
+                    return;
+                }
+                // A throw from any fielder hits the stumps.
+                foreach (CFielder l_fielder in l_game.FieldingModuleHandler.ListOfFielder) l_fielder.m_Throwing = 400f;
+                if (l_eThrow == CGameSettings.EFielderThrowAtEnd.None && l_game.BallModuleHandler.BallFSM.CurrentState.m_stateEvent == CBallState.StateEvents.Throw)
+                {
+                    l_eThrow = CGameSettings.m_eThrowAt;
+                }
+                if (l_game.StumpsModuleHandler.m_NonStrikerFSM.CurrentBaseState != null && l_fStrikerZ == 0f)
+                {
+                    l_fStrikerZ = l_game.BatsmanModuleHandler.Striker.transform.position.z;
+                }
+                CNewRunningControlPage l_page = (CNewRunningControlPage)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.RUNNING_CONTROL_PAGE);
+                if (l_page.Active && l_game.BatsmanModuleHandler.m_ShotTapped && l_iTaps < a_iTaps && l_page.m_Run.activeSelf
+                    && l_game.BallModuleHandler.BallFSM.CurrentState.m_stateEvent != CBallState.StateEvents.BowlingProjectile)
+                {
+                    l_iTaps++;
+                    m_driver.m_lstLog.Add("input: run");
+                    l_page.TakeRun();
+                }
+            };
+            Assert.True(m_driver.RunUntil(() => l_score.BallDataVO.Count == 3, 9000));
+            CMatchDataVO l_user = l_score.m_UserMatchData;
+            int l_iStriker = l_user.CurrentStrikerId, l_iNonStriker = l_user.CurrentNonStrikerId;
+            Assert.True(m_driver.RunUntil(() => l_score.BallDataVO.Count == 4, 3000));
+            // The next ball set up, a new batsman in after a wicket.
+            Assert.True(m_driver.RunUntil(() => CMatchDriver.InGameState == CInGameState.StateEvents.BattingControlState, 3000));
+
+            Assert.Empty(m_driver.m_lstExceptions);
+            CBallDataVO l_ball = l_score.BallDataVO[3];
+            Assert.Equal(l_iStriker, l_ball.m_BatsmanId);
+            Assert.Equal(CGameSettings.EFielderThrowAtEnd.NonStrikerEndDirectHit, l_eThrow);
+            // The striker, running to the non-striker's end, short of its crease line (z -9) or past it.
+            Assert.Equal(a_bOut, l_fStrikerZ > -9f);
+            Assert.Equal(a_bOut ? CGameSettings.EWicketType.RUNOUT : CGameSettings.EWicketType.NOT_OUT, l_ball.m_Wicket);
+            Assert.Equal(a_bOut ? 1 : 0, l_user.m_TotalWickets);
+            Assert.Equal(a_bOut ? CGameSettings.EWicketType.RUNOUT : CGameSettings.EWicketType.NOT_OUT, l_user.GetPlayerByID(l_iStriker).m_WicketType);
+            Assert.Equal(CGameSettings.EWicketType.NOT_OUT, l_user.GetPlayerByID(l_iNonStriker).m_WicketType);
+            List<int> l_lstIn = new List<int> { l_user.CurrentStrikerId, l_user.CurrentNonStrikerId };
+            Assert.Contains(l_iNonStriker, l_lstIn);
+            Assert.Equal(!a_bOut, l_lstIn.Contains(l_iStriker));
+            if (a_bOut)
+            {
+                Assert.Equal(12 + 3, l_user.m_TotalScore);
+                Assert.False(l_user.GetPlayerByID(l_lstIn.Single(a_i => a_i != l_iNonStriker)).m_bStillToBat);
+            }
+        }
+        finally
+        {
+            m_driver.Dump(m_output);
+        }
+    }
 }

@@ -998,6 +998,7 @@ public class CFielder : CIGPlayer
 				rightHandWeightPosition = 1;
 				GameModuleHandler.BallModuleHandler.ChangeStateTo(CBallState.StateEvents.FielderInHand,  m_FielderHandTransform);
 			}
+			CGameFSM.Instance.setThrowPosition(this);
 			// Turning toward the throw target is done by the animator through the "Direction"
 			// parameter; the transform is not rotated here.
 			LootAtTarget(CGameFSM.Instance.getThrowTargetTransform());
@@ -1025,6 +1026,7 @@ public class CFielder : CIGPlayer
 			}
 			
 			
+			CGameFSM.Instance.setThrowPosition(this);
 			LootAtTarget(CGameFSM.Instance.getThrowTargetTransform());
 			DeactivateHeadIK();
 		}

@@ -1,5 +1,6 @@
 /// <summary>
-/// A fall of the non-striker's-end stumps by a direct hit; on entry the stumps at that end play it.
+/// A fall of the non-striker's-end stumps by a direct hit; on entry the stumps at that end play it
+/// and a run-out is judged at this end.
 /// </summary>
 public class CStumpsNonStrikerState : CState
 {
@@ -15,5 +16,6 @@ public class CStumpsNonStrikerState : CState
     {
         base.OnEnter();
         GameModuleHandler.StumpsModuleHandler.NonStrikerStumps.PlayAnimation(CAnimationEnums.StumpsAnimation.DirectHit, false);
+        GameModuleHandler.CheckIfBatsmanRunOutOrNot(false);
     }
 }
