@@ -91,6 +91,20 @@ internal class CMatchDriver
     }
 
     /// <summary>
+    /// A quick match set up from the main menu as the menus set it up (the first team against the
+    /// second, the given overs) and tossed with the user batting first.
+    /// </summary>
+    public CGameFSM SetUpQuickMatchBatting(int a_iOvers = 1, int a_iPowerPlayOvers = 0)
+    {
+        CGameFSM l_fsm = CGameFSM.Instance;
+        l_fsm.QuickMatchODIButonPressed();
+        List<CIGTeam> l_teams = l_fsm.TeamData.ListOfTeams;
+        l_fsm.TeamSelectionNextButtonClicked(l_teams[0].m_iID, l_teams[1].m_iID, CGameFSM.EMatchFormat.QuickMatch, new COvers { m_NumberOfOver = a_iOvers, m_PowerPlayOver = a_iPowerPlayOvers });
+        l_fsm.TossPlayerSelectedBattingCallback();
+        return l_fsm;
+    }
+
+    /// <summary>
     /// The game quit and started again on the same save folder, as a new process would: the
     /// engine cleared, the prefs read back from disk, the first scene made afresh, run to the main menu.
     /// </summary>

@@ -77,11 +77,7 @@ public class QuickMatchPlayTests
         try
         {
             m_driver.StartAtMainMenu();
-            CGameFSM l_fsm = CGameFSM.Instance;
-            l_fsm.QuickMatchODIButonPressed();
-            List<CIGTeam> l_teams = l_fsm.TeamData.ListOfTeams;
-            l_fsm.TeamSelectionNextButtonClicked(l_teams[0].m_iID, l_teams[1].m_iID, CGameFSM.EMatchFormat.QuickMatch, new COvers { m_NumberOfOver = 1, m_PowerPlayOver = 0 });
-            l_fsm.TossPlayerSelectedBattingCallback();
+            CGameFSM l_fsm = m_driver.SetUpQuickMatchBatting();
             CMatchScoreManager l_score = l_fsm.MatchScoreManager;
             CMatchDataVO l_user = l_score.m_UserMatchData;
             CMatchDataVO l_opponent = l_score.m_OpponentMatchData;

@@ -23,11 +23,7 @@ public class ResumeTests
     private CGameFSM StartQuickMatch(int a_iPowerPlayOvers = 0, int a_iOvers = 1)
     {
         m_driver.StartAtMainMenu();
-        CGameFSM l_fsm = CGameFSM.Instance;
-        l_fsm.QuickMatchODIButonPressed();
-        List<CIGTeam> l_teams = l_fsm.TeamData.ListOfTeams;
-        l_fsm.TeamSelectionNextButtonClicked(l_teams[0].m_iID, l_teams[1].m_iID, CGameFSM.EMatchFormat.QuickMatch, new COvers { m_NumberOfOver = a_iOvers, m_PowerPlayOver = a_iPowerPlayOvers });
-        l_fsm.TossPlayerSelectedBattingCallback();
+        CGameFSM l_fsm = m_driver.SetUpQuickMatchBatting(a_iOvers, a_iPowerPlayOvers);
         return l_fsm;
     }
 

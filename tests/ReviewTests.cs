@@ -25,11 +25,7 @@ public class ReviewTests
         {
             UnityEngine.Random.InitState(a_iSeed);
         }
-        CGameFSM l_fsm = CGameFSM.Instance;
-        l_fsm.QuickMatchODIButonPressed();
-        List<CIGTeam> l_teams = l_fsm.TeamData.ListOfTeams;
-        l_fsm.TeamSelectionNextButtonClicked(l_teams[0].m_iID, l_teams[1].m_iID, CGameFSM.EMatchFormat.QuickMatch, new COvers { m_NumberOfOver = 1, m_PowerPlayOver = 0 });
-        l_fsm.TossPlayerSelectedBattingCallback();
+        CGameFSM l_fsm = m_driver.SetUpQuickMatchBatting();
         return CGameModuleHandler.Instance;
     }
 

@@ -27,11 +27,7 @@ public class RunningTests
         try
         {
             m_driver.StartAtMainMenu();
-            CGameFSM l_fsm = CGameFSM.Instance;
-            l_fsm.QuickMatchODIButonPressed();
-            List<CIGTeam> l_teams = l_fsm.TeamData.ListOfTeams;
-            l_fsm.TeamSelectionNextButtonClicked(l_teams[0].m_iID, l_teams[1].m_iID, CGameFSM.EMatchFormat.QuickMatch, new COvers { m_NumberOfOver = 1, m_PowerPlayOver = 0 });
-            l_fsm.TossPlayerSelectedBattingCallback();
+            CGameFSM l_fsm = m_driver.SetUpQuickMatchBatting();
             Assert.True(m_driver.RunUntil(() => CMatchDriver.InGameState == CInGameState.StateEvents.ScoreState, 20000));
             ((CNewScorePage)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.SCORE_CARD_PAGE)).OnClickSkip();
             ((CNewBowlingSelectionPage)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.BOWLING_ORDER_SELECTION_PAGE)).NextButtonPressed();
@@ -68,11 +64,7 @@ public class RunningTests
     {
         // Past the tutorial, whose batting part has the computer's batsman play at every ball.
         m_driver.StartAtMainMenu(true);
-        CGameFSM l_fsm = CGameFSM.Instance;
-        l_fsm.QuickMatchODIButonPressed();
-        List<CIGTeam> l_teams = l_fsm.TeamData.ListOfTeams;
-        l_fsm.TeamSelectionNextButtonClicked(l_teams[0].m_iID, l_teams[1].m_iID, CGameFSM.EMatchFormat.QuickMatch, new COvers { m_NumberOfOver = 1, m_PowerPlayOver = 0 });
-        l_fsm.TossPlayerSelectedBattingCallback();
+        CGameFSM l_fsm = m_driver.SetUpQuickMatchBatting();
         Assert.True(m_driver.RunUntil(() => CMatchDriver.InGameState == CInGameState.StateEvents.ScoreState, 20000));
         ((CNewScorePage)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.SCORE_CARD_PAGE)).OnClickSkip();
         ((CNewBowlingSelectionPage)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.BOWLING_ORDER_SELECTION_PAGE)).NextButtonPressed();
@@ -207,11 +199,7 @@ public class RunningTests
         {
             m_driver.StartAtMainMenu(true);
             m_driver.SwipeAtZ = -4f;
-            CGameFSM l_fsm = CGameFSM.Instance;
-            l_fsm.QuickMatchODIButonPressed();
-            List<CIGTeam> l_teams = l_fsm.TeamData.ListOfTeams;
-            l_fsm.TeamSelectionNextButtonClicked(l_teams[0].m_iID, l_teams[1].m_iID, CGameFSM.EMatchFormat.QuickMatch, new COvers { m_NumberOfOver = 1, m_PowerPlayOver = 0 });
-            l_fsm.TossPlayerSelectedBattingCallback();
+            CGameFSM l_fsm = m_driver.SetUpQuickMatchBatting();
             CMatchScoreManager l_score = l_fsm.MatchScoreManager;
             int l_iTaps = 0, l_iCancelWait = 0;
             m_driver.m_OnFrame += () =>
@@ -272,11 +260,7 @@ public class RunningTests
         {
             m_driver.StartAtMainMenu(true);
             m_driver.SwipeAtZ = -4f;
-            CGameFSM l_fsm = CGameFSM.Instance;
-            l_fsm.QuickMatchODIButonPressed();
-            List<CIGTeam> l_teams = l_fsm.TeamData.ListOfTeams;
-            l_fsm.TeamSelectionNextButtonClicked(l_teams[0].m_iID, l_teams[1].m_iID, CGameFSM.EMatchFormat.QuickMatch, new COvers { m_NumberOfOver = 1, m_PowerPlayOver = 0 });
-            l_fsm.TossPlayerSelectedBattingCallback();
+            CGameFSM l_fsm = m_driver.SetUpQuickMatchBatting();
             CMatchScoreManager l_score = l_fsm.MatchScoreManager;
             int l_iTaps = 0;
             CGameSettings.EFielderThrowAtEnd l_eThrow = CGameSettings.EFielderThrowAtEnd.None;
