@@ -25,7 +25,10 @@ public static class CGameSceneBuilder
         "AnimationController/NonStrikerAnimControllerNew", "AnimationController/NonStrikerAnimControllerNewLeftHanded",
     };
 
-    /// <summary>The in-match pages by id, as the game scene's UI holds them.</summary>
+    /// <summary>
+    /// The uGUI pages by id, as the scenes' UI holds them: the menus' and the match's, each the
+    /// class its opening code casts it to. An id no class claims is a page of the base class.
+    /// </summary>
     private static readonly Dictionary<RI_UIPage.EUIPageId, Type> c_dicPages = new Dictionary<RI_UIPage.EUIPageId, Type>
     {
         { RI_UIPage.EUIPageId.RUNNING_CONTROL_PAGE, typeof(CNewRunningControlPage) },
@@ -51,10 +54,45 @@ public static class CGameSceneBuilder
         { RI_UIPage.EUIPageId.OVER_COMPLETE_INDICATOR_PAGE, typeof(CNewOverCompleteIndicator) },
         { RI_UIPage.EUIPageId.SKIP_PAGE, typeof(CNewSkipPage) },
         { RI_UIPage.EUIPageId.RESULT_PAGE, typeof(CNewWinLosePage) },
+        { RI_UIPage.EUIPageId.MAIN_MENU_PAGE, typeof(CMainMenu) },
+        { RI_UIPage.EUIPageId.FIXTURE_PAGE, typeof(CFixturePage) },
+        { RI_UIPage.EUIPageId.INFORMATION_PANEL, typeof(CInformationPanel) },
+        { RI_UIPage.EUIPageId.INSUFFICIENT_COINS, typeof(CInsufficientCoins) },
+        { RI_UIPage.EUIPageId.LIVE_SCENARIO, typeof(CLiveScenarios) },
+        { RI_UIPage.EUIPageId.PLAYER_UPGRADE_PAGE, typeof(CPlayerUpgradeManagement) },
+        { RI_UIPage.EUIPageId.PLAYER_UPGRADE_POPUP, typeof(PlayerUpgradePoPuP) },
+        { RI_UIPage.EUIPageId.QUICK_MATCH, typeof(QuickMatch) },
+        { RI_UIPage.EUIPageId.QUIT_GAME_POPUP, typeof(QuitGame) },
+        { RI_UIPage.EUIPageId.REGISTRATION_PAGE, typeof(CRegistrationPage) },
+        { RI_UIPage.EUIPageId.RESET_TOUNAMENT_POPUP, typeof(CRestTournament) },
+        { RI_UIPage.EUIPageId.RESUME_MATCH_PAGE, typeof(CResumeMatch) },
+        { RI_UIPage.EUIPageId.SCORECARD, typeof(CScoreCardPage) },
+        { RI_UIPage.EUIPageId.SETTINGS_PAGE, typeof(CSettingsPanel) },
+        { RI_UIPage.EUIPageId.SPLASH_PAGE, typeof(CSplashPage) },
+        { RI_UIPage.EUIPageId.START_PLAYERS_SELECTION, typeof(PlayerSelectionManagement) },
+        { RI_UIPage.EUIPageId.STORE_PAGE, typeof(CStorePanel) },
+        { RI_UIPage.EUIPageId.TEAM_MANAGEMENT, typeof(CTeamManagement) },
+        { RI_UIPage.EUIPageId.TEAM_UPGRADE_PAGE, typeof(CTeamUpgradeManagement) },
+        { RI_UIPage.EUIPageId.TOSS_PAGE, typeof(CNewTossPage) },
+        { RI_UIPage.EUIPageId.TOURNAMENT_POPUP, typeof(CTournamentPopup) },
     };
 
-    /// <summary>The pages' strip prefab fields (by name) and the strip each prefab holds.</summary>
-    private static readonly Dictionary<string, Type> c_dicStripPrefabs = new Dictionary<string, Type>
+    /// <summary>The NGUI pages whose id the scene sets (their Initialize sets none).</summary>
+    private static readonly Dictionary<Type, CUIPage.EUIPageId> c_dicSceneSetPageIds = new Dictionary<Type, CUIPage.EUIPageId>
+    {
+        { typeof(CStadiumViewPage), CUIPage.EUIPageId.STADIUM_VIEW_PAGE },
+        { typeof(COnlyBattingRewardpopup), CUIPage.EUIPageId.ONLY_BATTING_REWARD_POPUP },
+        { typeof(CSuperStarOfTheDay), CUIPage.EUIPageId.SUPERSTAR_OF_THE_DAY },
+    };
+
+    /// <summary>List and array fields (by name) and how many elements the prefab holds.</summary>
+    private static readonly Dictionary<string, int> c_dicListCounts = new Dictionary<string, int>
+    {
+        { "_cPlayerOrderMainMenuRef", 11 },
+    };
+
+    /// <summary>The prefab fields (by name) and the component each prefab holds.</summary>
+    private static readonly Dictionary<string, Type> c_dicPrefabs = new Dictionary<string, Type>
     {
         { "m_ScoreCardBattingStrips", typeof(CScoreCardStrip) },
         { "m_ScoreCardBowlingStrips", typeof(CScoreCardStrip) },
@@ -68,6 +106,10 @@ public static class CGameSceneBuilder
         { "m_BowlingSpeedValObj", typeof(UnityEngine.UI.Image) },
         { "m_NoBallObj", typeof(UnityEngine.UI.Image) },
         { "toggleButton", typeof(UnityEngine.UI.Button) },
+        { "over1_button", typeof(UnityEngine.UI.Image) },
+        { "over2_button", typeof(UnityEngine.UI.Image) },
+        { "over3_button", typeof(UnityEngine.UI.Image) },
+        { "over4_button", typeof(UnityEngine.UI.Image) },
     };
 
     /// <summary>
@@ -192,35 +234,50 @@ public static class CGameSceneBuilder
         a_fsm.coinAnimation = Enumerable.Range(0, 20).Select(a_i => NewObject("Coin" + a_i, RI_UIManager.Instance.transform, null, false)).ToArray();
     }
 
-    /// <summary>The in-match pages, hidden, under the UI manager that keeps them.</summary>
+    /// <summary>
+    /// The pages: every uGUI page, hidden, under the UI manager that keeps it; and every NGUI page
+    /// as the prefab at Resources UIAssetPath + its id, from which CUIManager builds it when added
+    /// (an id no class claims is a page of the base class).
+    /// </summary>
     private static void CreatePages()
     {
-        foreach (KeyValuePair<RI_UIPage.EUIPageId, Type> l_pair in c_dicPages)
+        foreach (RI_UIPage.EUIPageId l_eId in c_dicPages.Keys.Concat(Enum.GetValues(typeof(RI_UIPage.EUIPageId)).Cast<RI_UIPage.EUIPageId>().Except(c_dicPages.Keys)))
         {
-            GameObject l_go = NewObject(l_pair.Key.ToString(), RI_UIManager.Instance.transform, null, false);
+            Type l_type;
+            GameObject l_go = NewObject(l_eId.ToString(), RI_UIManager.Instance.transform, null, false);
             l_go.AddComponent<RectTransform>();
-            RI_UIPage l_page = (RI_UIPage)l_go.AddComponent(l_pair.Value);
-            l_page.m_PageId = l_pair.Key;
+            RI_UIPage l_page = (RI_UIPage)l_go.AddComponent(c_dicPages.TryGetValue(l_eId, out l_type) ? l_type : typeof(RI_UIPage));
+            l_page.m_PageId = l_eId;
             FillParts(l_page);
-            foreach (KeyValuePair<string, Type> l_strip in c_dicStripPrefabs)
-            {
-                FieldInfo l_field = l_pair.Value.GetField(l_strip.Key);
-                if (l_field != null)
-                {
-                    l_field.SetValue(l_page, NewStrip(l_strip.Key, l_strip.Value));
-                }
-            }
+            FillPrefabs(l_page);
             l_go.SetActive(true);
             l_go.SetActive(false);
         }
-    }
 
-    /// <summary>A list page's strip prefab: the strip component with its texts.</summary>
-    private static GameObject NewStrip(string a_strName, Type a_stripType)
-    {
-        GameObject l_strip = NewObject(a_strName, null);
-        FillParts(l_strip.AddComponent(a_stripType));
-        return l_strip;
+        Dictionary<CUIPage.EUIPageId, Type> l_dicPrefabs = new Dictionary<CUIPage.EUIPageId, Type>();
+        foreach (Type l_type in typeof(CUIPage).Assembly.GetTypes().Where(a_t => typeof(CUIPage).IsAssignableFrom(a_t) && !a_t.IsAbstract && a_t != typeof(CUIPage)))
+        {
+            CUIPage.EUIPageId l_eId;
+            if (!c_dicSceneSetPageIds.TryGetValue(l_type, out l_eId))
+            {
+                // The id the page sets as it wakes.
+                CUIPage l_probe = (CUIPage)NewObject(l_type.Name, null, null, false).AddComponent(l_type);
+                l_probe.Initialize();
+                l_eId = l_probe.m_PageId;
+                UnityEngine.Object.DestroyImmediate(l_probe.gameObject);
+            }
+            l_dicPrefabs[l_eId] = l_type;
+        }
+        foreach (CUIPage.EUIPageId l_eId in Enum.GetValues(typeof(CUIPage.EUIPageId)))
+        {
+            Type l_type;
+            GameObject l_go = NewObject(l_eId.ToString(), null, null, false);
+            CUIPage l_page = (CUIPage)l_go.AddComponent(l_dicPrefabs.TryGetValue(l_eId, out l_type) ? l_type : typeof(CUIPage));
+            l_page.m_PageId = l_eId;
+            FillParts(l_page);
+            FillPrefabs(l_page);
+            RegisterPrefab(CGameSettings.UIAssetPath + l_eId, l_go);
+        }
     }
 
     /// <summary>
@@ -377,10 +434,26 @@ public static class CGameSceneBuilder
                     l_field.SetValue(a_component, string.Empty);
                     continue;
                 }
-                if (l_bSerialized && l_field.GetValue(a_component) == null && (l_fieldType.IsArray || (l_fieldType.IsGenericType && l_fieldType.GetGenericTypeDefinition() == typeof(List<>))))
+                bool l_bList = l_fieldType.IsGenericType && l_fieldType.GetGenericTypeDefinition() == typeof(List<>);
+                if (l_bSerialized && (l_fieldType.IsArray || l_bList))
                 {
-                    // Unity's serializer gives a list or array field an empty one at least.
-                    l_field.SetValue(a_component, l_fieldType.IsArray ? Array.CreateInstance(l_fieldType.GetElementType(), 0) : Activator.CreateInstance(l_fieldType));
+                    // Unity's serializer gives a list or array field an empty one at least; the
+                    // prefab's own elements (by the field's name) are blank parts.
+                    int l_iCount;
+                    if (!a_bParts || !c_dicListCounts.TryGetValue(l_field.Name, out l_iCount))
+                    {
+                        l_iCount = 0;
+                    }
+                    if (l_field.GetValue(a_component) == null || l_iCount > 0)
+                    {
+                        Type l_element = l_fieldType.IsArray ? l_fieldType.GetElementType() : l_fieldType.GetGenericArguments()[0];
+                        Array l_parts = Array.CreateInstance(l_element, l_iCount);
+                        for (int i = 0; i < l_iCount; i++)
+                        {
+                            l_parts.SetValue(NewPart(l_field.Name + i, l_element, a_component.transform), i);
+                        }
+                        l_field.SetValue(a_component, l_fieldType.IsArray ? l_parts : Activator.CreateInstance(l_fieldType, l_parts));
+                    }
                     continue;
                 }
                 if (!a_bParts)
@@ -391,26 +464,64 @@ public static class CGameSceneBuilder
                 {
                     continue;
                 }
-                if (l_fieldType == typeof(GameObject))
-                {
-                    GameObject l_child = NewObject(l_field.Name, a_component.transform);
-                    Type l_widget;
-                    if (c_dicWidgetObjects.TryGetValue(l_field.Name, out l_widget))
-                    {
-                        l_child.AddComponent(l_widget);
-                    }
-                    l_field.SetValue(a_component, l_child);
-                }
-                else if (l_fieldType == typeof(Transform))
-                {
-                    l_field.SetValue(a_component, NewObject(l_field.Name, a_component.transform).transform);
-                }
-                else if (typeof(Component).IsAssignableFrom(l_fieldType) && !l_fieldType.IsAbstract && l_fieldType != typeof(Behaviour) && l_fieldType != typeof(Component))
-                {
-                    l_field.SetValue(a_component, NewObject(l_field.Name, a_component.transform).AddComponent(l_fieldType));
-                }
+                l_field.SetValue(a_component, NewPart(l_field.Name, l_fieldType, a_component.transform));
             }
         }
+    }
+
+    /// <summary>
+    /// A blank child object standing for the part: the object itself, its transform, or the
+    /// component on it (a widget the object is read as, by the field's name); null for a part no
+    /// blank object can hold.
+    /// </summary>
+    private static object NewPart(string a_strName, Type a_type, Transform a_parent)
+    {
+        if (a_type == typeof(GameObject))
+        {
+            GameObject l_child = NewObject(a_strName, a_parent);
+            Type l_widget;
+            if (c_dicWidgetObjects.TryGetValue(a_strName, out l_widget))
+            {
+                l_child.AddComponent(l_widget);
+            }
+            return l_child;
+        }
+        if (a_type == typeof(Transform))
+        {
+            return NewObject(a_strName, a_parent).transform;
+        }
+        if (typeof(Component).IsAssignableFrom(a_type) && !a_type.IsAbstract && a_type != typeof(Behaviour) && a_type != typeof(Component))
+        {
+            Component l_part = NewObject(a_strName, a_parent).AddComponent(a_type);
+            if (a_type.Assembly != typeof(GameObject).Assembly)
+            {
+                FillParts(l_part);
+            }
+            return l_part;
+        }
+        return null;
+    }
+
+    /// <summary>The page's prefab fields (by name): each the prefab of the component it holds.</summary>
+    private static void FillPrefabs(Component a_page)
+    {
+        foreach (KeyValuePair<string, Type> l_prefab in c_dicPrefabs)
+        {
+            FieldInfo l_field = a_page.GetType().GetField(l_prefab.Key);
+            if (l_field != null)
+            {
+                l_field.SetValue(a_page, NewPrefab(l_prefab.Key, l_prefab.Value));
+            }
+        }
+    }
+
+    /// <summary>A prefab the page instantiates: the component it holds, with its parts.</summary>
+    private static GameObject NewPrefab(string a_strName, Type a_type)
+    {
+        GameObject l_prefab = NewObject(a_strName, null, null, false);
+        FillParts(l_prefab.AddComponent(a_type));
+        RegisterPrefab("Prefabs/" + a_strName + "/" + a_type.Name, l_prefab);
+        return l_prefab;
     }
 
     private static GameObject NewObject(string a_strName, Transform a_parent, string a_strTag = null, bool a_bActive = true)

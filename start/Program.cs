@@ -6,7 +6,8 @@ using UnityEngine;
 /// Does Unity's part for the game: creates the first scene's root objects with the game's own
 /// components, as the scene holds them, then runs frames, printing each game state entered and
 /// each exception the engine logs, until the main menu is entered or the frame limit passes.
-/// Exits 0 when the main menu was reached.
+/// Exits 0 when the main menu was reached with its page shown, and no page was missing and no
+/// exception was logged on the way.
 /// </summary>
 public static class Program
 {
@@ -16,12 +17,22 @@ public static class Program
     public static int Main(string[] a_args)
     {
         int l_iFrameLimit = a_args.Length > 0 ? int.Parse(a_args[0]) : c_iDefaultFrameLimit;
-        EngineLoop.ExceptionLogged += a_ex => Console.WriteLine("exception: " + a_ex.GetType().Name + ": " + a_ex.Message);
+        int l_iFaults = 0;
+        EngineLoop.ExceptionLogged += a_ex =>
+        {
+            l_iFaults++;
+            Console.WriteLine("exception: " + a_ex.GetType().Name + ": " + a_ex.Message);
+        };
 
         int l_iFrame = 0;
-        // Each game state logs its event as it is entered.
+        // Each game state logs its event as it is entered; the UI managers warn of a page missing.
         Application.logMessageReceived += (a_strMessage, a_strStack, a_eType) =>
         {
+            if (a_eType == LogType.Warning && (a_strMessage.Contains("no page") || a_strMessage.Contains("not available")))
+            {
+                l_iFaults++;
+                Console.WriteLine("missing page: " + a_strMessage);
+            }
             int l_iAt = a_strMessage.IndexOf(c_strStateEntered, StringComparison.Ordinal);
             if (l_iAt >= 0)
             {
@@ -37,8 +48,9 @@ public static class Program
             EngineLoop.RunFrame();
             if (CGameFSM.Instance != null && CGameFSM.Instance.CurrentState != null && CGameFSM.Instance.CurrentState.m_stateEvent == CGameState.StateEvents.MAINMENU_STATE)
             {
-                Console.WriteLine("main menu reached");
-                return 0;
+                bool l_bShown = RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.MAIN_MENU_PAGE).Active;
+                Console.WriteLine("main menu reached, its page " + (l_bShown ? "shown" : "not shown") + ", " + l_iFaults + " missing pages and exceptions");
+                return l_bShown && l_iFaults == 0 ? 0 : 1;
             }
         }
         Console.WriteLine("main menu not reached in " + l_iFrameLimit + " frames");
@@ -46,8 +58,7 @@ public static class Program
     }
 
     /// <summary>
-    /// The first scene's root objects: the game manager, the two UI managers under the UI root
-    /// (with the starter pack's pages),
+    /// The first scene's root objects: the game manager, the two UI managers under the UI root,
     /// the scene-loading handler, the state machine with its controller and default data, one
     /// object holding every game state, and the match's (CGameSceneBuilder).
     /// </summary>
@@ -58,14 +69,6 @@ public static class Program
         GameObject l_uiRoot = new GameObject("UI Root");
         l_uiRoot.AddComponent<UIRoot>();
         l_uiRoot.AddComponent<CUIManager>();
-        // The starter pack's pages a first run shows, hidden until the game adds them.
-        foreach (Type l_page in new[] { typeof(CFTUEStarterPackTap), typeof(CFTUEStarterPackOpen) })
-        {
-            GameObject l_pageObject = new GameObject(l_page.Name);
-            l_pageObject.transform.SetParent(l_uiRoot.transform, false);
-            l_pageObject.AddComponent(l_page);
-            l_pageObject.SetActive(false);
-        }
         new GameObject("RI_UIManager").AddComponent<RI_UIManager>();
         new GameObject("SceneLoadingHandler").AddComponent<CSceneLoadingHandler>();
 

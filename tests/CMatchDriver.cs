@@ -16,6 +16,9 @@ internal class CMatchDriver
 
     private readonly string m_strOtherTestsSave = Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
 
+    /// <summary>The seed of the match played: the game draws its deliveries and shots from Unity's Random.</summary>
+    public int m_iSeed = 7;
+
 
     /// <summary>
     /// The game started as the start program starts it, on a returning player's save in a save
@@ -29,8 +32,8 @@ internal class CMatchDriver
     {
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", TestSetup.NewReturningPlayerSave());
         EngineLoop.Reset();
-        // The same match each run: the game draws its deliveries and shots from Unity's Random.
-        UnityEngine.Random.InitState(7);
+        // The same match each run.
+        UnityEngine.Random.InitState(m_iSeed);
         CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.Reload();
         m_bTutorialFinished = a_bTutorialFinished;
         if (a_bTutorialFinished)
@@ -92,7 +95,8 @@ internal class CMatchDriver
 
     /// <summary>
     /// A quick match set up from the main menu as the menus set it up (the first team against the
-    /// second, the given overs) and tossed with the user batting first.
+    /// second, the given overs) and tossed with the user batting first; its play seeded afresh,
+    /// whatever the menu pages drew.
     /// </summary>
     public CGameFSM SetUpQuickMatchBatting(int a_iOvers = 1, int a_iPowerPlayOvers = 0)
     {
@@ -101,6 +105,7 @@ internal class CMatchDriver
         List<CIGTeam> l_teams = l_fsm.TeamData.ListOfTeams;
         l_fsm.TeamSelectionNextButtonClicked(l_teams[0].m_iID, l_teams[1].m_iID, CGameFSM.EMatchFormat.QuickMatch, new COvers { m_NumberOfOver = a_iOvers, m_PowerPlayOver = a_iPowerPlayOvers });
         l_fsm.TossPlayerSelectedBattingCallback();
+        UnityEngine.Random.InitState(m_iSeed);
         return l_fsm;
     }
 

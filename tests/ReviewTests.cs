@@ -20,11 +20,11 @@ public class ReviewTests
 
     private CGameModuleHandler StartBatting(bool a_bTutorialFinished = false, int a_iSeed = 0)
     {
-        m_driver.StartAtMainMenu(a_bTutorialFinished);
         if (a_iSeed != 0)
         {
-            UnityEngine.Random.InitState(a_iSeed);
+            m_driver.m_iSeed = a_iSeed;
         }
+        m_driver.StartAtMainMenu(a_bTutorialFinished);
         CGameFSM l_fsm = m_driver.SetUpQuickMatchBatting();
         return CGameModuleHandler.Instance;
     }
