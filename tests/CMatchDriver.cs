@@ -50,10 +50,19 @@ internal class CMatchDriver
 
     /// <summary>
     /// With the tutorial finished, the user confirms at an innings' entry the openers or the
-    /// bowler each selection page offers (the batting order kept, the page's first bowler).
+    /// bowler each selection page offers (the batting order kept, the page's first bowler); the
+    /// user bowling confirms each next over's bowler the order page offers.
     /// </summary>
     private void PickPlayers()
     {
+        RI_UIPage l_nextBowler = RI_UIManager.Instance != null ? RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.BOWLING_ORDER_SELECTION_PAGE) : null;
+        if (InGameState == CInGameState.StateEvents.BowlingSelectionState && l_nextBowler != null && l_nextBowler.Active)
+        {
+            // The user bowling, his next over's bowler: the page's first bowler free to bowl confirmed.
+            m_lstLog.Add("input: next bowler picked");
+            ((CNewBowlingSelectionPage)l_nextBowler).NextButtonPressed();
+            return;
+        }
         CGameState l_state = m_bTutorialFinished && CGameFSM.Instance != null ? CGameFSM.Instance.CurrentState : null;
         if (l_state != null && InGameState == CInGameState.StateEvents.BattingSelectionState)
         {
@@ -92,15 +101,22 @@ internal class CMatchDriver
 
     /// <summary>
     /// A quick match set up from the main menu as the menus set it up (the first team against the
-    /// second, the given overs) and tossed with the user batting first.
+    /// second, the given overs) and tossed with the user batting first, or bowling first.
     /// </summary>
-    public CGameFSM SetUpQuickMatchBatting(int a_iOvers = 1, int a_iPowerPlayOvers = 0)
+    public CGameFSM SetUpQuickMatchBatting(int a_iOvers = 1, int a_iPowerPlayOvers = 0, bool a_bUserBowls = false)
     {
         CGameFSM l_fsm = CGameFSM.Instance;
         l_fsm.QuickMatchODIButonPressed();
         List<CIGTeam> l_teams = l_fsm.TeamData.ListOfTeams;
         l_fsm.TeamSelectionNextButtonClicked(l_teams[0].m_iID, l_teams[1].m_iID, CGameFSM.EMatchFormat.QuickMatch, new COvers { m_NumberOfOver = a_iOvers, m_PowerPlayOver = a_iPowerPlayOvers });
-        l_fsm.TossPlayerSelectedBattingCallback();
+        if (a_bUserBowls)
+        {
+            l_fsm.TossPlayerSelectedBowlingCallback();
+        }
+        else
+        {
+            l_fsm.TossPlayerSelectedBattingCallback();
+        }
         return l_fsm;
     }
 
@@ -196,7 +212,18 @@ internal class CMatchDriver
     private void FireAnimationEvents()
     {
         CGameModuleHandler l_game = CGameModuleHandler.Instance;
-        if (l_game == null || CStrikerFSM.Instance == null || CStrikerFSM.Instance.CurrentState == null)
+        if (l_game == null)
+        {
+            return;
+        }
+        // The fielders walk in before any batsman takes a state (the user bowling first).
+        CFieldingModuleHandler l_fielding = l_game.FieldingModuleHandler;
+        bool l_bFieldersWalkIn = l_fielding.m_FieldingFSM.CurrentState != null && l_fielding.m_FieldingFSM.CurrentState.TransitionEvent == CFieldingState.StateEvents.FielderEntryState;
+        if (l_fielding.ListOfFielder.Count > 0)
+        {
+            FireInState("fielders entry", l_bFieldersWalkIn, 60, l_fielding.ListOfFielder[0], "AnimEventFielderGameEntry");
+        }
+        if (CStrikerFSM.Instance == null || CStrikerFSM.Instance.CurrentState == null)
         {
             return;
         }
@@ -225,12 +252,6 @@ internal class CMatchDriver
         float l_fHitFrame = l_striker.m_currentShotData != null ? l_striker.m_currentShotData.m_HitFrameNumber : 0f;
         float l_fSpeed = CGameSettings.m_BatsmanAnimationTargetSpeed > 0f ? CGameSettings.m_BatsmanAnimationTargetSpeed : 1f;
         FireInState("shot contact", l_bShot, Math.Max(1, (int)Math.Round(l_fHitFrame * 2f / l_fSpeed)), l_striker, "AnimEventBallInBatZone");
-        CFieldingModuleHandler l_fielding = l_game.FieldingModuleHandler;
-        bool l_bFieldersWalkIn = l_fielding.m_FieldingFSM.CurrentState != null && l_fielding.m_FieldingFSM.CurrentState.TransitionEvent == CFieldingState.StateEvents.FielderEntryState;
-        if (l_fielding.ListOfFielder.Count > 0)
-        {
-            FireInState("fielders entry", l_bFieldersWalkIn, 60, l_fielding.ListOfFielder[0], "AnimEventFielderGameEntry");
-        }
         // The chosen fielder's clip takes the ball when the AI has it reach him, and throws it in a moment later.
         LORROTEC.CFieldingAIData l_ai = l_fielding.FieldingAIData;
         CFieldingState.StateEvents? l_eField = l_fielding.m_FieldingFSM.CurrentState?.TransitionEvent;

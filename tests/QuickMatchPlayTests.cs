@@ -123,13 +123,52 @@ public class QuickMatchPlayTests
     }
 
     /// <summary>
-    /// An innings of one over as the scorecard keeps it: six legal balls bowled, the total the
-    /// batsmen's runs and the extras, the balls they faced the legal balls and no-balls, the
+    /// The user bowling first (the quick-match page's two overs): the computer's openers, its
+    /// first two by batting order, take guard and face each ball the user bowls, each over goes to
+    /// the bowler who bowled it, the innings ends on the scorecard and the user bats the chase to
+    /// the result.
+    /// </summary>
+    [Fact]
+    public void WithTheUserBowlingFirstTheComputersOpenersFaceTheInningsAndTheUserChases()
+    {
+        try
+        {
+            m_driver.StartAtMainMenu();
+            CGameFSM l_fsm = m_driver.SetUpQuickMatchBatting(2, 1, a_bUserBowls: true);
+            CMatchDataVO l_user = l_fsm.MatchScoreManager.m_UserMatchData;
+            CMatchDataVO l_opponent = l_fsm.MatchScoreManager.m_OpponentMatchData;
+            CBatsmanModuleHandler l_batsmen = CGameModuleHandler.Instance.BatsmanModuleHandler;
+            Assert.True(m_driver.RunUntil(() => CMatchDriver.InGameState == CInGameState.StateEvents.BowlingControlState, 900));
+            Assert.Equal(new[] { l_opponent.m_TeamData[0].ModelPlayer.m_iID, l_opponent.m_TeamData[1].ModelPlayer.m_iID },
+                new[] { l_batsmen.Striker.IGPlayer.m_iID, l_batsmen.NonStriker.IGPlayer.m_iID });
+
+            Assert.True(m_driver.RunUntil(() => CMatchDriver.InGameState == CInGameState.StateEvents.ScoreState, 30000));
+            Assert.Empty(m_driver.m_lstExceptions);
+            AssertInningsAddsUp(l_opponent, l_user, 12);
+            Assert.Equal(new[] { 6, 6 }, l_user.m_TeamData.Select(a_p => a_p.m_BallsBowled).Where(a_i => a_i > 0));
+            Assert.Equal("2.0", ((CNewScorePage)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.SCORE_CARD_PAGE)).m_OverText.text);
+
+            ((CNewScorePage)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.SCORE_CARD_PAGE)).OnClickSkip();
+            ((CNewBattingSelection)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.BattingSelection_PAGE)).OnNextButtonPressed();
+            Assert.True(m_driver.RunUntil(() => CMatchDriver.InGameState == CInGameState.StateEvents.ResultState, 30000));
+            Assert.Empty(m_driver.m_lstExceptions);
+            Assert.True(CGameSettings.IsPlayerBatting);
+            Assert.Contains(" WON BY ", l_fsm.MatchScoreManager.MatchResultDescription);
+        }
+        finally
+        {
+            m_driver.Dump(m_output);
+        }
+    }
+
+    /// <summary>
+    /// An innings as the scorecard keeps it (one over unless told): its legal balls bowled, the
+    /// total the batsmen's runs and the extras, the balls they faced the legal balls and no-balls, the
     /// bowlers' runs the total less the byes, the wickets the batsmen out.
     /// </summary>
-    private static void AssertInningsAddsUp(CMatchDataVO a_batting, CMatchDataVO a_bowling)
+    private static void AssertInningsAddsUp(CMatchDataVO a_batting, CMatchDataVO a_bowling, int a_iBalls = 6)
     {
-        Assert.Equal(6, a_bowling.m_BallsBowled);
+        Assert.Equal(a_iBalls, a_bowling.m_BallsBowled);
         int l_iBatsmenRuns = 0, l_iFaced = 0, l_iOut = 0;
         foreach (CTeamDataVO l_player in a_batting.m_TeamData)
         {
@@ -145,9 +184,9 @@ public class QuickMatchPlayTests
             l_iWides += l_player.m_WideBall;
             l_iGiven += l_player.m_RunsGiven;
         }
-        Assert.Equal(6, l_iBowled);
+        Assert.Equal(a_iBalls, l_iBowled);
         Assert.Equal(a_batting.m_TotalScore, l_iBatsmenRuns + a_batting.m_TotalExtras);
-        Assert.Equal(6 + l_iNoBalls, l_iFaced);
+        Assert.Equal(a_iBalls + l_iNoBalls, l_iFaced);
         Assert.True(l_iGiven <= a_batting.m_TotalScore && l_iGiven >= l_iBatsmenRuns + l_iWides + l_iNoBalls);
         Assert.Equal(a_batting.m_TotalWickets, l_iOut);
     }

@@ -39,10 +39,13 @@ public class CFirstInningEntryState : CGameState {
             else
                 CGameSettings.playerinningTimimgBowling = Time.realtimeSinceStartup.ToString();
             // In the Splash tutorial stage the first two listed players open the batting with no
-            // selection page.
+            // selection page; a user bowling first bowls his first listed player.
             if (CGameFSM.Instance.FTUEManager.GetStatus() == CFTUEManager.eFTUEStatus.Splash)
             {
-                BatsmanSelected(0, 1);
+                if (CGameSettings.IsPlayerBatting)
+                    BatsmanSelected(0, 1);
+                else
+                    BowlerSelected(GameModuleHandler.MatchScoreManager.m_UserMatchData.m_TeamData[0].ModelPlayer.m_iID);
             }
             else
             {

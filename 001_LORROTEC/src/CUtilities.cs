@@ -47,7 +47,10 @@ public static class CUtilities
         return new Vector3(-a_vPosition.x, a_vPosition.y, a_vPosition.z) / 100f;
     }
 
-    /// <summary>Picks one key at random, each with a chance of its weight over the sum of the weights.</summary>
+    /// <summary>
+    /// Picks one key at random, each with a chance of its weight over the sum of the weights (all
+    /// keys alike when no weight is positive).
+    /// </summary>
     public static string ProbabilityGenerator(List<KeyValuePair<string, double>> a_lstWeights)
     {
         return PickWeighted(a_lstWeights);
@@ -172,9 +175,10 @@ public static class CUtilities
         {
             l_dTotal += Math.Max(0, l_weight.Value);
         }
+        // With no positive weight (an AI batsman with no AI-data row) the roll runs with every key alike.
         if (l_dTotal <= 0)
         {
-            throw new ArgumentException("There is no positive weight to pick from.", "a_lstWeights");
+            return a_lstWeights[UnityEngine.Random.Range(0, a_lstWeights.Count)].Key;
         }
         double l_dRoll = UnityEngine.Random.value * l_dTotal;
         KeyValuePair<TKey, double> l_last = default(KeyValuePair<TKey, double>);
