@@ -460,7 +460,7 @@ public static class CGameSceneBuilder
                 {
                     continue;
                 }
-                if (!l_bSerialized || l_fieldType.Assembly != typeof(GameObject).Assembly || l_field.GetValue(a_component) as UnityEngine.Object != null)
+                if (!l_bSerialized || l_fieldType.Assembly != typeof(GameObject).Assembly || !typeof(UnityEngine.Object).IsAssignableFrom(l_fieldType) || l_field.GetValue(a_component) as UnityEngine.Object != null)
                 {
                     continue;
                 }
