@@ -89,6 +89,25 @@ public static class CGameSceneBuilder
     private static readonly Dictionary<string, int> c_dicListCounts = new Dictionary<string, int>
     {
         { "_cPlayerOrderMainMenuRef", 11 },
+        { "m_lstAchievementTexts", 2 },
+        { "m_lstCardNames", 2 },
+        { "m_lstObjectiveProgress", 3 },
+        { "m_lstObjectiveRewards", 3 },
+        { "m_lstObjectiveTexts", 3 },
+    };
+
+    /// <summary>
+    /// List and array fields (by name) whose elements the code finds by their names: the elements'
+    /// names in order, and the named children each element holds (a child's widget, if any, from
+    /// c_dicWidgetObjects). The elements are under a holder object named after the field, which
+    /// holds the field's own widget from c_dicWidgetObjects, if any.
+    /// </summary>
+    private static readonly Dictionary<string, (string[] m_arrElements, string[] m_arrChildren)> c_dicNamedElements = new Dictionary<string, (string[], string[])>
+    {
+        { "CountryIcons", (new[] { "UAE", "Scotland", "Ireland", "Afghanistan", "ZIMBABWE", "BanglaDesh", "WestIndies", "NewZealand",
+            "Pakistan", "ENGLAND", "SriLanka", "India", "Australia", "SouthAfrica" }, new[] { "CurrentStatus", "Disabled" }) },
+        { "HomeCountryIcons", (new[] { "None", "India", "Pakistan", "NewZealand", "ENGLAND", "Australia", "SriLanka", "BanglaDesh",
+            "ZIMBABWE", "Ireland", "SouthAfrica", "WestIndies", "Afghanistan", "UAE", "Scotland" }, new string[0]) },
     };
 
     /// <summary>The prefab fields (by name) and the component each prefab holds.</summary>
@@ -103,6 +122,9 @@ public static class CGameSceneBuilder
     /// <summary>The pages' object fields (by name) whose object is a widget the page reads from it.</summary>
     private static readonly Dictionary<string, Type> c_dicWidgetObjects = new Dictionary<string, Type>
     {
+        { "CurrentStatus", typeof(UILabel) },
+        { "HomeCountryIcons", typeof(UIGrid) },
+        { "ScrollContainer", typeof(UIScrollBar) },
         { "m_BowlingSpeedValObj", typeof(UnityEngine.UI.Image) },
         { "m_NoBallObj", typeof(UnityEngine.UI.Image) },
         { "toggleButton", typeof(UnityEngine.UI.Button) },
@@ -262,9 +284,15 @@ public static class CGameSceneBuilder
             {
                 // The id the page sets as it wakes.
                 CUIPage l_probe = (CUIPage)NewObject(l_type.Name, null, null, false).AddComponent(l_type);
+                l_probe.m_PageId = (CUIPage.EUIPageId)(-1);
                 l_probe.Initialize();
                 l_eId = l_probe.m_PageId;
                 UnityEngine.Object.DestroyImmediate(l_probe.gameObject);
+                if (l_eId == (CUIPage.EUIPageId)(-1))
+                {
+                    // A page that sets no id (as CRewardSelectionPage) is no prefab the game adds by id.
+                    continue;
+                }
             }
             l_dicPrefabs[l_eId] = l_type;
         }
@@ -440,17 +468,28 @@ public static class CGameSceneBuilder
                     // Unity's serializer gives a list or array field an empty one at least; the
                     // prefab's own elements (by the field's name) are blank parts.
                     int l_iCount;
+                    (string[] m_arrElements, string[] m_arrChildren) l_named;
+                    if (!a_bParts || !c_dicNamedElements.TryGetValue(l_field.Name, out l_named))
+                    {
+                        l_named = (null, null);
+                    }
                     if (!a_bParts || !c_dicListCounts.TryGetValue(l_field.Name, out l_iCount))
                     {
-                        l_iCount = 0;
+                        l_iCount = l_named.m_arrElements != null ? l_named.m_arrElements.Length : 0;
                     }
                     if (l_field.GetValue(a_component) == null || l_iCount > 0)
                     {
                         Type l_element = l_fieldType.IsArray ? l_fieldType.GetElementType() : l_fieldType.GetGenericArguments()[0];
                         Array l_parts = Array.CreateInstance(l_element, l_iCount);
+                        Transform l_holder = l_named.m_arrElements != null ? ((GameObject)NewPart(l_field.Name, typeof(GameObject), a_component.transform)).transform : a_component.transform;
                         for (int i = 0; i < l_iCount; i++)
                         {
-                            l_parts.SetValue(NewPart(l_field.Name + i, l_element, a_component.transform), i);
+                            object l_part = NewPart(l_named.m_arrElements != null ? l_named.m_arrElements[i] : l_field.Name + i, l_element, l_holder);
+                            l_parts.SetValue(l_part, i);
+                            foreach (string l_strChild in l_named.m_arrChildren ?? new string[0])
+                            {
+                                NewPart(l_strChild, typeof(GameObject), l_part is GameObject ? ((GameObject)l_part).transform : ((Component)l_part).transform);
+                            }
                         }
                         l_field.SetValue(a_component, l_fieldType.IsArray ? l_parts : Activator.CreateInstance(l_fieldType, l_parts));
                     }

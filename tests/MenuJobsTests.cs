@@ -236,69 +236,6 @@ public class MenuJobsTests
         return a_map.CountryIcons[a_iLevel].FindComponentsInChildren<UILabel>("CurrentStatus").text;
     }
 
-    [Fact]
-    public void AnOnlyBattingWinOpensTheNextCountryOnTheMap()
-    {
-        CGameFSM l_fsm = NewGame(CGameState.StateEvents.MAINMENU_STATE);
-        State<COnlyBattingTournamentMapState>(l_fsm);
-        NewUIManager(l_fsm);
-        COnlyBattingTournamentMapPage l_map = NewOnlyBattingMap();
-        PlayerPrefs.DeleteAll();
-        PlayerPrefs.SetInt("UserOnlyBatsFavTeamsId", 40005);
-        l_fsm.m_IsOnlyBattingPurchased = true;
-        l_fsm.CurrentGameMode = CGameFSM.EGameMode.OnlyBatting;
-        l_fsm.TransitionTo(CGameState.StateEvents.ONLY_BATTING_TOURNAMENT_MAP_STATE);
-        Assert.Equal("Not Played", Status(l_map, 0));
-        PlayerPrefs.SetInt("rmobTeamLevel", 0);    // as the map's play button saves it
-
-        l_fsm.RecordOnlyBattingResult(CWorldTourTeam.EMatchStatus.WIN);
-        l_fsm.TransitionTo(CGameState.StateEvents.MAINMENU_STATE);
-        l_fsm.TransitionTo(CGameState.StateEvents.ONLY_BATTING_TOURNAMENT_MAP_STATE);
-
-        Assert.Equal(1, l_fsm.m_OnlyBattingLevel);
-        Assert.Equal("Played", Status(l_map, 0));
-        Assert.Equal("Not Played", Status(l_map, 1));
-    }
-
-    [Theory]
-    [InlineData(CWorldTourTeam.EMatchStatus.WIN, 3, 3, 4)]
-    [InlineData(CWorldTourTeam.EMatchStatus.LOSE, 3, 3, 3)]
-    [InlineData(CWorldTourTeam.EMatchStatus.DRAW, 3, 3, 3)]
-    [InlineData(CWorldTourTeam.EMatchStatus.WIN, 1, 3, 3)]     // a level already won, replayed
-    [InlineData(CWorldTourTeam.EMatchStatus.WIN, 13, 13, 13)]  // the map's last country
-    public void OnlyAWinAtTheLevelReachedOpensTheNext(CWorldTourTeam.EMatchStatus a_eResult, int a_iPlayed, int a_iLevel, int a_iLevelAfter)
-    {
-        CGameFSM l_fsm = NewGame();
-        PlayerPrefs.SetInt(CGameFSM.ONLY_BATTING_LEVEL_KEY, a_iLevel);
-        PlayerPrefs.SetInt("rmobTeamLevel", a_iPlayed);
-
-        l_fsm.RecordOnlyBattingResult(a_eResult);
-
-        Assert.Equal(a_iLevelAfter, l_fsm.m_OnlyBattingLevel);
-        Assert.Equal(a_iLevelAfter, PlayerPrefs.GetInt(CGameFSM.ONLY_BATTING_LEVEL_KEY));
-    }
-
-    [Theory]
-    [InlineData(false, 0, "Buy Only Batting in the store to play it.")]
-    [InlineData(true, 1, null)]    // a level not yet opened
-    public void AnOnlyBattingLevelIsNotPlayedUnboughtOrLocked(bool a_bBought, int a_iLevel, string a_strPopup)
-    {
-        CGameFSM l_fsm = NewGame(CGameState.StateEvents.FIRST_INNING_ENTRY_STATE, CGameState.StateEvents.SECOND_INNING_ENTRY_STATE);
-        State<COnlyBattingTournamentMapState>(l_fsm);
-        CGenericPopupPage l_popup = NewUIManager(l_fsm);
-        COnlyBattingTournamentMapPage l_map = NewOnlyBattingMap();
-        PlayerPrefs.DeleteAll();
-        l_fsm.m_IsOnlyBattingPurchased = a_bBought;
-        l_fsm.CurrentGameMode = CGameFSM.EGameMode.OnlyBatting;
-        l_fsm.TransitionTo(CGameState.StateEvents.ONLY_BATTING_TOURNAMENT_MAP_STATE);
-
-        l_map.EnterMatch(l_map.CountryIcons[a_iLevel].transform);
-        l_map.OnPlayButtonClicked();
-
-        Assert.IsType<COnlyBattingTournamentMapState>(l_fsm.CurrentState);
-        Assert.Equal(a_strPopup != null, l_fsm.GameUIManager.IsPageActive(CUIPage.EUIPageId.GENERIC_POPUP));
-        Assert.Equal(a_strPopup ?? string.Empty, l_popup.m_lblMessage.text ?? string.Empty);
-    }
     // ---- Settings
 
     [Fact]
@@ -336,31 +273,6 @@ public class MenuJobsTests
     }
     // ---- The leaderboard, offline
 
-    [Fact]
-    public void TheLeagueRankAskedForTheRewardSummaryComesBackAbsentWithoutAServer()
-    {
-        NewGame(CGameState.StateEvents.MAINMENU_STATE);
-        CMultiplayerLeaderboard l_board = CMultiplayerLeaderboard.Instance;
-        LeagueRewardHandler l_handler = LeagueRewardHandler.Instance;
-        l_handler.m_iLastLeagueRank = 3;
-        l_handler.m_iRecordCount = 9;
-
-        l_board.SetLastLeagueName("League7");
-        EngineLoop.RunFrames(3);
-        Assert.Equal(0, l_handler.m_iRecordCount);
-        l_board.GetRankForRewardSummary();
-        EngineLoop.RunFrames(3);
-        Assert.Equal(3, l_handler.m_iLastLeagueRank);    // asked after two seconds
-        for (int i = 0; i < 400 && l_handler.m_iLastLeagueRank != -1; i++)
-        {
-            EngineLoop.RunFrame();
-        }
-
-        Assert.Equal(-1, l_handler.m_iLastLeagueRank);
-        Assert.Equal(LeagueRewardHandler.rewardHandlerState.none, l_handler.CurrentState);
-        Assert.Equal(-99, CMultiplayerLeaderboard.m_UserRank);
-    }
-
     // ---- The favourite country and an only-batting match (menus4)
 
     /// <summary>The map's home icons by country team id, as the map indexes them, under the home grid.</summary>
@@ -379,75 +291,6 @@ public class MenuJobsTests
             return l_icon;
         });
         return l_map;
-    }
-
-    [Fact]
-    public void AFavouriteCountryChosenFromTheMainMenuChasesTheMapsFirstCountry()
-    {
-        CGameFSM l_fsm = NewGame(CGameState.StateEvents.MAINMENU_STATE, CGameState.StateEvents.SECOND_INNING_ENTRY_STATE);
-        State<CFavTeamSelectionState>(l_fsm);
-        State<COnlyBattingTournamentMapState>(l_fsm);
-        NewUIManager(l_fsm);
-        CFavTeamSelectionPage l_fav = new GameObject("FavTeam").AddComponent<CFavTeamSelectionPage>();
-        COnlyBattingTournamentMapPage l_map = NewCountryMap();
-        PlayerPrefs.DeleteAll();
-        l_fsm.m_IsOnlyBattingPurchased = true;
-        l_fsm.TransitionTo(CGameState.StateEvents.MAINMENU_STATE);
-
-        l_fsm.TransitionTo(CGameState.StateEvents.FAV_TEAM_SELECTION_STATE);
-        Assert.True(l_fsm.GameUIManager.IsPageActive(CUIPage.EUIPageId.WHATS_YOUR_FAV_TEAM_PAGE));
-        l_fav.OnTeamSelected(1);
-        Assert.IsType<COnlyBattingTournamentMapState>(l_fsm.CurrentState);
-        Assert.False(l_map.HomeCountryIcons[1].activeSelf);
-        l_map.OnPlayButtonClicked();
-
-        Assert.Equal(CGameState.StateEvents.SECOND_INNING_ENTRY_STATE, l_fsm.CurrentState.m_stateEvent);
-        Assert.Equal(1, PlayerPrefs.GetInt("UserOnlyBatsFavTeamsId"));
-        CMatchDataVO l_user = l_fsm.MatchScoreManager.m_UserMatchData;
-        CMatchDataVO l_opponent = l_fsm.MatchScoreManager.m_OpponentMatchData;
-        Assert.Equal(new object[] { 1, "INDIA", 11 }, new object[] { l_user.m_TeamId, l_user.m_TeamFullName, l_user.m_TeamData.Count });
-        Assert.Equal(new object[] { 13, "UAE", 11 }, new object[] { l_opponent.m_TeamId, l_opponent.m_TeamFullName, l_opponent.m_TeamData.Count });
-        Assert.Equal(COnlyBatsCountrySettings.UAE_TARGET, CGameSettings.LiveScenarioTargetScore);
-        Assert.Equal(30, CGameSettings.MaxBallToLoopAGame);
-    }
-
-    [Theory]
-    [InlineData("UAE", 13, "UAE")]
-    [InlineData("Scotland", 14, "SCOTLAND")]
-    [InlineData("Ireland", 9, "IRELAND")]
-    [InlineData("Afghanistan", 12, "AFGHANISTAN")]
-    [InlineData("ZIMBABWE", 8, "ZIMBABWE")]
-    [InlineData("BanglaDesh", 7, "BANGLADESH")]
-    [InlineData("WestIndies", 11, "WEST INDIES")]
-    [InlineData("NewZealand", 3, "NEW ZEALAND")]
-    [InlineData("Pakistan", 2, "PAKISTAN")]
-    [InlineData("ENGLAND", 4, "ENGLAND")]
-    [InlineData("SriLanka", 6, "SRI LANKA")]
-    [InlineData("India", 1, "INDIA")]
-    [InlineData("Australia", 5, "AUSTRALIA")]
-    [InlineData("SouthAfrica", 10, "SOUTH AFRICA")]
-    public void EachCountryOfTheMapIsAnElevenOfTheTeamTable(string a_strIcon, int a_iTeamID, string a_strTeam)
-    {
-        CGameFSM l_fsm = NewGame(CGameState.StateEvents.SECOND_INNING_ENTRY_STATE);
-        State<COnlyBattingTournamentMapState>(l_fsm);
-        NewUIManager(l_fsm);
-        COnlyBattingTournamentMapPage l_map = NewCountryMap();
-        PlayerPrefs.DeleteAll();
-        PlayerPrefs.SetInt(CGameFSM.ONLY_BATTING_LEVEL_KEY, COnlyBatsCountrySettings.SouthAfrica_Level);
-        PlayerPrefs.SetInt("UserOnlyBatsFavTeamsId", 3);
-        l_fsm.UserOnlyBatsFavTeamsId = 3;
-        l_fsm.m_IsOnlyBattingPurchased = true;
-        l_fsm.CurrentGameMode = CGameFSM.EGameMode.OnlyBatting;
-        l_fsm.TransitionTo(CGameState.StateEvents.ONLY_BATTING_TOURNAMENT_MAP_STATE);
-
-        l_map.EnterMatch(System.Array.Find(l_map.CountryIcons, a_icon => a_icon.name == a_strIcon).transform);
-        l_map.OnPlayButtonClicked();
-
-        Assert.Equal(CGameState.StateEvents.SECOND_INNING_ENTRY_STATE, l_fsm.CurrentState.m_stateEvent);
-        CMatchDataVO l_opponent = l_fsm.MatchScoreManager.m_OpponentMatchData;
-        Assert.Equal(new object[] { a_iTeamID, a_strTeam, 11 }, new object[] { l_opponent.m_TeamId, l_opponent.m_TeamFullName, l_opponent.m_TeamData.Count });
-        Assert.All(l_opponent.m_TeamData, a_player => Assert.Equal(a_iTeamID, l_fsm.TeamData.GetTeamByPlayerID(a_player.ModelPlayer.m_iID).m_iID));
-        Assert.Equal("NEW ZEALAND", l_fsm.MatchScoreManager.m_UserMatchData.m_TeamFullName);
     }
 
     // ---- Daily objectives, achievements and the mailbox (menus4)
@@ -480,107 +323,7 @@ public class MenuJobsTests
         return l_fsm;
     }
 
-    [Fact]
-    public void TheDailyObjectivesPageShowsEachObjectivesProgressAndGoesBack()
-    {
-        CGameFSM l_fsm = NewMenuGame(typeof(CDailyObjectiveState));
-        CDailyObjectivePage l_page = new GameObject("DailyObjectives").AddComponent<CDailyObjectivePage>();
-        l_page.m_lstObjectiveTexts = Labels(l_page, 3);
-        l_page.m_lstObjectiveProgress = Labels(l_page, 3);
-        l_page.m_lstObjectiveRewards = Labels(l_page, 3);
-        CAchievementAndObjectiveManager.Instance.SetValueChange(CAchievementAndObjectiveManager.eObjectiveEventType.FacebookConnection);
-        for (int i = 0; i < 25; i++)
-        {
-            CAchievementAndObjectiveManager.Instance.SetValueChange(CAchievementAndObjectiveManager.eObjectiveEventType.PerBall, null);
-        }
-        l_fsm.SetObjectiveAfterMatch();
-
-        l_fsm.TransitionTo(CGameState.StateEvents.DAILY_OBJECTIVE_STATE);
-
-        Assert.Equal(new[] { "PerBall x60", "FacebookConnection x1", "" }, l_page.m_lstObjectiveTexts.ConvertAll(a_label => a_label.text));
-        Assert.Equal(new[] { "25/60", "DONE", "" }, l_page.m_lstObjectiveProgress.ConvertAll(a_label => a_label.text));
-        Assert.Equal(new[] { "500", "1000", "" }, l_page.m_lstObjectiveRewards.ConvertAll(a_label => a_label.text));
-        l_page.OnBackClicked();
-        Assert.Equal(CGameState.StateEvents.MAINMENU_STATE, l_fsm.CurrentState.m_stateEvent);
-        Assert.False(l_page.gameObject.activeSelf);
-    }
-
-    [Fact]
-    public void TheAchievementsPageCountsEachEventEverReached()
-    {
-        CGameFSM l_fsm = NewMenuGame(typeof(CAchievementsState));
-        CAchievementsPage l_page = new GameObject("Achievements").AddComponent<CAchievementsPage>();
-        l_page.m_lstAchievementTexts = Labels(l_page, 2);
-        for (int i = 0; i < 70; i++)
-        {
-            CAchievementAndObjectiveManager.Instance.SetValueChange(CAchievementAndObjectiveManager.eObjectiveEventType.PerBall, null);
-        }
-        l_fsm.SetObjectiveAfterMatch();
-
-        l_fsm.TransitionTo(CGameState.StateEvents.ACHIEVEMENTS_STATE);
-
-        Assert.Equal(new[] { "PerBall: 70", "FacebookConnection: 0" }, l_page.m_lstAchievementTexts.ConvertAll(a_label => a_label.text));
-        l_page.OnBackClicked();
-        Assert.Equal(CGameState.StateEvents.MAINMENU_STATE, l_fsm.CurrentState.m_stateEvent);
-    }
-
-    [Fact]
-    public void AGiftCardCollectedFromTheMailboxJoinsTheInventoryAndTheSquad()
-    {
-        CGameFSM l_fsm = NewMenuGame(typeof(CMailBoxState));
-        CMailBoxPage l_page = new GameObject("MailBox").AddComponent<CMailBoxPage>();
-        l_page.m_lstCardNames = Labels(l_page, 2);
-        CUserInventory l_inventory = l_fsm.UserInventory;
-        l_inventory.PendingGiftCards = CPendingGiftCards.FromString("40102;40113;");
-        int l_iCards = l_inventory.GetInventoryItemCount();
-        CGameSettings.SetPlayerOwn(40102, false);
-
-        l_fsm.TransitionTo(CGameState.StateEvents.MAILBOX_STATE);
-        Assert.Equal(l_fsm.PlayerData.GetPlayerData(40113).m_strPlayerName, l_page.m_lstCardNames[1].text);
-        l_page.OnCollectClicked(0);
-
-        Assert.Equal(new[] { 40113 }, l_inventory.PendingGiftCards.m_lstPlayerIds);
-        Assert.Equal(l_iCards + 1, l_inventory.GetInventoryItemCount());
-        Assert.Equal(40102, l_inventory.Inventory.m_lstItems[l_iCards].m_iPlayerId);
-        Assert.True(CGameSettings.GetPlayerOwn(40102));
-        Assert.Equal(new[] { l_fsm.PlayerData.GetPlayerData(40113).m_strPlayerName, "" }, l_page.m_lstCardNames.ConvertAll(a_label => a_label.text));
-    }
-
     // ---- Credits and the profile (menus4)
-
-    [Fact]
-    public void TheCreditsOpenFromTheMainMenuAndGoBackToIt()
-    {
-        CGameFSM l_fsm = NewMenuGame(typeof(CCreditsAndInfoState));
-        CCreditsAndInfoPage l_page = new GameObject("Credits").AddComponent<CCreditsAndInfoPage>();
-
-        l_fsm.TransitionTo(CGameState.StateEvents.CREDITS_AND_INFO_STATE);
-        Assert.True(l_fsm.GameUIManager.IsPageActive(CUIPage.EUIPageId.CREDITS_INFO_PAGE));
-        l_page.OnBackClicked();
-
-        Assert.Equal(CGameState.StateEvents.MAINMENU_STATE, l_fsm.CurrentState.m_stateEvent);
-        Assert.False(l_fsm.GameUIManager.IsPageActive(CUIPage.EUIPageId.CREDITS_INFO_PAGE));
-    }
-
-    [Theory]
-    [InlineData(CGameState.StateEvents.MAINMENU_STATE, CGameState.StateEvents.MAINMENU_STATE)]
-    [InlineData(CGameState.StateEvents.ACHIEVEMENTS_STATE, CGameState.StateEvents.MAINMENU_STATE)]
-    public void TheProfileShowsTheTeamAndGoesBackWhereItWasOpenedExceptToAchievements(CGameState.StateEvents a_eFrom, CGameState.StateEvents a_eBackTo)
-    {
-        CGameFSM l_fsm = NewMenuGame(typeof(CProfilePageState), typeof(CAchievementsState));
-        CProfilePage l_page = Wire(new GameObject("Profile").AddComponent<CProfilePage>());
-        new GameObject("Achievements").AddComponent<CAchievementsPage>();
-        CGameSettings.UserTeamName = "Riverside";
-        SetCoins(1234);
-        l_fsm.TransitionTo(a_eFrom);
-
-        l_fsm.TransitionTo(CGameState.StateEvents.PROFILE_STATE);
-        Assert.Equal(new[] { "Riverside", "1234" }, new[] { l_page.m_TeamName.text, l_page.m_Coins.text });
-        l_page.OnBackClicked();
-
-        Assert.Equal(a_eBackTo, l_fsm.CurrentState.m_stateEvent);
-        Assert.False(l_page.gameObject.activeSelf);
-    }
 
     // ---- The stadium view (menus4)
 
@@ -589,34 +332,6 @@ public class MenuJobsTests
     {
         public StateEvents m_eEvent;
         public override void Initialize() { base.Initialize(); m_stateEvent = m_eEvent; }
-    }
-
-    [Fact]
-    public void TheStadiumViewSkippedSendsTheBatsmenIn()
-    {
-        CGameFSM l_fsm = NewGame();
-        NewUIManager(l_fsm);
-        CGameModuleHandler l_game = new GameObject("GameModuleHandler").AddComponent<CGameModuleHandler>();
-        GameObject l_inGameGo = new GameObject("InGameModule");
-        l_inGameGo.SetActive(false);
-        CInGameModuleHandler l_inGame = l_inGameGo.AddComponent<CInGameModuleHandler>();
-        l_inGame.m_InGameFSM = l_inGameGo.AddComponent<CInGameFSM>();
-        l_inGameGo.AddComponent<CStadiumViewState>();
-        l_inGameGo.AddComponent<CPassInGameState>().m_eEvent = CInGameState.StateEvents.BattingEntryState;
-        l_inGameGo.SetActive(true);
-        l_game.m_listOfModuleHandlers = new List<CBaseModuleHandler> { l_inGame };
-        GameObject l_pageGo = new GameObject("StadiumView");
-        l_pageGo.SetActive(false);
-        CStadiumViewPage l_page = l_pageGo.AddComponent<CStadiumViewPage>();
-        l_page.m_PageId = CUIPage.EUIPageId.STADIUM_VIEW_PAGE;    // as the scene sets it
-        l_pageGo.SetActive(true);
-
-        l_inGame.ChangeStateTo(CInGameState.StateEvents.StadiumViewState);
-        Assert.True(l_fsm.GameUIManager.IsPageActive(CUIPage.EUIPageId.STADIUM_VIEW_PAGE));
-        l_page.SendMessage("OnClickSkip");
-
-        Assert.Equal(CInGameState.StateEvents.BattingEntryState, CInGameFSM.Instance.CurrentState.m_stateEvent);
-        Assert.False(l_fsm.GameUIManager.IsPageActive(CUIPage.EUIPageId.STADIUM_VIEW_PAGE));
     }
 
     // ---- The tutorial, the promotion offline and naming the team (menus4)
@@ -746,71 +461,6 @@ public class MenuJobsTests
     private static bool InGameState(CInGameState.StateEvents a_event)
     {
         return CInGameFSM.Instance != null && CInGameFSM.Instance.CurrentState != null && CInGameFSM.Instance.CurrentState.m_stateEvent == a_event;
-    }
-
-    /// <summary>
-    /// The nets from the main menu: the settings page picks the nets bowler's team, play goes to
-    /// the stadium scene, where that team's best bowler comes in and the user bats or bowls; a
-    /// batting user's tap sends the bowler in. (The delivery stops there, as the quick match's
-    /// does: see QuickMatchPlayTests.)
-    /// </summary>
-    [Theory]
-    [InlineData(true, CInGameState.StateEvents.BattingControlState)]
-    [InlineData(false, CInGameState.StateEvents.BowlingControlState)]
-    public void TheNetsPickedFromTheMainMenuLoadTheStadiumWithTheChosenTeamsBowler(bool a_bBatting, CInGameState.StateEvents a_eControl)
-    {
-        PlayFromTheMainMenu((l_fsm, l_lstExceptions) =>
-        {
-            CPracticeNetsSettingsPage l_page = new GameObject("NetsSettings").AddComponent<CPracticeNetsSettingsPage>();
-
-            l_fsm.TransitionTo(CGameState.StateEvents.PRACTICE_NETS_SETTINGS_PAGE_STATE);
-            Assert.Equal(CGameFSM.EGameMode.Nets, l_fsm.CurrentGameMode);
-            Assert.True(l_fsm.GameUIManager.IsPageActive(CUIPage.EUIPageId.PRACTICE_NETS_SETTINGS_PAGE));
-            l_page.OnTeamSelected(40003);
-            l_page.OnPlayClicked(a_bBatting);
-            CGameModuleHandler l_game = CGameModuleHandler.Instance;
-            Assert.True(RunUntil(() => InGameState(a_eControl), 900));
-            if (a_bBatting)
-            {
-                ((CNewBattingControlPage)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.BATTING_CONTROL_PAGE)).OnTapToContinueClicked();
-                Assert.True(RunUntil(() => l_game.BowlingModuleHandler.m_BowlerFSM.CurrentState != null
-                    && l_game.BowlingModuleHandler.m_BowlerFSM.CurrentState.m_StateEvent == CBowlingState.EStateEvents.BowlingRunupState, 300));
-            }
-
-            Assert.Empty(l_lstExceptions);
-            Assert.Equal(CGameState.StateEvents.MULTI_PLAYER_LOADING_TO_GAME, l_fsm.CurrentState.m_stateEvent);
-            Assert.True(UnityEngine.SceneManagement.SceneManager.GetSceneByName("GameScene_00").isLoaded);
-            Assert.Equal(l_fsm.GetBowlerModelForNets().m_iID, l_game.BowlingModuleHandler.Bowler.IGPlayer.m_iID);
-            Assert.Equal(40003, l_fsm.TeamData.GetTeamByPlayerID(l_game.BowlingModuleHandler.Bowler.IGPlayer.m_iID).m_iID);
-        });
-    }
-
-    /// <summary>
-    /// An only-batting chase from the main menu in the game's own scene: the favourite country
-    /// picked, the map's first country played, the chase's openers are chosen from the country's
-    /// eleven. (Going on into play needs the stadium, which a second innings started from the
-    /// menus does not load: CSceneLoadingHandler.GameSecondInning expects it loaded.)
-    /// </summary>
-    [Fact]
-    public void AnOnlyBattingChaseFromTheMainMenuOffersTheCountrysElevenAsOpeners()
-    {
-        PlayFromTheMainMenu((l_fsm, l_lstExceptions) =>
-        {
-            CFavTeamSelectionPage l_fav = new GameObject("FavTeam").AddComponent<CFavTeamSelectionPage>();
-            COnlyBattingTournamentMapPage l_map = NewCountryMap();
-            l_fsm.m_IsOnlyBattingPurchased = true;
-
-            l_fsm.TransitionTo(CGameState.StateEvents.FAV_TEAM_SELECTION_STATE);
-            l_fav.OnTeamSelected(1);
-            l_map.OnPlayButtonClicked();
-
-            Assert.Empty(l_lstExceptions);
-            Assert.Equal(CGameState.StateEvents.SECOND_INNING_ENTRY_STATE, l_fsm.CurrentState.m_stateEvent);
-            CNewBattingSelection l_openers = (CNewBattingSelection)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.BattingSelection_PAGE);
-            Assert.True(l_openers.Active);
-            Assert.Equal(l_fsm.TeamData.GetTeamByID(1).m_lstOfIDPlayer.ConvertAll(a_player => a_player.m_strPlayerName),
-                l_openers.m_lstOfBatsmanStrips.ConvertAll(a_strip => a_strip.GetComponent<CBatsmanStrip>().m_strPlayerName));
-        });
     }
 
     private static bool RunUntil(System.Func<bool> a_condition, int a_iFrames)

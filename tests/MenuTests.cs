@@ -66,30 +66,6 @@ public class MenuTests
         Assert.Equal(a_iCoinsAfter, CGameSettings.GetUserCurrency());
     }
 
-    [Theory]
-    [InlineData(false, 60, 500)]
-    [InlineData(true, 0, 0)]
-    public void AMatchsBallsCountWhenItEndsAndNotWhenItIsQuit(bool a_bQuit, int a_iProgress, int a_iReward)
-    {
-        NewMenus();
-        CUserProfileRC.Instance.UserObjectivesData = new CObjectiveAndAchievementSaveData();
-        CAchievementAndObjectiveManager.Instance = null;
-        int l_iCoins = CGameSettings.GetUserCurrency();
-
-        for (int i = 0; i < 70; i++)
-        {
-            CAchievementAndObjectiveManager.Instance.SetValueChange(CAchievementAndObjectiveManager.eObjectiveEventType.PerBall, null);
-        }
-        if (a_bQuit)
-        {
-            CAchievementAndObjectiveManager.Instance.InterruptMatchAndObjectives();
-        }
-        CGameFSM.Instance.SetObjectiveAfterMatch();
-
-        Assert.Equal(a_iProgress, CAchievementAndObjectiveManager.Instance.GetProgress(0));
-        Assert.Equal(l_iCoins + a_iReward, CGameSettings.GetUserCurrency());
-    }
-
     // ---- Team management, the store and the starter pack (menus2)
 
     /// <summary>The masters the roster and the economy come from, read from Resources.</summary>

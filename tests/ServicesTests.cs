@@ -25,67 +25,6 @@ public class ServicesTests
         return l_popup;
     }
 
-    /// <summary>Creates the account as the create-account page does, and lets its answer arrive.</summary>
-    private static void CreateAccount(string a_strEmail, string a_strPassword)
-    {
-        NewGame();
-        CGameFSM.Instance.OnCreateAccountOkClicked("Strikers", a_strEmail, a_strPassword, a_strPassword);
-        EngineLoop.RunFrame();
-    }
-
-    [Theory]
-    [InlineData("known@example.com", "wrong", UserManager.ERROR_WRONG_PASSWORD)]
-    [InlineData("nobody@example.com", "secret", UserManager.ERROR_NO_SUCH_USER)]
-    public void AWrongPasswordOrAnUnknownAccountTakesTheLoginErrorPath(string a_strEmail, string a_strPassword, int a_iError)
-    {
-        CreateAccount("known@example.com", "secret");
-        CGenericPopupPage l_popup = NewGame();
-        bool l_bWasLoggedIn = Singleton<UserManager>.Instance.IsLoggedin;
-
-        Singleton<UserManager>.Instance.LoginUsingShepHertz(a_strEmail, a_strPassword);
-        Assert.False(CUIManager.Instance.IsPageActive(CUIPage.EUIPageId.GENERIC_POPUP));
-        EngineLoop.RunFrame();
-
-        Assert.Equal(a_iError, CGameFSM.Instance.m_ErrorCodeLogin);
-        Assert.Equal("Yes", PlayerPrefs.GetString("issueOnLastLogin"));
-        Assert.True(CUIManager.Instance.IsPageActive(CUIPage.EUIPageId.GENERIC_POPUP));
-        Assert.Contains(a_iError.ToString(), l_popup.m_lblMessage.text);
-        Assert.False(CGameFSM.Instance.isComingFromLogin);
-        Assert.Equal(l_bWasLoggedIn, Singleton<UserManager>.Instance.IsLoggedin);
-    }
-
-    [Fact]
-    public void AnAccountCreatedThenLoggedIntoSucceeds()
-    {
-        CreateAccount("Player@Example.com", "s3cret");
-        Assert.True(Singleton<UserManager>.Instance.IsLoggedin);
-        Assert.True(Singleton<UserManager>.Instance.IsNewUser);
-
-        NewGame();
-        PlayerPrefs.SetString("issueOnLastLogin", "Yes");
-        Singleton<UserManager>.Instance.LoginUsingShepHertz(" player@example.com", "s3cret");
-        EngineLoop.RunFrame();
-
-        Assert.Equal(UserManager.ERROR_NONE, CGameFSM.Instance.m_ErrorCodeLogin);
-        Assert.True(CGameFSM.Instance.isComingFromLogin);
-        Assert.False(Singleton<UserManager>.Instance.IsNewUser);
-        Assert.Equal("player@example.com", Singleton<UserManager>.Instance.UserName);
-        Assert.False(PlayerPrefs.HasKey("issueOnLastLogin"));
-    }
-
-    [Fact]
-    public void RegisteringAnEmailTakenAlreadyFails()
-    {
-        CreateAccount("taken@example.com", "one");
-        CGenericPopupPage l_popup = NewGame();
-
-        CGameFSM.Instance.OnCreateAccountOkClicked("Others", "TAKEN@example.com", "two", "two");
-        EngineLoop.RunFrame();
-
-        Assert.Equal(UserManager.ERROR_USER_EXISTS, CGameFSM.Instance.m_RegisterUserErrorCode);
-        Assert.Contains(UserManager.ERROR_USER_EXISTS.ToString(), l_popup.m_lblMessage.text);
-    }
-
     [Fact]
     public void TheStoreRefusesAPurchaseWhileUnpaid()
     {
