@@ -89,6 +89,7 @@ public static class CGameSceneBuilder
     private static readonly Dictionary<string, int> c_dicListCounts = new Dictionary<string, int>
     {
         { "_cPlayerOrderMainMenuRef", 11 },
+        { "teamImages", 7 },
     };
 
     /// <summary>The prefab fields (by name) and the component each prefab holds.</summary>
@@ -225,12 +226,14 @@ public static class CGameSceneBuilder
 
     /// <summary>
     /// The state machine's widgets in the first scene: the replay caption, and the twenty reward
-    /// coins the result and menu pages fly to the coin counter, and the counter.
+    /// coins the result and menu pages fly to the coin counter, and the counter; the stadium's ad
+    /// banners, hidden until the toss is decided.
     /// </summary>
     private static void CreateRewardCoins(CGameFSM a_fsm)
     {
         a_fsm.actionReplayText = NewObject("ActionReplayText", RI_UIManager.Instance.transform, null, false).AddComponent<UnityEngine.UI.Text>();
         a_fsm.coinDestination = NewObject("CoinCounter", RI_UIManager.Instance.transform);
+        a_fsm.stadiumAdBanners = NewObject("StadiumAdBanners", a_fsm.transform, null, false);
         a_fsm.coinAnimation = Enumerable.Range(0, 20).Select(a_i => NewObject("Coin" + a_i, RI_UIManager.Instance.transform, null, false)).ToArray();
     }
 
