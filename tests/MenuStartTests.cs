@@ -49,4 +49,43 @@ public class MenuStartTests
         }
         finally { d.Dump(m_output); }
     }
+
+    /// <summary>
+    /// A quick match paused after its first ball and quit from the pause menu's quit popup (a
+    /// cancel first keeps the match); the main menu's quick match then offers the saved match in
+    /// the resume popup, which resumes it where it was.
+    /// </summary>
+    [Fact]
+    public void AMatchQuitFromThePauseMenuIsOfferedAgainByTheResumePopup()
+    {
+        CMatchDriver d = new CMatchDriver();
+        try
+        {
+            d.StartAtMainMenu();
+            d.SetUpQuickMatchBatting();
+            Assert.True(d.RunUntil(() => CGameFSM.Instance.MatchScoreManager.GetTotalBalls() == 1 && CMatchDriver.InGameState == CInGameState.StateEvents.BattingControlState, 6000));
+            QuitGame l_quit = Page<QuitGame>(RI_UIPage.EUIPageId.QUIT_GAME_POPUP);
+            Page<CNewPauseButtonPage>(RI_UIPage.EUIPageId.PAUSE_BUTTON_PAGE).OnPauseButtonClicked();
+            Page<CNewPauseMenuPage>(RI_UIPage.EUIPageId.PAUSE_PAGE).OnQuitToMenuButtonClicked();
+            Assert.True(l_quit.Active);
+            l_quit.onClickCancel();
+            Assert.False(l_quit.Active);
+            Assert.Equal(CGameState.StateEvents.GAMEPLAY_STATE, State);
+            Page<CNewPauseMenuPage>(RI_UIPage.EUIPageId.PAUSE_PAGE).OnQuitToMenuButtonClicked();
+            l_quit.onClickYes();
+            Assert.True(d.RunUntil(() => State == CGameState.StateEvents.MAINMENU_STATE, 600));
+            Assert.False(Application.QuitRequested);
+
+            Page<CMainMenu>(RI_UIPage.EUIPageId.MAIN_MENU_PAGE).OnClickQuickMatch();
+            Assert.True(d.RunUntil(() => State == CGameState.StateEvents.MATCH_RESUME_STATE, 100));
+            CResumeMatch l_resume = Page<CResumeMatch>(RI_UIPage.EUIPageId.RESUME_MATCH_PAGE);
+            Assert.True(l_resume.Active);
+            l_resume.ResumeMatch();
+            Assert.True(d.RunUntil(() => CMatchDriver.InGameState == CInGameState.StateEvents.BattingControlState, 3000));
+            Assert.Equal(1, CGameFSM.Instance.MatchScoreManager.GetTotalBalls());
+            Assert.False(l_resume.Active);
+            Assert.Empty(d.m_lstExceptions);
+        }
+        finally { d.Dump(m_output); }
+    }
 }
