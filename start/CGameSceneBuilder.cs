@@ -89,6 +89,7 @@ public static class CGameSceneBuilder
     private static readonly Dictionary<string, int> c_dicListCounts = new Dictionary<string, int>
     {
         { "_cPlayerOrderMainMenuRef", 11 },
+        { "m_arrPopups", 12 },
         { "teamImages", 7 },
     };
 
@@ -99,6 +100,7 @@ public static class CGameSceneBuilder
         { "m_ScoreCardBowlingStrips", typeof(CScoreCardStrip) },
         { "m_BatsmanStrips", typeof(CBatsmanStrip) },
         { "m_BowlerStrips", typeof(CBowlerStrip) },
+        { "m_CoinTilePrefab", typeof(CStoreCoinsTile) },
     };
 
     /// <summary>The pages' object fields (by name) whose object is a widget the page reads from it.</summary>

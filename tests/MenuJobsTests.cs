@@ -300,40 +300,6 @@ public class MenuJobsTests
         Assert.Equal(a_strPopup ?? string.Empty, l_popup.m_lblMessage.text ?? string.Empty);
     }
     // ---- Settings
-
-    [Fact]
-    public void SettingsChangedFromTheMainMenuAreSavedAndReadBackWhenReopened()
-    {
-        CGameFSM l_fsm = NewGame(CGameState.StateEvents.MAINMENU_STATE);
-        State<CSettingsPageState>(l_fsm);
-        CSettingsPanel l_page = NewPage<CSettingsPanel>(RI_UIPage.EUIPageId.SETTINGS_PAGE, a_page => { });
-        CGameSettings.SetMusic(true);
-        CGameSettings.SetSFX(true);
-        CGameSettings.SetCommentryLanguage(0);
-        CGameSoundManager l_sound = CGameSoundManager.GetSoundManagerInstance();
-        l_sound.PlayBackgroundMusic();
-        l_fsm.TransitionTo(CGameState.StateEvents.MAINMENU_STATE);
-
-        l_fsm.ChangeToMenuSettingsPage();
-        Assert.Equal("ON", l_page.m_MusicLabel.text);
-        l_page.MusicOnOff();
-        l_page.SFXOnOff();
-        l_page.SetCommentryLanguage();
-        l_page.OnClickCross();
-
-        Assert.Equal(CGameState.StateEvents.MAINMENU_STATE, l_fsm.CurrentState.m_stateEvent);
-        Assert.False(CGameSettings.GetMusic());
-        Assert.False(CGameSettings.GetSFX());
-        Assert.Equal((int)CGameSoundManager.LanguageType.Hindi, CGameSettings.GetCommentryLanguage());
-        Assert.False(l_sound.IsMusicPlaying);
-        l_sound.PlayCommentary(CGameSoundManager.CommentaryType.six);
-        Assert.Equal(string.Empty, l_sound.LastCommentary);
-        l_fsm.ChangeToMenuSettingsPage();
-        Assert.Equal(new[] { "OFF", "OFF", "HINDI" }, new[] { l_page.m_MusicLabel.text, l_page.m_SFXLabel.text, l_page.m_Commentryabel.text });
-        l_page.SFXOnOff();
-        l_sound.PlayCommentary(CGameSoundManager.CommentaryType.six);
-        Assert.Equal("Hindi/six", l_sound.LastCommentary);
-    }
     // ---- The leaderboard, offline
 
     [Fact]

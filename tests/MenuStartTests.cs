@@ -88,4 +88,113 @@ public class MenuStartTests
         }
         finally { d.Dump(m_output); }
     }
+
+    /// <summary>
+    /// The settings opened over the main menu (by the state machine: the main menu page has no
+    /// settings button and no page holds the header's), music, sounds and the commentary language
+    /// changed and closed; saved, acted on, and read back when opened again.
+    /// </summary>
+    [Fact]
+    public void SettingsChangedFromTheMainMenuAreSavedAndReadBackWhenReopened()
+    {
+        CMatchDriver d = new CMatchDriver();
+        try
+        {
+            d.StartAtMainMenu();
+            CGameSettings.SetMusic(true);
+            CGameSettings.SetSFX(true);
+            CGameSettings.SetCommentryLanguage(0);
+            CGameSoundManager l_sound = CGameSoundManager.GetSoundManagerInstance();
+            l_sound.PlayBackgroundMusic();
+            CSettingsPanel l_page = Page<CSettingsPanel>(RI_UIPage.EUIPageId.SETTINGS_PAGE);
+
+            CGameFSM.Instance.ChangeToMenuSettingsPage();
+            Assert.True(l_page.Active);
+            Assert.Equal("ON", l_page.m_MusicLabel.text);
+            l_page.MusicOnOff();
+            l_page.SFXOnOff();
+            l_page.SetCommentryLanguage();
+            l_page.OnClickCross();
+
+            Assert.Equal(CGameState.StateEvents.MAINMENU_STATE, State);
+            Assert.False(l_page.Active);
+            Assert.False(CGameSettings.GetMusic());
+            Assert.False(CGameSettings.GetSFX());
+            Assert.Equal((int)CGameSoundManager.LanguageType.Hindi, CGameSettings.GetCommentryLanguage());
+            Assert.False(l_sound.IsMusicPlaying);
+            l_sound.PlayCommentary(CGameSoundManager.CommentaryType.six);
+            Assert.Equal(string.Empty, l_sound.LastCommentary);
+            CGameFSM.Instance.ChangeToMenuSettingsPage();
+            Assert.Equal(new[] { "OFF", "OFF", "HINDI" }, new[] { l_page.m_MusicLabel.text, l_page.m_SFXLabel.text, l_page.m_Commentryabel.text });
+            l_page.SFXOnOff();
+            l_sound.PlayCommentary(CGameSoundManager.CommentaryType.six);
+            Assert.Equal("Hindi/six", l_sound.LastCommentary);
+            Assert.Empty(d.m_lstExceptions);
+        }
+        finally { d.Dump(m_output); }
+    }
+
+    /// <summary>
+    /// The store opened from the main menu's button: a coin tile each coin pack; a pack bought is
+    /// refused unpaid (the store stand-in answers unpaid) and credited once the store approves it.
+    /// </summary>
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void ACoinPackBoughtInTheStoreIsRefusedUnpaidAndCreditedWhenPaid(bool a_bPaid)
+    {
+        CMatchDriver d = new CMatchDriver();
+        try
+        {
+            d.StartAtMainMenu();
+            CStorePanel l_store = Page<CStorePanel>(RI_UIPage.EUIPageId.STORE_PAGE);
+            Page<CMainMenu>(RI_UIPage.EUIPageId.MAIN_MENU_PAGE).OnClickStore();
+            Assert.True(d.RunUntil(() => State == CGameState.StateEvents.STORE_PAGE, 100));
+            Assert.True(l_store.Active);
+            Assert.Equal(CNetworkManager.iapProducts.Length, l_store.m_lstCoinTiles.Count);
+            int l_iCoins = CGameSettings.GetUserCurrency();
+            if (a_bPaid)
+            {
+                CNetworkManager.Instance.ApprovePurchase(CNetworkManager.iapProducts[1]);
+            }
+
+            l_store.m_lstCoinTiles[1].onClickBuy();
+            d.RunUntil(() => false, 10);
+
+            int l_iPack = Singleton<CMasterTables>.Instance.EconomyValuesInstance.InAppGold[1];
+            Assert.Equal(l_iCoins + (a_bPaid ? l_iPack : 0), CGameSettings.GetUserCurrency());
+            CPurchaseCommonFlowPage l_flow = (CPurchaseCommonFlowPage)CUIManager.Instance.GetPageByEnum(CUIPage.EUIPageId.PURCHASE_COMMON_FLOW_PAGE);
+            Assert.Equal(a_bPaid ? CDynamicPopupPurchaseHandler.EShowPopupType.PurchaseSuccessful : CDynamicPopupPurchaseHandler.EShowPopupType.ErrorPopup, l_flow.m_CurrentPopup);
+            Assert.Equal(!a_bPaid, l_flow.m_arrPopups[(int)CDynamicPopupPurchaseHandler.EShowPopupType.ErrorPopup].activeSelf);
+            Assert.Empty(d.m_lstExceptions);
+        }
+        finally { d.Dump(m_output); }
+    }
+
+    /// <summary>
+    /// Back goes to the screen that opened one, without looping: the store opened from team
+    /// management (opened from the main menu) goes back to it (by the state machine's store back,
+    /// which only the header calls), and team management's back to the main menu.
+    /// </summary>
+    [Fact]
+    public void BackReturnsToTheScreenThatOpenedOneWithoutLooping()
+    {
+        CMatchDriver d = new CMatchDriver();
+        try
+        {
+            d.StartAtMainMenu();
+            Page<CMainMenu>(RI_UIPage.EUIPageId.MAIN_MENU_PAGE).OnClickTeamManagement();
+            Assert.True(d.RunUntil(() => State == CGameState.StateEvents.TEAM_MANAGEMENT_STATE, 100));
+            CTeamManagement l_team = Page<CTeamManagement>(RI_UIPage.EUIPageId.TEAM_MANAGEMENT);
+            l_team.onClickStore();
+            Assert.Equal(CGameState.StateEvents.STORE_PAGE, State);
+            CGameFSM.Instance.OnStoreBackClick();
+            Assert.Equal(CGameState.StateEvents.TEAM_MANAGEMENT_STATE, State);
+            Assert.True(l_team.Active);
+            l_team.onClickBack();
+            Assert.Equal(CGameState.StateEvents.MAINMENU_STATE, State);
+            Assert.Empty(d.m_lstExceptions);
+        }
+        finally { d.Dump(m_output); }
+    }
 }

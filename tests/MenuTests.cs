@@ -32,20 +32,6 @@ public class MenuTests
         return l_fsm;
     }
 
-    [Fact]
-    public void BackReturnsToTheScreenThatOpenedOneWithoutLooping()
-    {
-        CGameFSM l_fsm = NewMenus(CGameState.StateEvents.MAINMENU_STATE, CGameState.StateEvents.TEAM_MANAGEMENT_STATE, CGameState.StateEvents.STORE_PAGE);
-        l_fsm.TransitionTo(CGameState.StateEvents.MAINMENU_STATE);
-
-        l_fsm.ChangeToTeamManagement();
-        l_fsm.ChangeToStore();
-        l_fsm.OnStoreBackClick();
-        Assert.Equal(CGameState.StateEvents.TEAM_MANAGEMENT_STATE, l_fsm.CurrentState.m_stateEvent);
-        l_fsm.OnTeamManagementBackClick();
-        Assert.Equal(CGameState.StateEvents.MAINMENU_STATE, l_fsm.CurrentState.m_stateEvent);
-    }
-
     [Theory]
     [InlineData(5000, 0, true, 3000)]
     [InlineData(1000, 0, false, 1000)]
@@ -267,44 +253,6 @@ public class MenuTests
     {
         a_fsm.UIRoot = new GameObject("UI Root").AddComponent<UIRoot>();
         new GameObject("UIManager").AddComponent<CUIManager>().DoStart();
-    }
-
-    [Theory]
-    [InlineData(false)]
-    [InlineData(true)]
-    public void ACoinPackBoughtInTheStoreIsRefusedUnpaidAndCreditedWhenPaid(bool a_bPaid)
-    {
-        CGameFSM l_fsm = NewMenus(CGameState.StateEvents.MAINMENU_STATE);
-        new GameObject("StoreState").AddComponent<StoreState>();
-        LoadMasters(l_fsm);
-        NewUIManager(l_fsm);
-        CPurchaseCommonFlowPage l_flow = new GameObject("PurchaseFlow").AddComponent<CPurchaseCommonFlowPage>();
-        l_flow.m_MessageLabel = new GameObject("Message").AddComponent<UILabel>();
-        l_flow.m_arrPopups = new GameObject[System.Enum.GetValues(typeof(CDynamicPopupPurchaseHandler.EShowPopupType)).Length];
-        l_flow.m_arrPopups[(int)CDynamicPopupPurchaseHandler.EShowPopupType.ErrorPopup] = new GameObject("Error");
-        l_flow.m_arrPopups[(int)CDynamicPopupPurchaseHandler.EShowPopupType.PurchaseSuccessful] = new GameObject("Success");
-        GameObject l_tile = new GameObject("CoinTile");
-        l_tile.AddComponent<CStoreCoinsTile>().coinsText1 = Child(l_tile, "Coins").AddComponent<UnityEngine.UI.Text>();
-        CStorePanel l_store = NewPage<CStorePanel>(RI_UIPage.EUIPageId.STORE_PAGE, a_page =>
-        {
-            a_page.m_CoinTilePrefab = l_tile;
-            a_page.m_CoinTileContainer = Child(a_page.gameObject, "Tiles").transform;
-        });
-        l_fsm.TransitionTo(CGameState.StateEvents.MAINMENU_STATE);
-        l_fsm.ChangeToStore();
-        Assert.Equal(CNetworkManager.iapProducts.Length, l_store.m_lstCoinTiles.Count);
-        int l_iCoins = CGameSettings.GetUserCurrency();
-        if (a_bPaid)
-        {
-            CNetworkManager.Instance.ApprovePurchase(CNetworkManager.iapProducts[1]);
-        }
-
-        l_store.m_lstCoinTiles[1].onClickBuy();
-
-        int l_iPack = Singleton<CMasterTables>.Instance.EconomyValuesInstance.InAppGold[1];
-        Assert.Equal(l_iCoins + (a_bPaid ? l_iPack : 0), CGameSettings.GetUserCurrency());
-        Assert.Equal(a_bPaid ? CDynamicPopupPurchaseHandler.EShowPopupType.PurchaseSuccessful : CDynamicPopupPurchaseHandler.EShowPopupType.ErrorPopup, l_flow.m_CurrentPopup);
-        Assert.Equal(!a_bPaid, l_flow.m_arrPopups[(int)CDynamicPopupPurchaseHandler.EShowPopupType.ErrorPopup].activeSelf);
     }
 
     [Fact]
