@@ -90,6 +90,7 @@ public static class CGameSceneBuilder
     {
         { "_cPlayerOrderMainMenuRef", 11 },
         { "m_arrPopups", 12 },
+        { "m_lstCardNames", 11 },
         { "teamImages", 7 },
     };
 
@@ -101,6 +102,7 @@ public static class CGameSceneBuilder
         { "m_BatsmanStrips", typeof(CBatsmanStrip) },
         { "m_BowlerStrips", typeof(CBowlerStrip) },
         { "m_CoinTilePrefab", typeof(CStoreCoinsTile) },
+        { "m_TeamLogoGridObject", typeof(CNameYourTeamLogoUI) },
     };
 
     /// <summary>The pages' object fields (by name) whose object is a widget the page reads from it.</summary>

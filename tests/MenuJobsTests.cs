@@ -587,54 +587,6 @@ public class MenuJobsTests
 
     // ---- The tutorial, the promotion offline and naming the team (menus4)
 
-    [Theory]
-    [InlineData(false, CGameState.StateEvents.TUTORIAL_STATE)]
-    [InlineData(true, CGameState.StateEvents.MAINMENU_STATE)]
-    public void AfterLoadingAPlayerYetToPlayTheTutorialGoesToItAndNoPromotionShowsOffline(bool a_bTutorialPlayed, CGameState.StateEvents a_eState)
-    {
-        CGameFSM l_fsm = NewGame(CGameState.StateEvents.MAINMENU_STATE);
-        State<CTutorialState>(l_fsm);
-        NewUIManager(l_fsm);
-        bool l_bPlayedBefore = CGameSettings.GetUserPlayerTutorial();
-        CGameSettings.SetUserPlayerTutorial(a_bTutorialPlayed);
-        l_fsm.FTUEManager.SetStatus(CFTUEManager.eFTUEStatus.Complete);
-        CUserProfileRC.Instance.RCProfileData = new CUserProfileData { FTUECardsGranted = true };
-        l_fsm.m_promotionalValues = new CPromotionalPopupValues();
-        l_fsm.m_promotionalValues.ReadFromJSONText(new JSON("{\"campaigns\":[{\"id\":\"5\",\"region\":\"IND\",\"startTime\":\"01/01/00,00:00:00\",\"endTime\":\"01/01/99,00:00:00\"}]}"));
-        l_fsm.CurrentGameMode = CGameFSM.EGameMode.NetworkLoading;
-
-        l_fsm.TakeGameToCurrentGameMode();
-
-        Assert.Equal(a_eState, l_fsm.CurrentState.m_stateEvent);
-        Assert.Equal(!a_bTutorialPlayed, l_fsm.m_BowlingMarkerObject != null && l_fsm.m_BowlingMarkerObject.activeSelf);
-        Assert.Null(l_fsm.m_PromoValue);
-        Assert.False(l_fsm.GameUIManager.IsPageActive(CUIPage.EUIPageId.PROMOTION_POPUP_PAGE));
-        CGameSettings.SetUserPlayerTutorial(l_bPlayedBefore);
-        l_fsm.FTUEManager.SetStatus(CFTUEManager.eFTUEStatus.Splash);    // a new player's tutorial, for the tests after
-    }
-
-    [Fact]
-    public void TheSplashHintsMoveOnFiveSecondsApartWhileTheGameLoadsAndStopAtTheLast()
-    {
-        CGameFSM l_fsm = NewGame();
-        State<CNetworkLoadingState>(l_fsm);
-        CFTUEManager l_ftue = l_fsm.FTUEManager;
-        l_ftue.SetStatus(CFTUEManager.eFTUEStatus.Splash);
-        l_ftue.EventRaiseForShow();
-        l_fsm.TransitionTo(CGameState.StateEvents.NETWORK_LOADING);
-
-        List<CFTUEManager.eFTUEState> l_lstHints = new List<CFTUEManager.eFTUEState>();
-        foreach (float l_fSeconds in new[] { 4.9f, 0.2f, 5f, 10f })
-        {
-            EngineLoop.RunFrame(l_fSeconds);
-            l_lstHints.Add(l_ftue.GetState());
-        }
-
-        Assert.Equal(new[] { CFTUEManager.eFTUEState.Splash1, CFTUEManager.eFTUEState.Splash2, CFTUEManager.eFTUEState.Splash3, CFTUEManager.eFTUEState.Splash3 }, l_lstHints);
-        Assert.Equal(CFTUEManager.eFTUEStateStatus.Executing, l_ftue.GetStateStatus());
-        l_ftue.SetStatus(CFTUEManager.eFTUEStatus.Splash);
-    }
-
     /// <summary>The name-your-team page as its prefab holds it: the logo grid and the logo tile prefab.</summary>
     private static CNameYourTeamPage NewNameYourTeamPage()
     {
@@ -649,34 +601,6 @@ public class MenuJobsTests
         l_page.m_TeamLogoGrid.transform.SetParent(l_page.transform);
         l_page.m_TeamLogoGridObject = l_logo;
         return l_page;
-    }
-
-    [Fact]
-    public void TheWalkthroughPointsAtTheLogosAndTheNamedTeamWithItsLogoGoesOnToTheWorldTour()
-    {
-        CGameFSM l_fsm = NewGame(CGameState.StateEvents.WORLD_TOUR_TROPHY_SELECT_STATE);
-        State<CNameYourTeamState>(l_fsm);
-        NewUIManager(l_fsm);
-        CNameYourTeamPage l_page = NewNameYourTeamPage();
-        CFTUEManager l_ftue = l_fsm.FTUEManager;
-        l_ftue.SetStatus(CFTUEManager.eFTUEStatus.MainMenuWorldCupMatch);
-        l_ftue.SkipFTUESteps(4);    // the cards of the starter pack are open
-        CUserProfileRC.Instance.RCProfileData = new CUserProfileData();
-        SerializedSave.DeleteFile("User_WorldTourData");
-        l_fsm.CurrentGameMode = CGameFSM.EGameMode.WorldTour;
-
-        l_fsm.TransitionTo(CGameState.StateEvents.NAME_YOUR_TEAM_STATE);
-        Assert.Equal(15, l_page.m_ListOfTeamLogos.Count);
-        Assert.True(l_ftue.TestConditions(CFTUEManager.eFTUEStatus.MainMenuWorldCupMatch, CFTUEManager.eFTUEState.WorldTourSelectTeamLogo, CFTUEManager.eFTUEStateStatus.Executing));
-        EngineLoop.RunFrame();
-        l_page.m_ListOfTeamLogos[2].m_ToggleButton.value = true;
-        l_page.OnNextButtonPressed();
-
-        Assert.Equal(2, CUserProfileRC.Instance.RCProfileData.TeamLogoId);
-        Assert.True(l_ftue.TestConditions(CFTUEManager.eFTUEStatus.MainMenuWorldCupMatch, CFTUEManager.eFTUEState.WorldTourSelectTeamLogo, CFTUEManager.eFTUEStateStatus.Complete));
-        Assert.Equal(CGameState.StateEvents.WORLD_TOUR_TROPHY_SELECT_STATE, l_fsm.CurrentState.m_stateEvent);
-        Assert.False(l_page.gameObject.activeSelf);
-        l_ftue.SetStatus(CFTUEManager.eFTUEStatus.Splash);
     }
 
     // ---- The nets (menus4)

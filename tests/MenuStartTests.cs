@@ -7,7 +7,7 @@ using Xunit.Abstractions;
 /// The menu jobs from the main menu's own buttons in the started game: quick match into play,
 /// the resume and quit popups, the settings, the store, and a first run from a fresh save.
 /// </summary>
-public class MenuStartTests
+public class MenuStartTests : System.IDisposable
 {
     private readonly ITestOutputHelper m_output;
     public MenuStartTests(ITestOutputHelper a_output) { m_output = a_output; }
@@ -22,6 +22,8 @@ public class MenuStartTests
         CMatchDriver d = new CMatchDriver();
         try
         {
+            // A new process: out of any match an earlier test resumed (the game's settings are static).
+            CGameSettings.ResumeMatch = false;
             d.StartAtMainMenu();
             Page<CMainMenu>(RI_UIPage.EUIPageId.MAIN_MENU_PAGE).OnClickQuickMatch();
             d.RunUntil(() => State == CGameState.StateEvents.QUICK_MATCH_STATE, 100);
@@ -31,7 +33,6 @@ public class MenuStartTests
             l_quick.teamChanged(1);
             l_quick.OnNextButtonClicked();
             d.RunUntil(() => State == CGameState.StateEvents.TOSS_STATE, 100);
-            m_output.WriteLine("state " + State);
             CNewTossPage l_toss = Page<CNewTossPage>(RI_UIPage.EUIPageId.TOSS_PAGE);
             Assert.True(l_toss.Active);
             l_toss.OnClickHeadTail();
@@ -39,9 +40,8 @@ public class MenuStartTests
             // Seeded, the computer wins the toss and chooses; the user goes on with the other side.
             Assert.True(l_toss.opponentWonPanel.activeSelf);
             l_toss.OnClickContinue();
-            d.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetSceneByName("GameScene_00").isLoaded && CMatchDriver.InGameState != null, 600);
-            Assert.Equal(CGameState.StateEvents.GAMEPLAY_STATE, State);
-            Assert.NotNull(CMatchDriver.InGameState);
+            Assert.True(d.RunUntil(() => State == CGameState.StateEvents.GAMEPLAY_STATE && CMatchDriver.InGameState == CInGameState.StateEvents.BattingEntryState, 600));
+            Assert.True(UnityEngine.SceneManagement.SceneManager.GetSceneByName("GameScene_00").isLoaded);
             Assert.Equal(l_toss.aiSelectBatBowl.text == "BOWL.", CGameSettings.IsPlayerBatting);
             Assert.Equal(5 * 6, CGameSettings.MaxBallToLoopAGame);
             Assert.Equal(40007, CGameFSM.Instance.OppositionTeamID);
@@ -193,6 +193,140 @@ public class MenuStartTests
             Assert.True(l_team.Active);
             l_team.onClickBack();
             Assert.Equal(CGameState.StateEvents.MAINMENU_STATE, State);
+            Assert.Empty(d.m_lstExceptions);
+        }
+        finally { d.Dump(m_output); }
+    }
+
+    private static T NguiPage<T>(CUIPage.EUIPageId a_eId) where T : CUIPage { return (T)CUIManager.Instance.GetPageByEnum(a_eId); }
+
+    /// <summary>
+    /// The game started as the start program starts it on a fresh save (a new empty save folder,
+    /// or one holding only the tutorial's progress given), run to the first screen that waits for
+    /// the player; the driver restores the other tests' save folder when dumped.
+    /// </summary>
+    private CMatchDriver StartOnAFreshSave(int a_iFrames = 600, int a_iSplashHint = -1)
+    {
+        CMatchDriver d = new CMatchDriver();
+        string l_strSave = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "lorrotec-fresh-" + System.Guid.NewGuid().ToString("N"));
+        System.IO.Directory.CreateDirectory(l_strSave);
+        System.Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", l_strSave);
+        EngineLoop.Reset();
+        Random.InitState(d.m_iSeed);
+        CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.Reload();
+        if (a_iSplashHint >= 0)
+        {
+            // The splash's hint showing as the game loads.
+            CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("FTUEStep", a_iSplashHint);
+            CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("FTUEStepStatus", (int)CFTUEManager.eFTUEStateStatus.Executing);
+        }
+        // A new process: no user signed in, no profile read (the singletons outlive a reset).
+        Singleton<UserManager>.Instance.IsLoggedin = false;
+        CUserProfileRC.Instance.RCProfileData = new CUserProfileData();
+        CGameSettings.ReplayMode = false;
+        EngineLoop.ExceptionLogged += d.m_lstExceptions.Add;
+        m_onStop = () => EngineLoop.ExceptionLogged -= d.m_lstExceptions.Add;
+        Program.CreateFirstScene();
+        d.RunUntil(() => CGameFSM.Instance.CurrentState != null && State != CGameState.StateEvents.NETWORK_LOADING, a_iFrames);
+        return d;
+    }
+
+    private System.Action m_onStop;
+
+    public void Dispose()
+    {
+        if (m_onStop != null) m_onStop();
+    }
+
+    /// <summary>
+    /// A first run on a fresh save: the starter pack tapped grants the first eleven and shows
+    /// their cards, opened goes on to naming the team, whose logo chosen is kept as the world
+    /// tour opens (with the walkthrough at the logos, its hint shown there and done on Next).
+    /// Started again, the player yet to play the tutorial is sent to it, the bowling marker out,
+    /// and no promotion shows offline.
+    /// </summary>
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void AFirstRunFromAFreshSaveOpensTheStarterPackNamesTheTeamAndGoesToTheTutorial(bool a_bWalkthrough)
+    {
+        CMatchDriver d = StartOnAFreshSave();
+        try
+        {
+            Assert.Equal(CGameState.StateEvents.FTUE_STARTER_PACK, State);
+            CGameFSM l_fsm = CGameFSM.Instance;
+            CFTUEStarterPackTap l_tap = NguiPage<CFTUEStarterPackTap>(CUIPage.EUIPageId.FTUE_STARTER_PACK_TAP);
+            int l_iCards = l_fsm.UserInventory.GetInventoryItemCount();
+            l_tap.OnTapToOpenClicked();
+            d.RunUntil(() => false, 2);
+
+            int[] l_arrEleven = Singleton<CMasterTables>.Instance.EconomyValuesInstance.FirstElevenIDS;
+            Assert.True(CUserProfileRC.Instance.RCProfileData.FTUECardsGranted);
+            Assert.Equal(l_iCards + 11, l_fsm.UserInventory.GetInventoryItemCount());
+            Assert.All(l_arrEleven, a_iID => Assert.True(CGameSettings.GetPlayerOwn(a_iID) && CGameSettings.GetPlayerPartofEleven(a_iID)));
+            Assert.Null(NguiPage<CFTUEStarterPackTap>(CUIPage.EUIPageId.FTUE_STARTER_PACK_TAP));
+            CFTUEStarterPackOpen l_open = NguiPage<CFTUEStarterPackOpen>(CUIPage.EUIPageId.FTUE_STARTER_PACK_OPEN);
+            Assert.Equal(11, l_open.m_lstCardNames.Count);
+            Assert.All(l_open.m_lstCardNames, a_label => Assert.Equal(l_fsm.PlayerData.GetPlayerData(l_arrEleven[l_open.m_lstCardNames.IndexOf(a_label)]).m_strPlayerName, a_label.text));
+            CFTUEManager l_ftue = l_fsm.FTUEManager;
+            if (a_bWalkthrough)
+            {
+                // The walkthrough has shown the cards opened.
+                l_ftue.SetStatus(CFTUEManager.eFTUEStatus.MainMenuWorldCupMatch);
+                l_ftue.SkipFTUESteps(4);
+            }
+            l_open.OnOpenClicked();
+            d.RunUntil(() => false, 2);
+
+            Assert.Equal(CGameState.StateEvents.NAME_YOUR_TEAM_STATE, State);
+            Assert.Null(NguiPage<CFTUEStarterPackOpen>(CUIPage.EUIPageId.FTUE_STARTER_PACK_OPEN));
+            CNameYourTeamPage l_name = NguiPage<CNameYourTeamPage>(CUIPage.EUIPageId.NAME_YOUR_TEAM_PAGE);
+            Assert.Equal(15, l_name.m_ListOfTeamLogos.Count);
+            Assert.Equal(a_bWalkthrough, l_ftue.TestConditions(CFTUEManager.eFTUEStatus.MainMenuWorldCupMatch, CFTUEManager.eFTUEState.WorldTourSelectTeamLogo, CFTUEManager.eFTUEStateStatus.Executing));
+            l_name.m_ListOfTeamLogos[2].m_ToggleButton.value = true;
+            l_name.OnNextButtonPressed();
+            d.RunUntil(() => false, 2);
+
+            Assert.Equal(2, CUserProfileRC.Instance.RCProfileData.TeamLogoId);
+            Assert.Equal(a_bWalkthrough, l_ftue.TestConditions(CFTUEManager.eFTUEStatus.MainMenuWorldCupMatch, CFTUEManager.eFTUEState.WorldTourSelectTeamLogo, CFTUEManager.eFTUEStateStatus.Complete));
+            Assert.Equal(CGameState.StateEvents.WORLD_TOUR_TROPHY_SELECT_STATE, State);
+            Assert.Null(NguiPage<CNameYourTeamPage>(CUIPage.EUIPageId.NAME_YOUR_TEAM_PAGE));
+
+            d.RestartAtMainMenu();
+            Assert.Equal(CGameState.StateEvents.TUTORIAL_STATE, State);
+            Assert.True(CGameFSM.Instance.m_BowlingMarkerObject != null && CGameFSM.Instance.m_BowlingMarkerObject.activeSelf);
+            Assert.Null(CGameFSM.Instance.m_PromoValue);
+            Assert.False(CGameFSM.Instance.GameUIManager.IsPageActive(CUIPage.EUIPageId.PROMOTION_POPUP_PAGE));
+            Assert.Empty(d.m_lstExceptions);
+        }
+        finally { d.Dump(m_output); }
+    }
+
+    /// <summary>
+    /// The splash's hints, the first showing as the game loads: each moves on five seconds after
+    /// the last, up to the third, where they stop; the loading waits out the first hint's time
+    /// before the game goes on.
+    /// </summary>
+    [Fact]
+    public void TheSplashHintsMoveOnFiveSecondsApartWhileTheGameLoadsAndStopAtTheLast()
+    {
+        CMatchDriver d = StartOnAFreshSave(1, 0);
+        try
+        {
+            CFTUEManager l_ftue = CGameFSM.Instance.FTUEManager;
+            List<CFTUEManager.eFTUEState> l_lstHints = new List<CFTUEManager.eFTUEState>();
+            foreach (float l_fSeconds in new[] { 4.9f, 0.2f, 5f, 4.7f })
+            {
+                EngineLoop.RunFrame(l_fSeconds);
+                l_lstHints.Add(l_ftue.GetState());
+            }
+            Assert.Equal(CGameState.StateEvents.NETWORK_LOADING, State);
+            EngineLoop.RunFrame(0.5f);
+            EngineLoop.RunFrame(0.1f);
+
+            Assert.Equal(new[] { CFTUEManager.eFTUEState.Splash1, CFTUEManager.eFTUEState.Splash2, CFTUEManager.eFTUEState.Splash3, CFTUEManager.eFTUEState.Splash3 }, l_lstHints);
+            Assert.Equal(CFTUEManager.eFTUEStateStatus.Executing, l_ftue.GetStateStatus());
+            Assert.Equal(CGameState.StateEvents.FTUE_STARTER_PACK, State);
             Assert.Empty(d.m_lstExceptions);
         }
         finally { d.Dump(m_output); }

@@ -254,32 +254,4 @@ public class MenuTests
         a_fsm.UIRoot = new GameObject("UI Root").AddComponent<UIRoot>();
         new GameObject("UIManager").AddComponent<CUIManager>().DoStart();
     }
-
-    [Fact]
-    public void TheStarterPackTappedGrantsTheFirstElevenThenGoesOnToNamingTheTeam()
-    {
-        CGameFSM l_fsm = NewMenus(CGameState.StateEvents.NAME_YOUR_TEAM_STATE);
-        new GameObject("StarterPack").AddComponent<CFTUEStarterPackState>();
-        LoadMasters(l_fsm);
-        NewUIManager(l_fsm);
-        CFTUEStarterPackTap l_tap = new GameObject("Tap").AddComponent<CFTUEStarterPackTap>();
-        CFTUEStarterPackOpen l_open = new GameObject("Open").AddComponent<CFTUEStarterPackOpen>();
-        l_open.m_lstCardNames.Add(new GameObject("Card0").AddComponent<UILabel>());
-        SetSquad(l_fsm, new int[0]);
-        CUserProfileRC.Instance.RCProfileData = new CUserProfileData();
-        int l_iCards = l_fsm.UserInventory.GetInventoryItemCount();
-
-        l_fsm.TakeGameToCurrentGameMode();
-        Assert.True(l_tap.gameObject.activeSelf);
-        l_tap.OnTapToOpenClicked();
-
-        Assert.True(CUserProfileRC.Instance.RCProfileData.FTUECardsGranted);
-        Assert.Equal(l_iCards + 11, l_fsm.UserInventory.GetInventoryItemCount());
-        Assert.All(s_arrFirstEleven, a_iID => Assert.True(CGameSettings.GetPlayerOwn(a_iID) && CGameSettings.GetPlayerPartofEleven(a_iID)));
-        Assert.False(l_tap.gameObject.activeSelf);
-        Assert.Equal(l_fsm.PlayerData.GetPlayerData(40106).m_strPlayerName, l_open.m_lstCardNames[0].text);
-        l_open.OnOpenClicked();
-        Assert.Equal(CGameState.StateEvents.NAME_YOUR_TEAM_STATE, l_fsm.CurrentState.m_stateEvent);
-        Assert.False(l_open.gameObject.activeSelf);
-    }
 }
