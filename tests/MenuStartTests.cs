@@ -16,6 +16,11 @@ public class MenuStartTests : System.IDisposable
 
     private static T Page<T>(RI_UIPage.EUIPageId a_eId) where T : RI_UIPage { return (T)RI_UIManager.Instance.GetPagebyID(a_eId); }
 
+    /// <summary>
+    /// Quick match from the main menu's button: the quick match page's overs and next opponent
+    /// chosen, on to the toss (the flow passes no opponent and location page), the toss tossed and
+    /// the side taken, into the stadium's first innings with the overs and opponent chosen.
+    /// </summary>
     [Fact]
     public void AQuickMatchFromTheMainMenuGoesThroughItsPagesAndTheTossIntoPlay()
     {
