@@ -89,11 +89,13 @@ public static class CGameSceneBuilder
     private static readonly Dictionary<string, int> c_dicListCounts = new Dictionary<string, int>
     {
         { "_cPlayerOrderMainMenuRef", 11 },
+        { "m_arrPopups", 12 },
         { "m_lstAchievementTexts", 2 },
-        { "m_lstCardNames", 2 },
+        { "m_lstCardNames", 11 },
         { "m_lstObjectiveProgress", 3 },
         { "m_lstObjectiveRewards", 3 },
         { "m_lstObjectiveTexts", 3 },
+        { "teamImages", 7 },
     };
 
     /// <summary>
@@ -117,6 +119,8 @@ public static class CGameSceneBuilder
         { "m_ScoreCardBowlingStrips", typeof(CScoreCardStrip) },
         { "m_BatsmanStrips", typeof(CBatsmanStrip) },
         { "m_BowlerStrips", typeof(CBowlerStrip) },
+        { "m_CoinTilePrefab", typeof(CStoreCoinsTile) },
+        { "m_TeamLogoGridObject", typeof(CNameYourTeamLogoUI) },
     };
 
     /// <summary>The pages' object fields (by name) whose object is a widget the page reads from it.</summary>
@@ -247,12 +251,14 @@ public static class CGameSceneBuilder
 
     /// <summary>
     /// The state machine's widgets in the first scene: the replay caption, and the twenty reward
-    /// coins the result and menu pages fly to the coin counter, and the counter.
+    /// coins the result and menu pages fly to the coin counter, and the counter; the stadium's ad
+    /// banners, hidden until the toss is decided.
     /// </summary>
     private static void CreateRewardCoins(CGameFSM a_fsm)
     {
         a_fsm.actionReplayText = NewObject("ActionReplayText", RI_UIManager.Instance.transform, null, false).AddComponent<UnityEngine.UI.Text>();
         a_fsm.coinDestination = NewObject("CoinCounter", RI_UIManager.Instance.transform);
+        a_fsm.stadiumAdBanners = NewObject("StadiumAdBanners", a_fsm.transform, null, false);
         a_fsm.coinAnimation = Enumerable.Range(0, 20).Select(a_i => NewObject("Coin" + a_i, RI_UIManager.Instance.transform, null, false)).ToArray();
     }
 
