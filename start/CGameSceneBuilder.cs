@@ -89,15 +89,28 @@ public static class CGameSceneBuilder
     private static readonly Dictionary<string, int> c_dicListCounts = new Dictionary<string, int>
     {
         { "_cPlayerOrderMainMenuRef", 11 },
+        { "m_lstOfTeamPoints", 8 },
     };
 
     /// <summary>The prefab fields (by name) and the component each prefab holds.</summary>
     private static readonly Dictionary<string, Type> c_dicPrefabs = new Dictionary<string, Type>
     {
+        { "AddtilePrefab", typeof(CPlayerTileSubstituteManagement) },
+        { "m_FixtureStrip", typeof(CFixtureStrip) },
+        { "m_Innigstrips", typeof(CInningStrip) },
+        { "m_OverStrips", typeof(COverStrip) },
+        { "m_RowPrefab", typeof(CTeamUpgrade) },
         { "m_ScoreCardBattingStrips", typeof(CScoreCardStrip) },
         { "m_ScoreCardBowlingStrips", typeof(CScoreCardStrip) },
         { "m_BatsmanStrips", typeof(CBatsmanStrip) },
         { "m_BowlerStrips", typeof(CBowlerStrip) },
+        { "tilePrefab", typeof(CPlayerTileTeamManagement) },
+    };
+
+    /// <summary>The pages' object fields (by name) whose object the prefab holds hidden until the page shows it.</summary>
+    private static readonly HashSet<string> c_setHiddenObjects = new HashSet<string>
+    {
+        "upgradePopup",
     };
 
     /// <summary>The pages' object fields (by name) whose object is a widget the page reads from it.</summary>
@@ -484,6 +497,7 @@ public static class CGameSceneBuilder
             {
                 l_child.AddComponent(l_widget);
             }
+            l_child.SetActive(!c_setHiddenObjects.Contains(a_strName));
             return l_child;
         }
         if (a_type == typeof(Transform))

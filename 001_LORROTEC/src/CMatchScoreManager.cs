@@ -174,13 +174,14 @@ public class CMatchScoreManager
         CGameSettings.bMatchEnded = false;
     }
 
-    /// <summary>Clears the saved tournament match and the score, so the tournament starts again.</summary>
+    /// <summary>Clears the saved tournament match and the score, and starts the tournament again from a fresh one.</summary>
     public void RestartTournament()
     {
         if (CGameModuleHandler.Instance != null)
         {
             CGameModuleHandler.Instance.DeleteTournamentMatchData();
         }
+        CGameFSM.Instance.RestartIPLTournament();
         BallDataVO = new List<CBallDataVO>();
         m_CurrentOverData.Clear();
         m_lstOfPartnership.Clear();

@@ -25,6 +25,7 @@ public class CTeamUpgrade : MonoBehaviour
         m_BattingImage.sprite = m_Image;
         m_BowlingImage.sprite = m_Image;
         m_FieldingImage.sprite = m_Image;
+        _cTeamUpgradeManagementRef = GetComponentInParent<CTeamUpgradeManagement>();
     }
     /// <summary>
     /// Marker visibility is re-applied every frame from the flags, so setting a flag is enough.
@@ -59,8 +60,7 @@ public class CTeamUpgrade : MonoBehaviour
     }
     public void onClickUpgradeTeam()
     {
-        // The reference is private and not assigned here, so the click is forwarded only when it
-        // is set.
+        // Forwarded to the page the row sits under, found as the row starts.
         if (_cTeamUpgradeManagementRef != null)
         {
             _cTeamUpgradeManagementRef.onClickUpgradeTeam(this);
