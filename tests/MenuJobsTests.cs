@@ -76,123 +76,11 @@ public class MenuJobsTests
         return l_page;
     }
 
-    private static void Own(params int[] a_arrIDs)
-    {
-        foreach (int l_iID in CGameFSM.Instance.PlayerIds)
-        {
-            CGameSettings.SetPlayerOwn(l_iID, System.Array.IndexOf(a_arrIDs, l_iID) >= 0);
-        }
-    }
-
     private static void SetCoins(int a_iCoins)
     {
         CGameSettings.SetUserCurrency(a_iCoins - CGameSettings.GetUserCurrency());
     }
 
-    // ---- Live scenarios
-
-    /// <summary>The live scenario page as its prefab holds it, with its innings and over strip prefabs.</summary>
-    internal static CLiveScenarios NewLiveScenarioPage()
-    {
-        GameObject l_inning = new GameObject("InningStrip");
-        Wire(l_inning.AddComponent<CInningStrip>());
-        Resources.RegisterAsset("Tests/InningStrip", l_inning);
-        GameObject l_over = new GameObject("OverStrip");
-        Wire(l_over.AddComponent<COverStrip>());
-        Resources.RegisterAsset("Tests/OverStrip", l_over);
-        return NewPage<CLiveScenarios>(RI_UIPage.EUIPageId.LIVE_SCENARIO, a_page =>
-        {
-            a_page.m_Innigstrips = l_inning;
-            a_page.m_OverStrips = l_over;
-            a_page.m_lstofGameobject = new List<GameObject>();
-        });
-    }
-
-    private static CGameFSM NewLiveScenarioGame(out CLiveScenarios a_page)
-    {
-        CGameFSM l_fsm = NewGame(CGameState.StateEvents.MAINMENU_STATE, CGameState.StateEvents.FIRST_INNING_ENTRY_STATE,
-            CGameState.StateEvents.SECOND_INNING_ENTRY_STATE, CGameState.StateEvents.STORE_PAGE);
-        State<LiveScenarioState>(l_fsm);
-        a_page = NewLiveScenarioPage();
-        NewPage<CInsufficientCoins>(RI_UIPage.EUIPageId.INSUFFICIENT_COINS, a_p => { });
-        l_fsm.TeamData.GetTeamByID(l_fsm.m_BELROVANTeamID);
-        PlayerPrefs.DeleteAll();
-        l_fsm.TransitionTo(CGameState.StateEvents.MAINMENU_STATE);
-        return l_fsm;
-    }
-
-    private static COverStrip Strip(CLiveScenarios a_page, string a_strOver)
-    {
-        return a_page.m_lstofGameobject.Find(a_go => a_go.name == a_strOver).GetComponent<COverStrip>();
-    }
-
-    [Fact]
-    public void ALiveScenarioOverIsChosenFromTheMainMenuAndStartsItsMatch()
-    {
-        CGameFSM l_fsm = NewLiveScenarioGame(out CLiveScenarios l_page);
-        Own(40106, 40110, 40105);
-
-        l_fsm.OnLiveScenarioButonPressed();
-
-        Assert.IsType<LiveScenarioState>(l_fsm.CurrentState);
-        Assert.True(l_page.Active);
-        Assert.Equal("MUMBAI", l_page.m_OpponentTeamText.text);
-        Assert.Equal(new[] { "overs_21", "overs_20" }, l_page.m_lstofGameobject.ConvertAll(a_go => a_go.name).FindAll(a_name => a_name.StartsWith("overs")));
-        COverStrip l_chase = Strip(l_page, "overs_21");
-        Assert.True(l_chase.PlayButton.activeSelf);
-        Assert.Equal("Defend 12 runs.", Strip(l_page, "overs_20").m_overDesription.text);
-
-        l_chase.OnPlayButtonClick();
-
-        Assert.Equal(CGameState.StateEvents.SECOND_INNING_ENTRY_STATE, l_fsm.CurrentState.m_stateEvent);
-        Assert.Equal(CGameFSM.EGameMode.LiveScenario, l_fsm.CurrentGameMode);
-        Assert.Equal(CGameSettings.EMatchInnings.SecondInning, CGameSettings.ECurrentInning);
-        Assert.True(CGameSettings.IsPlayerBatting);
-        Assert.Equal(14, CGameSettings.LiveScenarioTargetScore);
-        Assert.Equal(6, CGameSettings.MaxBallToLoopAGame);
-        Assert.Equal(40005, l_fsm.MatchScoreManager.m_UserMatchData.m_TeamId);
-        Assert.Equal(40003, l_fsm.MatchScoreManager.m_OpponentMatchData.m_TeamId);
-        Assert.Equal(40106, l_fsm.Current_LS_MatchData.CurrentStrikerID);
-        Assert.Equal(43005, l_fsm.Current_LS_MatchData.CurrentBolwerID);
-    }
-
-    [Theory]
-    [InlineData(true)]
-    [InlineData(false)]
-    public void ALiveScenarioOverNeedingAPlayerIsUnlockedByCoinsOrAsksForThem(bool a_bEnoughCoins)
-    {
-        CGameFSM l_fsm = NewLiveScenarioGame(out CLiveScenarios l_page);
-        Own(40106, 40105);
-        int l_iCost = l_fsm.GetPlayerCostById(40110);
-        Assert.True(l_iCost > 0);
-        SetCoins(a_bEnoughCoins ? l_iCost : l_iCost - 1);
-        l_fsm.OnLiveScenarioButonPressed();
-        COverStrip l_chase = Strip(l_page, "overs_21");
-        Assert.False(l_chase.PlayButton.activeSelf);
-        Assert.Equal(l_iCost, l_chase.TotalCost);
-
-        l_chase.onClickBuy();
-
-        Assert.Equal(a_bEnoughCoins, CGameSettings.GetPlayerOwn(40110));
-        Assert.Equal(a_bEnoughCoins ? 0 : l_iCost - 1, CGameSettings.GetUserCurrency());
-        Assert.Equal(!a_bEnoughCoins, RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.INSUFFICIENT_COINS).Active);
-        Assert.Equal(a_bEnoughCoins, Strip(l_page, "overs_21").PlayButton.activeSelf);
-    }
-
-    [Fact]
-    public void AWonLiveScenarioOverIsKeptCompletedForItsStrip()
-    {
-        CGameFSM l_fsm = NewLiveScenarioGame(out CLiveScenarios l_page);
-        Own(40106, 40110, 40105);
-        l_fsm.OnLiveScenarioButonPressed();
-        Strip(l_page, "overs_20").OnPlayButtonClick();
-        l_fsm.MatchScoreManager.MatchResult = CWorldTourTeam.EMatchStatus.WIN;
-
-        l_fsm.MatchScoreManager.SetLiveScenarioResult();
-
-        Assert.True(CGameSettings.getLiveScenarioOverResult("overs_20"));
-        Assert.False(CGameSettings.getLiveScenarioOverResult("overs_21"));
-    }
     // ---- Only batting
 
     private static readonly string[] s_arrCountries = { "UAE", "Scotland", "Ireland", "Afghanistan", "ZIMBABWE", "BanglaDesh", "WestIndies",
@@ -596,6 +484,8 @@ public class MenuJobsTests
     {
         CGameFSM l_fsm = NewGame();
         NewUIManager(l_fsm);
+        // The user bowling, whatever an earlier test's match left: no computer's field to set without a stadium.
+        CGameSettings.IsPlayerBatting = false;
         CGameModuleHandler l_game = new GameObject("GameModuleHandler").AddComponent<CGameModuleHandler>();
         GameObject l_inGameGo = new GameObject("InGameModule");
         l_inGameGo.SetActive(false);

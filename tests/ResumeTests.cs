@@ -220,15 +220,16 @@ public class ResumeTests
         try
         {
             m_driver.StartAtMainMenu();
-            // An over the stand-ins play through to its end.
-            UnityEngine.Random.InitState(28);
             CGameFSM l_fsm = CGameFSM.Instance;
-            CLiveScenarios l_page = MenuJobsTests.NewLiveScenarioPage();
             foreach (int l_iID in new[] { 40106, 40110, 40105 })
             {
                 CGameSettings.SetPlayerOwn(l_iID, true);
             }
-            l_fsm.OnLiveScenarioButonPressed();
+            ((CMainMenu)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.MAIN_MENU_PAGE)).OnLiveScenario();
+            m_driver.RunUntil(() => l_fsm.CurrentState.m_stateEvent == CGameState.StateEvents.LIVE_SCENARIO_STATE, 100);
+            CLiveScenarios l_page = (CLiveScenarios)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.LIVE_SCENARIO);
+            // An over the stand-ins play through to its end.
+            UnityEngine.Random.InitState(28);
             l_page.m_lstofGameobject.Find(a_go => a_go.name == "overs_21").GetComponent<COverStrip>().OnPlayButtonClick();
             CMatchScoreManager l_score = l_fsm.MatchScoreManager;
             Assert.Equal(13, l_score.m_OpponentMatchData.m_TotalScore);

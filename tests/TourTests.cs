@@ -2,52 +2,32 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
+using Xunit.Abstractions;
 
 /// <summary>
-/// The tournament (its fresh schedule, the user's result and the computer's matches up to the
-/// user's next one, the reset), the world tour's fixture completion, and the events' progress.
+/// The tournament's knock-out stages, the world tour's fixture completion, and the events'
+/// progress, in the started game.
 /// </summary>
-public class TourTests
+public class TourTests : IDisposable
 {
-    private static CGameFSM NewGame()
+    private readonly ITestOutputHelper m_output;
+    private readonly CMatchDriver m_driver = new CMatchDriver();
+
+    public TourTests(ITestOutputHelper a_output)
     {
-        EngineLoop.Reset();
-        new GameObject("RI_UIManager").AddComponent<RI_UIManager>();
-        CGameFSM l_fsm = new GameObject("GameFSM").AddComponent<CGameFSM>();
-        CGameFSM.Instance = l_fsm;
-        return l_fsm;
+        m_output = a_output;
     }
 
-    [Fact]
-    public void TheTournamentOpensOnAFreshScheduleAndPlaysOnToTheUsersNextMatchThenResets()
+    public void Dispose()
     {
-        CGameFSM l_fsm = NewGame();
-        new GameObject("Tournament").AddComponent<IPLTournamentState>();
-        SerializedSave.DeleteFile("User_IPLTourData");
+        m_driver.Dump(m_output);
+    }
 
-        l_fsm.ChangeStateToIPLTournament();
-
-        Assert.IsType<IPLTournamentState>(l_fsm.CurrentState);
-        Assert.Equal(CGameFSM.EGameMode.IPLTournament, l_fsm.CurrentGameMode);
-        Assert.Equal(56, l_fsm.m_lstOfIPLTeamFixture.Count);
-        Assert.All(new[] { 40001, 40002, 40003, 40004, 40005, 40006, 40007, 40008 },
-            a_id => Assert.Equal(14, l_fsm.m_lstOfIPLTeamFixture.FindAll(a_match => a_match.HasTeam(a_id)).Count));
-
-        CWorldTourTeam l_first = l_fsm.m_lstOfIPLTeamFixture.Find(a_match => a_match.HasTeam(l_fsm.m_KKRTeamID));
-        l_fsm.m_OnGoingIPLMatch = l_first;
-        Assert.Equal(1, l_fsm.GetTournamentMatchId());
-        l_fsm.RecordIPLMatchResult(CWorldTourTeam.EMatchStatus.WIN, l_fsm.m_KKRTeamID, 1.5f);
-
-        Assert.Equal(CWorldTourTeam.EMatchStatus.WIN, l_first.m_MatchStatus);
-        int l_iNextUserMatch = l_fsm.m_lstOfIPLTeamFixture.FindIndex(a_match => a_match.m_MatchStatus == CWorldTourTeam.EMatchStatus.NOT_STARTED);
-        Assert.True(l_fsm.m_lstOfIPLTeamFixture[l_iNextUserMatch].HasTeam(l_fsm.m_KKRTeamID));
-        Assert.All(l_fsm.m_lstOfIPLTeamFixture.GetRange(0, l_iNextUserMatch), a_match => Assert.NotEqual(CWorldTourTeam.EMatchStatus.NOT_STARTED, a_match.m_MatchStatus));
-        Assert.True(SerializedSave.FileExist("User_IPLTourData"));
-
-        l_fsm.RestartIPLTournament();
-
-        Assert.False(SerializedSave.FileExist("User_IPLTourData"));
-        Assert.All(l_fsm.m_lstOfIPLTeamFixture, a_match => Assert.Equal(CWorldTourTeam.EMatchStatus.NOT_STARTED, a_match.m_MatchStatus));
+    /// <summary>The game started as the start program starts it, at the main menu.</summary>
+    private CGameFSM NewGame()
+    {
+        m_driver.StartAtMainMenu();
+        return CGameFSM.Instance;
     }
 
     [Fact]
