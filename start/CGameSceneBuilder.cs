@@ -95,6 +95,7 @@ public static class CGameSceneBuilder
         { "m_lstObjectiveProgress", 3 },
         { "m_lstObjectiveRewards", 3 },
         { "m_lstObjectiveTexts", 3 },
+        { "m_lstOfTeamPoints", 8 },
         { "teamImages", 7 },
     };
 
@@ -115,12 +116,24 @@ public static class CGameSceneBuilder
     /// <summary>The prefab fields (by name) and the component each prefab holds.</summary>
     private static readonly Dictionary<string, Type> c_dicPrefabs = new Dictionary<string, Type>
     {
+        { "AddtilePrefab", typeof(CPlayerTileSubstituteManagement) },
+        { "m_FixtureStrip", typeof(CFixtureStrip) },
+        { "m_Innigstrips", typeof(CInningStrip) },
+        { "m_OverStrips", typeof(COverStrip) },
+        { "m_RowPrefab", typeof(CTeamUpgrade) },
         { "m_ScoreCardBattingStrips", typeof(CScoreCardStrip) },
         { "m_ScoreCardBowlingStrips", typeof(CScoreCardStrip) },
         { "m_BatsmanStrips", typeof(CBatsmanStrip) },
         { "m_BowlerStrips", typeof(CBowlerStrip) },
         { "m_CoinTilePrefab", typeof(CStoreCoinsTile) },
         { "m_TeamLogoGridObject", typeof(CNameYourTeamLogoUI) },
+        { "tilePrefab", typeof(CPlayerTileTeamManagement) },
+    };
+
+    /// <summary>The pages' object fields (by name) whose object the prefab holds hidden until the page shows it.</summary>
+    private static readonly HashSet<string> c_setHiddenObjects = new HashSet<string>
+    {
+        "upgradePopup",
     };
 
     /// <summary>The pages' object fields (by name) whose object is a widget the page reads from it.</summary>
@@ -529,6 +542,7 @@ public static class CGameSceneBuilder
             {
                 l_child.AddComponent(l_widget);
             }
+            l_child.SetActive(!c_setHiddenObjects.Contains(a_strName));
             return l_child;
         }
         if (a_type == typeof(Transform))
