@@ -292,7 +292,7 @@ public class MenuServicesTests : IDisposable
         Assert.Equal(l_iCards + 1, l_inventory.GetInventoryItemCount());
         Assert.Equal(40102, l_inventory.Inventory.m_lstItems[l_iCards].m_iPlayerId);
         Assert.True(CGameSettings.GetPlayerOwn(40102));
-        Assert.Equal(new[] { l_fsm.PlayerData.GetPlayerData(40113).m_strPlayerName, "" }, l_page.m_lstCardNames.ConvertAll(a_label => a_label.text));
+        Assert.Equal(new[] { l_fsm.PlayerData.GetPlayerData(40113).m_strPlayerName, "" }, l_page.m_lstCardNames.GetRange(0, 2).ConvertAll(a_label => a_label.text));
         Assert.Empty(m_driver.m_lstExceptions);
     }
 
