@@ -130,6 +130,18 @@ public static class CGameSceneBuilder
         { "tilePrefab", typeof(CPlayerTileTeamManagement) },
     };
 
+    /// <summary>
+    /// The menu screens that hold the shared header (HeaderPanelScript: coins, title, store,
+    /// settings and back), as the states its title and back name them.
+    /// </summary>
+    private static readonly HashSet<RI_UIPage.EUIPageId> c_setHeaderPages = new HashSet<RI_UIPage.EUIPageId>
+    {
+        RI_UIPage.EUIPageId.FIXTURE_PAGE, RI_UIPage.EUIPageId.LIVE_SCENARIO, RI_UIPage.EUIPageId.MAIN_MENU_PAGE,
+        RI_UIPage.EUIPageId.PLAYER_UPGRADE_PAGE, RI_UIPage.EUIPageId.QUICK_MATCH, RI_UIPage.EUIPageId.START_PLAYERS_SELECTION,
+        RI_UIPage.EUIPageId.STORE_PAGE, RI_UIPage.EUIPageId.TEAM_MANAGEMENT, RI_UIPage.EUIPageId.TEAM_UPGRADE_PAGE,
+        RI_UIPage.EUIPageId.UPGRADE_BEFORE_MATCH,
+    };
+
     /// <summary>The pages' object fields (by name) whose object the prefab holds hidden until the page shows it.</summary>
     private static readonly HashSet<string> c_setHiddenObjects = new HashSet<string>
     {
@@ -291,6 +303,10 @@ public static class CGameSceneBuilder
             l_page.m_PageId = l_eId;
             FillParts(l_page);
             FillPrefabs(l_page);
+            if (c_setHeaderPages.Contains(l_eId))
+            {
+                FillParts(NewObject("Header", l_go.transform).AddComponent<HeaderPanelScript>());
+            }
             l_go.SetActive(true);
             l_go.SetActive(false);
         }

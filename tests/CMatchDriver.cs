@@ -41,9 +41,10 @@ internal class CMatchDriver
             CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("FTUEStatus", (int)CFTUEManager.eFTUEStatus.Complete);
         }
         // The PC build's local user, whoever an earlier test signed in (the user manager outlives a reset),
-        // and out of any replay an earlier test stopped in (the game's settings are static).
+        // and out of any replay or resumed match an earlier test left (the game's settings are static).
         Singleton<UserManager>.Instance.IsLoggedin = false;
         CGameSettings.ReplayMode = false;
+        CGameSettings.ResumeMatch = false;
         EngineLoop.ExceptionLogged += OnException;
         Program.CreateFirstScene();
         RunUntil(() => CGameFSM.Instance.CurrentState != null && CGameFSM.Instance.CurrentState.m_stateEvent == CGameState.StateEvents.MAINMENU_STATE, 600);
@@ -454,18 +455,10 @@ internal class CMatchDriver
         foreach (string l_str in m_lstLog) a_output.WriteLine(l_str);
     }
 
-    /// <summary>A menu page the first scene's UI holds, hidden under the UI manager, which keeps it by its id.</summary>
-    public T AddPage<T>(RI_UIPage.EUIPageId a_eId) where T : RI_UIPage
+    /// <summary>The page the scene holds under the id.</summary>
+    public static T Page<T>(RI_UIPage.EUIPageId a_eId) where T : RI_UIPage
     {
-        GameObject l_go = new GameObject(a_eId.ToString());
-        l_go.SetActive(false);
-        l_go.transform.SetParent(RI_UIManager.Instance.transform, false);
-        T l_page = l_go.AddComponent<T>();
-        l_page.m_PageId = a_eId;
-        // It registers itself as it wakes.
-        l_go.SetActive(true);
-        l_go.SetActive(false);
-        return l_page;
+        return (T)RI_UIManager.Instance.GetPagebyID(a_eId);
     }
 
     /// <summary>The in-match state machine's current state, if it has one.</summary>

@@ -16,6 +16,9 @@ public class MenuStartTests : System.IDisposable
 
     private static T Page<T>(RI_UIPage.EUIPageId a_eId) where T : RI_UIPage { return (T)RI_UIManager.Instance.GetPagebyID(a_eId); }
 
+    /// <summary>The shared header (coins, title, store, settings, back) the screen holds.</summary>
+    private static HeaderPanelScript Header(RI_UIPage.EUIPageId a_eId) { return RI_UIManager.Instance.GetPagebyID(a_eId).GetComponentInChildren<HeaderPanelScript>(true); }
+
     /// <summary>
     /// Quick match from the main menu's button: the quick match page's overs and next opponent
     /// chosen, on to the toss (the flow passes no opponent and location page), the toss tossed and
@@ -27,8 +30,6 @@ public class MenuStartTests : System.IDisposable
         CMatchDriver d = new CMatchDriver();
         try
         {
-            // A new process: out of any match an earlier test resumed (the game's settings are static).
-            CGameSettings.ResumeMatch = false;
             d.StartAtMainMenu();
             Page<CMainMenu>(RI_UIPage.EUIPageId.MAIN_MENU_PAGE).OnClickQuickMatch();
             d.RunUntil(() => State == CGameState.StateEvents.QUICK_MATCH_STATE, 100);
@@ -113,7 +114,7 @@ public class MenuStartTests : System.IDisposable
             l_sound.PlayBackgroundMusic();
             CSettingsPanel l_page = Page<CSettingsPanel>(RI_UIPage.EUIPageId.SETTINGS_PAGE);
 
-            CGameFSM.Instance.ChangeToMenuSettingsPage();
+            Header(RI_UIPage.EUIPageId.MAIN_MENU_PAGE).OnClickSettings();
             Assert.True(l_page.Active);
             Assert.Equal("ON", l_page.m_MusicLabel.text);
             l_page.MusicOnOff();
@@ -129,7 +130,7 @@ public class MenuStartTests : System.IDisposable
             Assert.False(l_sound.IsMusicPlaying);
             l_sound.PlayCommentary(CGameSoundManager.CommentaryType.six);
             Assert.Equal(string.Empty, l_sound.LastCommentary);
-            CGameFSM.Instance.ChangeToMenuSettingsPage();
+            Header(RI_UIPage.EUIPageId.MAIN_MENU_PAGE).OnClickSettings();
             Assert.Equal(new[] { "OFF", "OFF", "HINDI" }, new[] { l_page.m_MusicLabel.text, l_page.m_SFXLabel.text, l_page.m_Commentryabel.text });
             l_page.SFXOnOff();
             l_sound.PlayCommentary(CGameSoundManager.CommentaryType.six);
@@ -178,8 +179,9 @@ public class MenuStartTests : System.IDisposable
 
     /// <summary>
     /// Back goes to the screen that opened one, without looping: the store opened from team
-    /// management (opened from the main menu) goes back to it (by the state machine's store back,
-    /// which only the header calls), and team management's back to the main menu.
+    /// management (opened from the main menu) goes back to it by the store's header, team
+    /// management's back to the main menu, whose header's back offers to quit; cancelled, the
+    /// main menu stays.
     /// </summary>
     [Fact]
     public void BackReturnsToTheScreenThatOpenedOneWithoutLooping()
@@ -193,10 +195,17 @@ public class MenuStartTests : System.IDisposable
             CTeamManagement l_team = Page<CTeamManagement>(RI_UIPage.EUIPageId.TEAM_MANAGEMENT);
             l_team.onClickStore();
             Assert.Equal(CGameState.StateEvents.STORE_PAGE, State);
-            CGameFSM.Instance.OnStoreBackClick();
+            Header(RI_UIPage.EUIPageId.STORE_PAGE).OnClickBack();
             Assert.Equal(CGameState.StateEvents.TEAM_MANAGEMENT_STATE, State);
             Assert.True(l_team.Active);
             l_team.onClickBack();
+            Assert.Equal(CGameState.StateEvents.MAINMENU_STATE, State);
+            d.RunUntil(() => false, 2);
+            Header(RI_UIPage.EUIPageId.MAIN_MENU_PAGE).OnClickBack();
+            QuitGame l_quit = Page<QuitGame>(RI_UIPage.EUIPageId.QUIT_GAME_POPUP);
+            Assert.True(l_quit.Active);
+            l_quit.onClickCancel();
+            Assert.False(l_quit.Active);
             Assert.Equal(CGameState.StateEvents.MAINMENU_STATE, State);
             Assert.Empty(d.m_lstExceptions);
         }

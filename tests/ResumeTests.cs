@@ -57,12 +57,12 @@ public class ResumeTests
             int l_iStriker = l_score.m_UserMatchData.CurrentStrikerId;
             List<CBallDataVO> l_lstBalls = new List<CBallDataVO>(l_score.BallDataVO);
 
-            QuitGame l_quit = m_driver.AddPage<QuitGame>(RI_UIPage.EUIPageId.QUIT_GAME_POPUP);
+            QuitGame l_quit = CMatchDriver.Page<QuitGame>(RI_UIPage.EUIPageId.QUIT_GAME_POPUP);
             RI_UIManager.Instance.ShowPage(RI_UIPage.EUIPageId.QUIT_GAME_POPUP);
             l_quit.onClickYes();
             Assert.True(m_driver.RunUntil(() => l_fsm.CurrentState.m_stateEvent == CGameState.StateEvents.MAINMENU_STATE, 600));
 
-            CResumeMatch l_resume = m_driver.AddPage<CResumeMatch>(RI_UIPage.EUIPageId.RESUME_MATCH_PAGE);
+            CResumeMatch l_resume = CMatchDriver.Page<CResumeMatch>(RI_UIPage.EUIPageId.RESUME_MATCH_PAGE);
             l_fsm.QuickMatchODIButonPressed();
             Assert.Equal(CGameState.StateEvents.MATCH_RESUME_STATE, l_fsm.CurrentState.m_stateEvent);
             Assert.True(l_resume.Active);
@@ -139,7 +139,7 @@ public class ResumeTests
             Assert.True(m_driver.RunUntil(() => l_fsm.CurrentState.m_stateEvent == CGameState.StateEvents.MAINMENU_STATE, 600));
             Assert.False(UnityEngine.SceneManagement.SceneManager.GetSceneByName("GameScene_00").isLoaded);
 
-            CResumeMatch l_resume = m_driver.AddPage<CResumeMatch>(RI_UIPage.EUIPageId.RESUME_MATCH_PAGE);
+            CResumeMatch l_resume = CMatchDriver.Page<CResumeMatch>(RI_UIPage.EUIPageId.RESUME_MATCH_PAGE);
             l_fsm.QuickMatchODIButonPressed();
             Assert.True(l_resume.Active);
             l_resume.CancelResumeMatch();
@@ -274,7 +274,7 @@ public class ResumeTests
             CGameSettings.ResumeMatch = false;
             l_fsm = CGameFSM.Instance;
             Assert.NotNull(CGameModuleHandler.Instance.m_matchdata);
-            CResumeMatch l_resume = m_driver.AddPage<CResumeMatch>(RI_UIPage.EUIPageId.RESUME_MATCH_PAGE);
+            CResumeMatch l_resume = CMatchDriver.Page<CResumeMatch>(RI_UIPage.EUIPageId.RESUME_MATCH_PAGE);
             l_fsm.QuickMatchODIButonPressed();
             Assert.Equal(CGameState.StateEvents.MATCH_RESUME_STATE, l_fsm.CurrentState.m_stateEvent);
             l_resume.ResumeMatch();
