@@ -461,6 +461,12 @@ internal class CMatchDriver
         return (T)RI_UIManager.Instance.GetPagebyID(a_eId);
     }
 
+    /// <summary>The NGUI page shown under the id; null while it is not.</summary>
+    public static T Page<T>(CUIPage.EUIPageId a_eId) where T : CUIPage
+    {
+        return (T)CUIManager.Instance.GetPageByEnum(a_eId);
+    }
+
     /// <summary>The in-match state machine's current state, if it has one.</summary>
     public static CInGameState.StateEvents? InGameState
     {

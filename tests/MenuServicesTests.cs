@@ -40,11 +40,6 @@ public class MenuServicesTests : IDisposable
         return CGameFSM.Instance;
     }
 
-    private static T Page<T>(CUIPage.EUIPageId a_eId) where T : CUIPage
-    {
-        return (T)CUIManager.Instance.GetPageByEnum(a_eId);
-    }
-
     private static string Status(COnlyBattingTournamentMapPage a_map, int a_iLevel)
     {
         return a_map.CountryIcons[a_iLevel].FindComponentsInChildren<UILabel>("CurrentStatus").text;
@@ -62,15 +57,15 @@ public class MenuServicesTests : IDisposable
     public void AnOnlyBattingLevelIsPlayedOnlyBoughtAndAWinOpensTheNextCountry()
     {
         CGameFSM l_fsm = Start(CGameState.StateEvents.FAV_TEAM_SELECTION_STATE);
-        Page<CFavTeamSelectionPage>(CUIPage.EUIPageId.WHATS_YOUR_FAV_TEAM_PAGE).OnTeamSelected(1);
-        COnlyBattingTournamentMapPage l_map = Page<COnlyBattingTournamentMapPage>(CUIPage.EUIPageId.ONLY_BATTING_TOURNAMENT_MAP_PAGE);
+        CMatchDriver.Page<CFavTeamSelectionPage>(CUIPage.EUIPageId.WHATS_YOUR_FAV_TEAM_PAGE).OnTeamSelected(1);
+        COnlyBattingTournamentMapPage l_map = CMatchDriver.Page<COnlyBattingTournamentMapPage>(CUIPage.EUIPageId.ONLY_BATTING_TOURNAMENT_MAP_PAGE);
         Assert.Equal(CGameState.StateEvents.ONLY_BATTING_TOURNAMENT_MAP_STATE, l_fsm.CurrentState.m_stateEvent);
         Assert.Equal("Not Played", Status(l_map, 0));
         Assert.False(l_fsm.m_IsOnlyBattingPurchased);
 
         l_map.OnPlayButtonClicked();
         Assert.Equal(CGameState.StateEvents.ONLY_BATTING_TOURNAMENT_MAP_STATE, l_fsm.CurrentState.m_stateEvent);
-        Assert.Equal("Buy Only Batting in the store to play it.", Page<CGenericPopupPage>(CUIPage.EUIPageId.GENERIC_POPUP).m_lblMessage.text);
+        Assert.Equal("Buy Only Batting in the store to play it.", CMatchDriver.Page<CGenericPopupPage>(CUIPage.EUIPageId.GENERIC_POPUP).m_lblMessage.text);
         l_fsm.m_IsOnlyBattingPurchased = true;
         l_map.EnterMatch(l_map.CountryIcons[1].transform);
         l_map.OnPlayButtonClicked();
@@ -88,7 +83,7 @@ public class MenuServicesTests : IDisposable
         l_fsm.RecordOnlyBattingResult(CWorldTourTeam.EMatchStatus.WIN);
         l_fsm.TransitionTo(CGameState.StateEvents.ONLY_BATTING_TOURNAMENT_MAP_STATE);
 
-        l_map = Page<COnlyBattingTournamentMapPage>(CUIPage.EUIPageId.ONLY_BATTING_TOURNAMENT_MAP_PAGE);
+        l_map = CMatchDriver.Page<COnlyBattingTournamentMapPage>(CUIPage.EUIPageId.ONLY_BATTING_TOURNAMENT_MAP_PAGE);
         Assert.Equal(1, l_fsm.m_OnlyBattingLevel);
         Assert.Equal(new[] { "Played", "Not Played" }, new[] { Status(l_map, 0), Status(l_map, 1) });
         Assert.Empty(m_driver.m_lstExceptions);
@@ -124,8 +119,8 @@ public class MenuServicesTests : IDisposable
         for (int i = 0; i < l_arrTeams.Length; i++)
         {
             l_fsm.TransitionTo(CGameState.StateEvents.FAV_TEAM_SELECTION_STATE);
-            Page<CFavTeamSelectionPage>(CUIPage.EUIPageId.WHATS_YOUR_FAV_TEAM_PAGE).OnTeamSelected(3);
-            COnlyBattingTournamentMapPage l_map = Page<COnlyBattingTournamentMapPage>(CUIPage.EUIPageId.ONLY_BATTING_TOURNAMENT_MAP_PAGE);
+            CMatchDriver.Page<CFavTeamSelectionPage>(CUIPage.EUIPageId.WHATS_YOUR_FAV_TEAM_PAGE).OnTeamSelected(3);
+            COnlyBattingTournamentMapPage l_map = CMatchDriver.Page<COnlyBattingTournamentMapPage>(CUIPage.EUIPageId.ONLY_BATTING_TOURNAMENT_MAP_PAGE);
             l_map.EnterMatch(l_map.CountryIcons[i].transform);
             l_map.OnPlayButtonClicked();
 
@@ -149,7 +144,7 @@ public class MenuServicesTests : IDisposable
     public void TheNetsSettingsLoadTheStadiumWithTheChosenTeamsBowler(bool a_bBatting, CInGameState.StateEvents a_eControl)
     {
         CGameFSM l_fsm = Start(CGameState.StateEvents.PRACTICE_NETS_SETTINGS_PAGE_STATE);
-        CPracticeNetsSettingsPage l_page = Page<CPracticeNetsSettingsPage>(CUIPage.EUIPageId.PRACTICE_NETS_SETTINGS_PAGE);
+        CPracticeNetsSettingsPage l_page = CMatchDriver.Page<CPracticeNetsSettingsPage>(CUIPage.EUIPageId.PRACTICE_NETS_SETTINGS_PAGE);
         Assert.True(l_fsm.GameUIManager.IsPageActive(CUIPage.EUIPageId.PRACTICE_NETS_SETTINGS_PAGE));
         l_page.OnTeamSelected(40003);
         l_page.OnPlayClicked(a_bBatting);
@@ -239,14 +234,14 @@ public class MenuServicesTests : IDisposable
         l_fsm.SetObjectiveAfterMatch();
 
         l_fsm.TransitionTo(CGameState.StateEvents.DAILY_OBJECTIVE_STATE);
-        CDailyObjectivePage l_page = Page<CDailyObjectivePage>(CUIPage.EUIPageId.DAILY_OBJECTIVE_PAGE);
+        CDailyObjectivePage l_page = CMatchDriver.Page<CDailyObjectivePage>(CUIPage.EUIPageId.DAILY_OBJECTIVE_PAGE);
         Assert.Equal(new[] { "PerBall x60", "FacebookConnection x1", "" }, l_page.m_lstObjectiveTexts.ConvertAll(a_label => a_label.text));
         Assert.Equal(new[] { "25/60", "DONE", "" }, l_page.m_lstObjectiveProgress.ConvertAll(a_label => a_label.text));
         Assert.Equal(new[] { "500", "1000", "" }, l_page.m_lstObjectiveRewards.ConvertAll(a_label => a_label.text));
         l_fsm.TransitionTo(CGameState.StateEvents.ACHIEVEMENTS_STATE);
 
         Assert.Equal(new[] { "PerBall: 25", "FacebookConnection: 1" },
-            Page<CAchievementsPage>(CUIPage.EUIPageId.ACHIEVEMENTS_PAGE).m_lstAchievementTexts.ConvertAll(a_label => a_label.text));
+            CMatchDriver.Page<CAchievementsPage>(CUIPage.EUIPageId.ACHIEVEMENTS_PAGE).m_lstAchievementTexts.ConvertAll(a_label => a_label.text));
         Assert.Empty(m_driver.m_lstExceptions);
     }
 
@@ -284,7 +279,7 @@ public class MenuServicesTests : IDisposable
         CGameSettings.SetPlayerOwn(40102, false);
 
         l_fsm.TransitionTo(CGameState.StateEvents.MAILBOX_STATE);
-        CMailBoxPage l_page = Page<CMailBoxPage>(CUIPage.EUIPageId.MAILBOX_PAGE);
+        CMailBoxPage l_page = CMatchDriver.Page<CMailBoxPage>(CUIPage.EUIPageId.MAILBOX_PAGE);
         Assert.Equal(l_fsm.PlayerData.GetPlayerData(40113).m_strPlayerName, l_page.m_lstCardNames[1].text);
         l_page.OnCollectClicked(0);
 
@@ -306,7 +301,7 @@ public class MenuServicesTests : IDisposable
         CGameSettings.SetUserCurrency(1234 - CGameSettings.GetUserCurrency());
 
         l_fsm.TransitionTo(CGameState.StateEvents.PROFILE_STATE);
-        CProfilePage l_page = Page<CProfilePage>(CUIPage.EUIPageId.PROFILE_LATEST_NEW_WIREFRAME);
+        CProfilePage l_page = CMatchDriver.Page<CProfilePage>(CUIPage.EUIPageId.PROFILE_LATEST_NEW_WIREFRAME);
         Assert.Equal(new[] { "Riverside", "1234" }, new[] { l_page.m_TeamName.text, l_page.m_Coins.text });
         l_page.OnBackClicked();
 
@@ -346,7 +341,7 @@ public class MenuServicesTests : IDisposable
         CGameFSM.Instance.InGameChangeStateTo(CInGameState.StateEvents.StadiumViewState);
         Assert.True(CUIManager.Instance.IsPageActive(CUIPage.EUIPageId.STADIUM_VIEW_PAGE));
 
-        Page<CStadiumViewPage>(CUIPage.EUIPageId.STADIUM_VIEW_PAGE).SendMessage("OnClickSkip");
+        CMatchDriver.Page<CStadiumViewPage>(CUIPage.EUIPageId.STADIUM_VIEW_PAGE).SendMessage("OnClickSkip");
 
         Assert.Equal(CInGameState.StateEvents.BattingEntryState, CMatchDriver.InGameState);
         Assert.False(CUIManager.Instance.IsPageActive(CUIPage.EUIPageId.STADIUM_VIEW_PAGE));
@@ -369,7 +364,7 @@ public class MenuServicesTests : IDisposable
         Assert.Equal(CGameState.StateEvents.LOGIN_STATE, l_fsm.CurrentState.m_stateEvent);
         Assert.True(l_fsm.GameUIManager.IsPageActive(CUIPage.EUIPageId.LOGIN_PAGE));
         l_fsm.OnLoginCreateAccountClicked();
-        CCreateAccountPage l_page = Page<CCreateAccountPage>(CUIPage.EUIPageId.CREATE_ACCOUNT_PAGE);
+        CCreateAccountPage l_page = CMatchDriver.Page<CCreateAccountPage>(CUIPage.EUIPageId.CREATE_ACCOUNT_PAGE);
         l_page.m_InputTeamName.value = "Riverside";
         l_page.m_InputEmail.value = "Me@Example.com";
         l_page.m_InputPassword.value = l_page.m_InputReenteredPassword.value = "s3cret";
@@ -403,7 +398,7 @@ public class MenuServicesTests : IDisposable
 
         Assert.Equal(a_iError, l_fsm.m_ErrorCodeLogin);
         Assert.Equal("Yes", PlayerPrefs.GetString("issueOnLastLogin"));
-        Assert.Contains(a_iError.ToString(), Page<CGenericPopupPage>(CUIPage.EUIPageId.GENERIC_POPUP).m_lblMessage.text);
+        Assert.Contains(a_iError.ToString(), CMatchDriver.Page<CGenericPopupPage>(CUIPage.EUIPageId.GENERIC_POPUP).m_lblMessage.text);
         Assert.False(Singleton<UserManager>.Instance.IsLoggedin);
         l_fsm.OnCreateAccountOkClicked("Others", "ME@example.com", "two", "two");
         m_driver.RunUntil(() => false, 2);
@@ -419,7 +414,7 @@ public class MenuServicesTests : IDisposable
         l_fsm.OnLoginOkClicked("me@example.com", "s3cret", true);
 
         Assert.False(Singleton<UserManager>.Instance.IsLoggedin);
-        Assert.Equal("Online connection lost.", Page<CGenericPopupPage>(CUIPage.EUIPageId.GENERIC_POPUP).m_lblMessage.text);
+        Assert.Equal("Online connection lost.", CMatchDriver.Page<CGenericPopupPage>(CUIPage.EUIPageId.GENERIC_POPUP).m_lblMessage.text);
         Assert.Empty(m_driver.m_lstExceptions);
     }
 }

@@ -14,8 +14,6 @@ public class MenuStartTests : System.IDisposable
 
     private static CGameState.StateEvents State { get { return CGameFSM.Instance.CurrentState.m_stateEvent; } }
 
-    private static T Page<T>(RI_UIPage.EUIPageId a_eId) where T : RI_UIPage { return (T)RI_UIManager.Instance.GetPagebyID(a_eId); }
-
     /// <summary>The shared header (coins, title, store, settings, back) the screen holds.</summary>
     private static HeaderPanelScript Header(RI_UIPage.EUIPageId a_eId) { return RI_UIManager.Instance.GetPagebyID(a_eId).GetComponentInChildren<HeaderPanelScript>(true); }
 
@@ -31,15 +29,15 @@ public class MenuStartTests : System.IDisposable
         try
         {
             d.StartAtMainMenu();
-            Page<CMainMenu>(RI_UIPage.EUIPageId.MAIN_MENU_PAGE).OnClickQuickMatch();
+            CMatchDriver.Page<CMainMenu>(RI_UIPage.EUIPageId.MAIN_MENU_PAGE).OnClickQuickMatch();
             d.RunUntil(() => State == CGameState.StateEvents.QUICK_MATCH_STATE, 100);
-            QuickMatch l_quick = Page<QuickMatch>(RI_UIPage.EUIPageId.QUICK_MATCH);
+            QuickMatch l_quick = CMatchDriver.Page<QuickMatch>(RI_UIPage.EUIPageId.QUICK_MATCH);
             Assert.True(l_quick.Active);
             l_quick.oversClicked(1);
             l_quick.teamChanged(1);
             l_quick.OnNextButtonClicked();
             d.RunUntil(() => State == CGameState.StateEvents.TOSS_STATE, 100);
-            CNewTossPage l_toss = Page<CNewTossPage>(RI_UIPage.EUIPageId.TOSS_PAGE);
+            CNewTossPage l_toss = CMatchDriver.Page<CNewTossPage>(RI_UIPage.EUIPageId.TOSS_PAGE);
             Assert.True(l_toss.Active);
             l_toss.OnClickHeadTail();
             d.RunUntil(() => l_toss.selectBattingBowlingPanel.activeSelf, 60);
@@ -70,21 +68,21 @@ public class MenuStartTests : System.IDisposable
             d.StartAtMainMenu();
             d.SetUpQuickMatchBatting();
             Assert.True(d.RunUntil(() => CGameFSM.Instance.MatchScoreManager.GetTotalBalls() == 1 && CMatchDriver.InGameState == CInGameState.StateEvents.BattingControlState, 6000));
-            QuitGame l_quit = Page<QuitGame>(RI_UIPage.EUIPageId.QUIT_GAME_POPUP);
-            Page<CNewPauseButtonPage>(RI_UIPage.EUIPageId.PAUSE_BUTTON_PAGE).OnPauseButtonClicked();
-            Page<CNewPauseMenuPage>(RI_UIPage.EUIPageId.PAUSE_PAGE).OnQuitToMenuButtonClicked();
+            QuitGame l_quit = CMatchDriver.Page<QuitGame>(RI_UIPage.EUIPageId.QUIT_GAME_POPUP);
+            CMatchDriver.Page<CNewPauseButtonPage>(RI_UIPage.EUIPageId.PAUSE_BUTTON_PAGE).OnPauseButtonClicked();
+            CMatchDriver.Page<CNewPauseMenuPage>(RI_UIPage.EUIPageId.PAUSE_PAGE).OnQuitToMenuButtonClicked();
             Assert.True(l_quit.Active);
             l_quit.onClickCancel();
             Assert.False(l_quit.Active);
             Assert.Equal(CGameState.StateEvents.GAMEPLAY_STATE, State);
-            Page<CNewPauseMenuPage>(RI_UIPage.EUIPageId.PAUSE_PAGE).OnQuitToMenuButtonClicked();
+            CMatchDriver.Page<CNewPauseMenuPage>(RI_UIPage.EUIPageId.PAUSE_PAGE).OnQuitToMenuButtonClicked();
             l_quit.onClickYes();
             Assert.True(d.RunUntil(() => State == CGameState.StateEvents.MAINMENU_STATE, 600));
             Assert.False(Application.QuitRequested);
 
-            Page<CMainMenu>(RI_UIPage.EUIPageId.MAIN_MENU_PAGE).OnClickQuickMatch();
+            CMatchDriver.Page<CMainMenu>(RI_UIPage.EUIPageId.MAIN_MENU_PAGE).OnClickQuickMatch();
             Assert.True(d.RunUntil(() => State == CGameState.StateEvents.MATCH_RESUME_STATE, 100));
-            CResumeMatch l_resume = Page<CResumeMatch>(RI_UIPage.EUIPageId.RESUME_MATCH_PAGE);
+            CResumeMatch l_resume = CMatchDriver.Page<CResumeMatch>(RI_UIPage.EUIPageId.RESUME_MATCH_PAGE);
             Assert.True(l_resume.Active);
             l_resume.ResumeMatch();
             Assert.True(d.RunUntil(() => CMatchDriver.InGameState == CInGameState.StateEvents.BattingControlState, 3000));
@@ -112,7 +110,7 @@ public class MenuStartTests : System.IDisposable
             CGameSettings.SetCommentryLanguage(0);
             CGameSoundManager l_sound = CGameSoundManager.GetSoundManagerInstance();
             l_sound.PlayBackgroundMusic();
-            CSettingsPanel l_page = Page<CSettingsPanel>(RI_UIPage.EUIPageId.SETTINGS_PAGE);
+            CSettingsPanel l_page = CMatchDriver.Page<CSettingsPanel>(RI_UIPage.EUIPageId.SETTINGS_PAGE);
 
             Header(RI_UIPage.EUIPageId.MAIN_MENU_PAGE).OnClickSettings();
             Assert.True(l_page.Active);
@@ -153,8 +151,8 @@ public class MenuStartTests : System.IDisposable
         try
         {
             d.StartAtMainMenu();
-            CStorePanel l_store = Page<CStorePanel>(RI_UIPage.EUIPageId.STORE_PAGE);
-            Page<CMainMenu>(RI_UIPage.EUIPageId.MAIN_MENU_PAGE).OnClickStore();
+            CStorePanel l_store = CMatchDriver.Page<CStorePanel>(RI_UIPage.EUIPageId.STORE_PAGE);
+            CMatchDriver.Page<CMainMenu>(RI_UIPage.EUIPageId.MAIN_MENU_PAGE).OnClickStore();
             Assert.True(d.RunUntil(() => State == CGameState.StateEvents.STORE_PAGE, 100));
             Assert.True(l_store.Active);
             Assert.Equal(CNetworkManager.iapProducts.Length, l_store.m_lstCoinTiles.Count);
@@ -190,9 +188,9 @@ public class MenuStartTests : System.IDisposable
         try
         {
             d.StartAtMainMenu();
-            Page<CMainMenu>(RI_UIPage.EUIPageId.MAIN_MENU_PAGE).OnClickTeamManagement();
+            CMatchDriver.Page<CMainMenu>(RI_UIPage.EUIPageId.MAIN_MENU_PAGE).OnClickTeamManagement();
             Assert.True(d.RunUntil(() => State == CGameState.StateEvents.TEAM_MANAGEMENT_STATE, 100));
-            CTeamManagement l_team = Page<CTeamManagement>(RI_UIPage.EUIPageId.TEAM_MANAGEMENT);
+            CTeamManagement l_team = CMatchDriver.Page<CTeamManagement>(RI_UIPage.EUIPageId.TEAM_MANAGEMENT);
             l_team.onClickStore();
             Assert.Equal(CGameState.StateEvents.STORE_PAGE, State);
             Header(RI_UIPage.EUIPageId.STORE_PAGE).OnClickBack();
@@ -202,7 +200,7 @@ public class MenuStartTests : System.IDisposable
             Assert.Equal(CGameState.StateEvents.MAINMENU_STATE, State);
             d.RunUntil(() => false, 2);
             Header(RI_UIPage.EUIPageId.MAIN_MENU_PAGE).OnClickBack();
-            QuitGame l_quit = Page<QuitGame>(RI_UIPage.EUIPageId.QUIT_GAME_POPUP);
+            QuitGame l_quit = CMatchDriver.Page<QuitGame>(RI_UIPage.EUIPageId.QUIT_GAME_POPUP);
             Assert.True(l_quit.Active);
             l_quit.onClickCancel();
             Assert.False(l_quit.Active);
@@ -211,8 +209,6 @@ public class MenuStartTests : System.IDisposable
         }
         finally { d.Dump(m_output); }
     }
-
-    private static T NguiPage<T>(CUIPage.EUIPageId a_eId) where T : CUIPage { return (T)CUIManager.Instance.GetPageByEnum(a_eId); }
 
     /// <summary>
     /// The game started as the start program starts it on a fresh save (a new empty save folder,
@@ -269,7 +265,7 @@ public class MenuStartTests : System.IDisposable
         {
             Assert.Equal(CGameState.StateEvents.FTUE_STARTER_PACK, State);
             CGameFSM l_fsm = CGameFSM.Instance;
-            CFTUEStarterPackTap l_tap = NguiPage<CFTUEStarterPackTap>(CUIPage.EUIPageId.FTUE_STARTER_PACK_TAP);
+            CFTUEStarterPackTap l_tap = CMatchDriver.Page<CFTUEStarterPackTap>(CUIPage.EUIPageId.FTUE_STARTER_PACK_TAP);
             int l_iCards = l_fsm.UserInventory.GetInventoryItemCount();
             l_tap.OnTapToOpenClicked();
             d.RunUntil(() => false, 2);
@@ -278,8 +274,8 @@ public class MenuStartTests : System.IDisposable
             Assert.True(CUserProfileRC.Instance.RCProfileData.FTUECardsGranted);
             Assert.Equal(l_iCards + 11, l_fsm.UserInventory.GetInventoryItemCount());
             Assert.All(l_arrEleven, a_iID => Assert.True(CGameSettings.GetPlayerOwn(a_iID) && CGameSettings.GetPlayerPartofEleven(a_iID)));
-            Assert.Null(NguiPage<CFTUEStarterPackTap>(CUIPage.EUIPageId.FTUE_STARTER_PACK_TAP));
-            CFTUEStarterPackOpen l_open = NguiPage<CFTUEStarterPackOpen>(CUIPage.EUIPageId.FTUE_STARTER_PACK_OPEN);
+            Assert.Null(CMatchDriver.Page<CFTUEStarterPackTap>(CUIPage.EUIPageId.FTUE_STARTER_PACK_TAP));
+            CFTUEStarterPackOpen l_open = CMatchDriver.Page<CFTUEStarterPackOpen>(CUIPage.EUIPageId.FTUE_STARTER_PACK_OPEN);
             Assert.Equal(11, l_open.m_lstCardNames.Count);
             Assert.All(l_open.m_lstCardNames, a_label => Assert.Equal(l_fsm.PlayerData.GetPlayerData(l_arrEleven[l_open.m_lstCardNames.IndexOf(a_label)]).m_strPlayerName, a_label.text));
             CFTUEManager l_ftue = l_fsm.FTUEManager;
@@ -293,8 +289,8 @@ public class MenuStartTests : System.IDisposable
             d.RunUntil(() => false, 2);
 
             Assert.Equal(CGameState.StateEvents.NAME_YOUR_TEAM_STATE, State);
-            Assert.Null(NguiPage<CFTUEStarterPackOpen>(CUIPage.EUIPageId.FTUE_STARTER_PACK_OPEN));
-            CNameYourTeamPage l_name = NguiPage<CNameYourTeamPage>(CUIPage.EUIPageId.NAME_YOUR_TEAM_PAGE);
+            Assert.Null(CMatchDriver.Page<CFTUEStarterPackOpen>(CUIPage.EUIPageId.FTUE_STARTER_PACK_OPEN));
+            CNameYourTeamPage l_name = CMatchDriver.Page<CNameYourTeamPage>(CUIPage.EUIPageId.NAME_YOUR_TEAM_PAGE);
             Assert.Equal(15, l_name.m_ListOfTeamLogos.Count);
             Assert.Equal(a_bWalkthrough, l_ftue.TestConditions(CFTUEManager.eFTUEStatus.MainMenuWorldCupMatch, CFTUEManager.eFTUEState.WorldTourSelectTeamLogo, CFTUEManager.eFTUEStateStatus.Executing));
             l_name.m_ListOfTeamLogos[2].m_ToggleButton.value = true;
@@ -304,7 +300,7 @@ public class MenuStartTests : System.IDisposable
             Assert.Equal(2, CUserProfileRC.Instance.RCProfileData.TeamLogoId);
             Assert.Equal(a_bWalkthrough, l_ftue.TestConditions(CFTUEManager.eFTUEStatus.MainMenuWorldCupMatch, CFTUEManager.eFTUEState.WorldTourSelectTeamLogo, CFTUEManager.eFTUEStateStatus.Complete));
             Assert.Equal(CGameState.StateEvents.WORLD_TOUR_TROPHY_SELECT_STATE, State);
-            Assert.Null(NguiPage<CNameYourTeamPage>(CUIPage.EUIPageId.NAME_YOUR_TEAM_PAGE));
+            Assert.Null(CMatchDriver.Page<CNameYourTeamPage>(CUIPage.EUIPageId.NAME_YOUR_TEAM_PAGE));
 
             d.RestartAtMainMenu();
             Assert.Equal(CGameState.StateEvents.TUTORIAL_STATE, State);

@@ -40,14 +40,9 @@ public class MenuTeamTests : IDisposable
             CGameSettings.SetPlayerPartofEleven(l_iID, a_arrEleven.Contains(l_iID));
         }
         CGameSettings.SetUserCurrency(a_iCoins - CGameSettings.GetUserCurrency());
-        CMainMenu l_menu = Page<CMainMenu>(RI_UIPage.EUIPageId.MAIN_MENU_PAGE);
+        CMainMenu l_menu = CMatchDriver.Page<CMainMenu>(RI_UIPage.EUIPageId.MAIN_MENU_PAGE);
         l_menu.setStrips();
         return l_menu;
-    }
-
-    private static T Page<T>(RI_UIPage.EUIPageId a_eId) where T : RI_UIPage
-    {
-        return (T)RI_UIManager.Instance.GetPagebyID(a_eId);
     }
 
     /// <summary>Runs the frames a delayed button press takes, until the state is entered.</summary>
@@ -62,7 +57,7 @@ public class MenuTeamTests : IDisposable
         CMainMenu l_menu = Start(0, null, 40099);
         l_menu.OnClickTeamManagement();
         Assert.True(RunTo(CGameState.StateEvents.TEAM_MANAGEMENT_STATE));
-        CTeamManagement l_page = Page<CTeamManagement>(RI_UIPage.EUIPageId.TEAM_MANAGEMENT);
+        CTeamManagement l_page = CMatchDriver.Page<CTeamManagement>(RI_UIPage.EUIPageId.TEAM_MANAGEMENT);
         Assert.Equal(11, l_page._playingEleven.Count);
 
         l_page._playingEleven.Find(a_tile => a_tile.m_id == 40112).onClickSwap();
@@ -116,7 +111,7 @@ public class MenuTeamTests : IDisposable
         int l_iBatting = CGameSettings.GetPlayerCurrentBTUpgrade(l_strip.m_id);
         l_strip.onClickUpgrade();
         Assert.True(RunTo(CGameState.StateEvents.PLAYER_UPGRADE_STATE));
-        CPlayerUpgradeManagement l_page = Page<CPlayerUpgradeManagement>(RI_UIPage.EUIPageId.PLAYER_UPGRADE_PAGE);
+        CPlayerUpgradeManagement l_page = CMatchDriver.Page<CPlayerUpgradeManagement>(RI_UIPage.EUIPageId.PLAYER_UPGRADE_PAGE);
         Assert.Equal(l_strip.m_id, l_page.m_currentSelectedPlayerID);
         l_page.onClickBattingUpgradePlus();
         l_page.onClickBattingUpgradePlus();
@@ -128,7 +123,7 @@ public class MenuTeamTests : IDisposable
 
         Assert.Equal(a_bEnoughCoins ? l_iBatting + 2 : l_iBatting, CGameSettings.GetPlayerCurrentBTUpgrade(l_strip.m_id));
         Assert.Equal(a_bEnoughCoins ? 0 : l_iCost - 1, CGameSettings.GetUserCurrency());
-        Assert.Equal(!a_bEnoughCoins, Page<RI_UIPage>(RI_UIPage.EUIPageId.INSUFFICIENT_COINS).Active);
+        Assert.Equal(!a_bEnoughCoins, CMatchDriver.Page<RI_UIPage>(RI_UIPage.EUIPageId.INSUFFICIENT_COINS).Active);
         l_page.onClickBack();
         Assert.True(RunTo(CGameState.StateEvents.MAINMENU_STATE));
         Assert.Empty(m_driver.m_lstExceptions);
@@ -147,11 +142,11 @@ public class MenuTeamTests : IDisposable
         CGameSettings.SetPlayerCurrentFDUpgrade(40106, 96);
         l_menu.OnClickTeamManagement();
         Assert.True(RunTo(CGameState.StateEvents.TEAM_MANAGEMENT_STATE));
-        Page<CTeamManagement>(RI_UIPage.EUIPageId.TEAM_MANAGEMENT).onClickUpgradeTeam();
+        CMatchDriver.Page<CTeamManagement>(RI_UIPage.EUIPageId.TEAM_MANAGEMENT).onClickUpgradeTeam();
         Assert.True(RunTo(CGameState.StateEvents.TEAM_UPGRADE_STATE));
         // A frame for the rows to start (each finds its page).
         m_driver.RunUntil(() => false, 1);
-        CTeamUpgradeManagement l_page = Page<CTeamUpgradeManagement>(RI_UIPage.EUIPageId.TEAM_UPGRADE_PAGE);
+        CTeamUpgradeManagement l_page = CMatchDriver.Page<CTeamUpgradeManagement>(RI_UIPage.EUIPageId.TEAM_UPGRADE_PAGE);
         Assert.Equal(11, l_page.m_lstRows.Count);
         CTeamUpgrade l_target = l_page.m_lstRows.Find(a_row => a_row.m_Id == 40106);
         int l_iCost = 10 * 50 + 4 * 25;
@@ -164,7 +159,7 @@ public class MenuTeamTests : IDisposable
         Assert.Equal(a_bEnoughCoins ? 100 : 90, CGameSettings.GetPlayerCurrentBTUpgrade(40106));
         Assert.Equal(a_bEnoughCoins, l_target.isBattingUpgraded && l_target.isFieldingUpgraded);
         Assert.True(l_target.isBowlingUpgraded);
-        Assert.Equal(!a_bEnoughCoins, Page<RI_UIPage>(RI_UIPage.EUIPageId.INSUFFICIENT_COINS).Active);
+        Assert.Equal(!a_bEnoughCoins, CMatchDriver.Page<RI_UIPage>(RI_UIPage.EUIPageId.INSUFFICIENT_COINS).Active);
         Assert.Empty(m_driver.m_lstExceptions);
     }
 
@@ -186,7 +181,7 @@ public class MenuTeamTests : IDisposable
         Assert.Equal(!a_bRefilled, CGameSettings.GetIsPlayerFatigue(l_iID));
         Assert.Equal(a_bRefilled ? 0f : 80f, CGameSettings.GetPlayerCurrentFatigue(l_iID));
         Assert.Equal(a_iCoinsAfter, CGameSettings.GetUserCurrency());
-        Assert.Equal(!a_bRefilled, Page<RI_UIPage>(RI_UIPage.EUIPageId.INSUFFICIENT_COINS).Active);
+        Assert.Equal(!a_bRefilled, CMatchDriver.Page<RI_UIPage>(RI_UIPage.EUIPageId.INSUFFICIENT_COINS).Active);
     }
 
     /// <summary>The live scenario page opened from the main menu, and its over strip.</summary>
@@ -194,7 +189,7 @@ public class MenuTeamTests : IDisposable
     {
         a_menu.OnLiveScenario();
         Assert.True(RunTo(CGameState.StateEvents.LIVE_SCENARIO_STATE));
-        CLiveScenarios l_page = Page<CLiveScenarios>(RI_UIPage.EUIPageId.LIVE_SCENARIO);
+        CLiveScenarios l_page = CMatchDriver.Page<CLiveScenarios>(RI_UIPage.EUIPageId.LIVE_SCENARIO);
         Assert.True(l_page.Active);
         return l_page.m_lstofGameobject.Find(a_go => a_go.name == a_strOver).GetComponent<COverStrip>();
     }
@@ -203,7 +198,7 @@ public class MenuTeamTests : IDisposable
     public void ALiveScenarioOverIsChosenFromTheMainMenuAndStartsItsMatch()
     {
         COverStrip l_chase = OpenLiveScenarios(Start(), "overs_21");
-        CLiveScenarios l_page = Page<CLiveScenarios>(RI_UIPage.EUIPageId.LIVE_SCENARIO);
+        CLiveScenarios l_page = CMatchDriver.Page<CLiveScenarios>(RI_UIPage.EUIPageId.LIVE_SCENARIO);
         Assert.Equal("MUMBAI", l_page.m_OpponentTeamText.text);
         Assert.Equal(new[] { "overs_21", "overs_20" }, l_page.m_lstofGameobject.ConvertAll(a_go => a_go.name).FindAll(a_name => a_name.StartsWith("overs")));
         Assert.True(l_chase.PlayButton.activeSelf);
@@ -244,8 +239,8 @@ public class MenuTeamTests : IDisposable
 
         Assert.Equal(a_bEnoughCoins, CGameSettings.GetPlayerOwn(40110));
         Assert.Equal(a_bEnoughCoins ? 0 : l_iCost - 1, CGameSettings.GetUserCurrency());
-        Assert.Equal(!a_bEnoughCoins, Page<RI_UIPage>(RI_UIPage.EUIPageId.INSUFFICIENT_COINS).Active);
-        CLiveScenarios l_page = Page<CLiveScenarios>(RI_UIPage.EUIPageId.LIVE_SCENARIO);
+        Assert.Equal(!a_bEnoughCoins, CMatchDriver.Page<RI_UIPage>(RI_UIPage.EUIPageId.INSUFFICIENT_COINS).Active);
+        CLiveScenarios l_page = CMatchDriver.Page<CLiveScenarios>(RI_UIPage.EUIPageId.LIVE_SCENARIO);
         Assert.Equal(a_bEnoughCoins, l_page.m_lstofGameobject.Find(a_go => a_go.name == "overs_21").GetComponent<COverStrip>().PlayButton.activeSelf);
         Assert.Empty(m_driver.m_lstExceptions);
     }
@@ -271,7 +266,7 @@ public class MenuTeamTests : IDisposable
         CGameFSM l_fsm = CGameFSM.Instance;
         l_menu.OnClickT20();
         Assert.True(RunTo(CGameState.StateEvents.IPL_TOURNAMENT_STATE));
-        CFixturePage l_page = Page<CFixturePage>(RI_UIPage.EUIPageId.FIXTURE_PAGE);
+        CFixturePage l_page = CMatchDriver.Page<CFixturePage>(RI_UIPage.EUIPageId.FIXTURE_PAGE);
         Assert.True(l_page.Active);
         Assert.Equal(CGameFSM.EGameMode.IPLTournament, l_fsm.CurrentGameMode);
         Assert.Equal(56, l_fsm.m_lstOfIPLTeamFixture.Count);
@@ -291,7 +286,7 @@ public class MenuTeamTests : IDisposable
         Assert.True(SerializedSave.FileExist("User_IPLTourData"));
 
         l_page.OnResetTournamentClick();
-        CRestTournament l_popup = Page<CRestTournament>(RI_UIPage.EUIPageId.RESET_TOUNAMENT_POPUP);
+        CRestTournament l_popup = CMatchDriver.Page<CRestTournament>(RI_UIPage.EUIPageId.RESET_TOUNAMENT_POPUP);
         Assert.True(l_popup.Active);
         l_popup.ResetTournamentYesClick();
 
