@@ -127,6 +127,7 @@ public static class CGameSceneBuilder
         { "m_BowlerStrips", typeof(CBowlerStrip) },
         { "m_CoinTilePrefab", typeof(CStoreCoinsTile) },
         { "m_TeamLogoGridObject", typeof(CNameYourTeamLogoUI) },
+        { "m_playerTileFinal", typeof(PlayerTile) },
         { "tilePrefab", typeof(CPlayerTileTeamManagement) },
     };
 
@@ -142,10 +143,16 @@ public static class CGameSceneBuilder
         RI_UIPage.EUIPageId.UPGRADE_BEFORE_MATCH,
     };
 
-    /// <summary>The pages' object fields (by name) whose object the prefab holds hidden until the page shows it.</summary>
+    /// <summary>The pages' object fields (by name) whose object holds children the page finds by index.</summary>
+    private static readonly Dictionary<string, string[]> c_dicObjectChildren = new Dictionary<string, string[]>
+    {
+        { "m_Run", new[] { "Blink" } },
+    };
+
+    /// <summary>The pages' object and widget fields (by name) whose object the prefab holds hidden until the page shows it.</summary>
     private static readonly HashSet<string> c_setHiddenObjects = new HashSet<string>
     {
-        "upgradePopup",
+        "upgradePopup", "hand",
     };
 
     /// <summary>The pages' object fields (by name) whose object is a widget the page reads from it.</summary>
@@ -277,10 +284,14 @@ public static class CGameSceneBuilder
     /// <summary>
     /// The state machine's widgets in the first scene: the replay caption, and the twenty reward
     /// coins the result and menu pages fly to the coin counter, and the counter; the stadium's ad
-    /// banners, hidden until the toss is decided.
+    /// banners, hidden until the toss is decided; the tutorial's fade and its skip button (which
+    /// skips the tutorial match), hidden until the tutorial shows them.
     /// </summary>
     private static void CreateRewardCoins(CGameFSM a_fsm)
     {
+        a_fsm.tutorialFadeImage = NewObject("TutorialFadeImage", RI_UIManager.Instance.transform, null, false);
+        a_fsm.tutorialSkipButton = NewObject("TutorialSkipButton", RI_UIManager.Instance.transform, null, false);
+        a_fsm.tutorialSkipButton.AddComponent<UnityEngine.UI.Button>().onClick.AddListener(() => CGameModuleHandler.Instance.skipTutorial());
         a_fsm.actionReplayText = NewObject("ActionReplayText", RI_UIManager.Instance.transform, null, false).AddComponent<UnityEngine.UI.Text>();
         a_fsm.coinDestination = NewObject("CoinCounter", RI_UIManager.Instance.transform);
         a_fsm.stadiumAdBanners = NewObject("StadiumAdBanners", a_fsm.transform, null, false);
@@ -558,6 +569,11 @@ public static class CGameSceneBuilder
             {
                 l_child.AddComponent(l_widget);
             }
+            string[] l_arrChildren;
+            foreach (string l_strChild in c_dicObjectChildren.TryGetValue(a_strName, out l_arrChildren) ? l_arrChildren : new string[0])
+            {
+                NewObject(l_strChild, l_child.transform);
+            }
             l_child.SetActive(!c_setHiddenObjects.Contains(a_strName));
             return l_child;
         }
@@ -567,7 +583,7 @@ public static class CGameSceneBuilder
         }
         if (typeof(Component).IsAssignableFrom(a_type) && !a_type.IsAbstract && a_type != typeof(Behaviour) && a_type != typeof(Component))
         {
-            Component l_part = NewObject(a_strName, a_parent).AddComponent(a_type);
+            Component l_part = NewObject(a_strName, a_parent, null, !c_setHiddenObjects.Contains(a_strName)).AddComponent(a_type);
             if (a_type.Assembly != typeof(GameObject).Assembly)
             {
                 FillParts(l_part);

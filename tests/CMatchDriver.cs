@@ -135,6 +135,7 @@ internal class CMatchDriver
         EngineLoop.Reset();
         CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.Reload();
         Singleton<UserManager>.Instance.IsLoggedin = false;
+        CUserProfileRC.Instance.RCProfileData = new CUserProfileData();
         m_bTapped = false;
         m_iSwipe = 0;
         Program.CreateFirstScene();
@@ -333,7 +334,7 @@ internal class CMatchDriver
         {
             m_iSwipe = 0;
         }
-        else if (m_iSwipe == 0 && l_ball.Ball.m_transform.position.z > m_fSwipeAtZ)
+        else if (m_iSwipe == 0 && (CGameSettings.m_userPlayedTutorial ? l_ball.Ball.m_transform.position.z > m_fSwipeAtZ : l_batting.hand.gameObject.activeSelf))
         {
             m_iSwipe = 1;
             m_lstLog.Add("input: swipe");
@@ -347,6 +348,11 @@ internal class CMatchDriver
             Input.SimulateMouseButtonUp(0);
         }
 
+        if (!CGameSettings.m_userPlayedTutorial)
+        {
+            GiveTutorialTaps(l_batting, l_state.m_stateEvent == CInGameState.StateEvents.BowlingControlState);
+        }
+
         // The bowling page: a tap sets the speed, a second the swing; the marker held past its time bowls the ball.
         CNewBowlingControlPage l_bowling = (CNewBowlingControlPage)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.BOWLING_CONTROL_PAGE);
         bool l_bBowlingInput = l_state.m_stateEvent == CInGameState.StateEvents.BowlingControlState && l_bowling.Active && !CGameFSM.Instance.isBowlerbowlling;
@@ -358,6 +364,47 @@ internal class CMatchDriver
         }
     }
 
+    /// <summary>
+    /// The tutorial's taps where it stops the game for them: the loft button as it blinks, and the
+    /// run button after the first shot, and the marker of the ball's length, pressed and let go
+    /// where it stands.
+    /// </summary>
+    private void GiveTutorialTaps(CNewBattingControlPage a_batting, bool a_bBowling)
+    {
+        if (Time.timeScale != 0f)
+        {
+            m_bMarkerPressed = false;
+            return;
+        }
+        if (a_bBowling)
+        {
+            Input.SimulateMousePosition(new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0f));
+            if (m_bMarkerPressed)
+            {
+                Input.SimulateMouseButtonUp(0);
+            }
+            else
+            {
+                m_lstLog.Add("input: marker");
+                Input.SimulateMouseButtonDown(0);
+            }
+            m_bMarkerPressed = !m_bMarkerPressed;
+            return;
+        }
+        CNewRunningControlPage l_running = (CNewRunningControlPage)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.RUNNING_CONTROL_PAGE);
+        if (a_batting.Active && a_batting.m_PressLoftImage.gameObject.activeSelf && !CGameSettings.loftOn)
+        {
+            m_lstLog.Add("input: loft");
+            a_batting.OnLoftButtonClicked();
+        }
+        else if (l_running.Active && l_running.m_Run.activeSelf)
+        {
+            m_lstLog.Add("input: run");
+            l_running.TakeRun();
+        }
+    }
+
+    private bool m_bMarkerPressed;
     private int m_iSummaryFrames;
 
     /// <summary>

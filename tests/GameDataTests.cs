@@ -208,6 +208,8 @@ public class GameDataTests
         NewState(CGameState.StateEvents.ONLY_BATTING_TOURNAMENT_MAP_STATE);
         NewState(CGameState.StateEvents.MAINMENU_STATE);
         l_fsm.CurrentGameMode = CGameFSM.EGameMode.WorldTour;
+        // A player who has played the tutorial, entering the world tour.
+        CGameSettings.SetUserPlayerTutorial(true);
         l_fsm.TransitionTo(CGameState.StateEvents.NAME_YOUR_TEAM_STATE);
 
         l_fsm.NameYourTeamNext("Riverside");

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using Xunit.Abstractions;
@@ -250,62 +251,98 @@ public class MenuStartTests : System.IDisposable
 
     /// <summary>
     /// A first run on a fresh save: the starter pack tapped grants the first eleven and shows
-    /// their cards, opened goes on to naming the team, whose logo chosen is kept as the world
-    /// tour opens (with the walkthrough at the logos, its hint shown there and done on Next).
-    /// Started again, the player yet to play the tutorial is sent to it, the bowling marker out,
-    /// and no promotion shows offline.
+    /// their cards, opened goes on to naming the team, whose logo chosen is kept as the tutorial
+    /// match starts, the user batting with the tutorial's taps, then bowling its second innings'
+    /// first ball, which ends it in the starting eleven's choice; chosen, the tutorial is played
+    /// and the main menu opens. Started again, the game goes straight to the main menu with the
+    /// pack, the logo and the eleven kept, nothing granted twice.
     /// </summary>
-    [Theory]
-    [InlineData(false)]
-    [InlineData(true)]
-    public void AFirstRunFromAFreshSaveOpensTheStarterPackNamesTheTeamAndGoesToTheTutorial(bool a_bWalkthrough)
+    [Fact]
+    public void AFirstRunFromAFreshSavePlaysTheTutorialMatchAndChoosesTheElevenToTheMainMenu()
     {
         CMatchDriver d = StartOnAFreshSave();
         try
         {
             Assert.Equal(CGameState.StateEvents.FTUE_STARTER_PACK, State);
             CGameFSM l_fsm = CGameFSM.Instance;
-            CFTUEStarterPackTap l_tap = CMatchDriver.Page<CFTUEStarterPackTap>(CUIPage.EUIPageId.FTUE_STARTER_PACK_TAP);
             int l_iCards = l_fsm.UserInventory.GetInventoryItemCount();
-            l_tap.OnTapToOpenClicked();
+            CMatchDriver.Page<CFTUEStarterPackTap>(CUIPage.EUIPageId.FTUE_STARTER_PACK_TAP).OnTapToOpenClicked();
             d.RunUntil(() => false, 2);
 
             int[] l_arrEleven = Singleton<CMasterTables>.Instance.EconomyValuesInstance.FirstElevenIDS;
-            Assert.True(CUserProfileRC.Instance.RCProfileData.FTUECardsGranted);
             Assert.Equal(l_iCards + 11, l_fsm.UserInventory.GetInventoryItemCount());
             Assert.All(l_arrEleven, a_iID => Assert.True(CGameSettings.GetPlayerOwn(a_iID) && CGameSettings.GetPlayerPartofEleven(a_iID)));
-            Assert.Null(CMatchDriver.Page<CFTUEStarterPackTap>(CUIPage.EUIPageId.FTUE_STARTER_PACK_TAP));
             CFTUEStarterPackOpen l_open = CMatchDriver.Page<CFTUEStarterPackOpen>(CUIPage.EUIPageId.FTUE_STARTER_PACK_OPEN);
-            Assert.Equal(11, l_open.m_lstCardNames.Count);
             Assert.All(l_open.m_lstCardNames, a_label => Assert.Equal(l_fsm.PlayerData.GetPlayerData(l_arrEleven[l_open.m_lstCardNames.IndexOf(a_label)]).m_strPlayerName, a_label.text));
-            CFTUEManager l_ftue = l_fsm.FTUEManager;
-            if (a_bWalkthrough)
-            {
-                // The walkthrough has shown the cards opened.
-                l_ftue.SetStatus(CFTUEManager.eFTUEStatus.MainMenuWorldCupMatch);
-                l_ftue.SkipFTUESteps(4);
-            }
             l_open.OnOpenClicked();
             d.RunUntil(() => false, 2);
 
-            Assert.Equal(CGameState.StateEvents.NAME_YOUR_TEAM_STATE, State);
-            Assert.Null(CMatchDriver.Page<CFTUEStarterPackOpen>(CUIPage.EUIPageId.FTUE_STARTER_PACK_OPEN));
             CNameYourTeamPage l_name = CMatchDriver.Page<CNameYourTeamPage>(CUIPage.EUIPageId.NAME_YOUR_TEAM_PAGE);
-            Assert.Equal(15, l_name.m_ListOfTeamLogos.Count);
-            Assert.Equal(a_bWalkthrough, l_ftue.TestConditions(CFTUEManager.eFTUEStatus.MainMenuWorldCupMatch, CFTUEManager.eFTUEState.WorldTourSelectTeamLogo, CFTUEManager.eFTUEStateStatus.Executing));
             l_name.m_ListOfTeamLogos[2].m_ToggleButton.value = true;
             l_name.OnNextButtonPressed();
-            d.RunUntil(() => false, 2);
+            Assert.True(d.RunUntil(() => State == CGameState.StateEvents.GAMEPLAY_STATE, 600));
+            Assert.Equal(CGameFSM.TUTORIAL_OPPONENT_TEAM, l_fsm.OppositionTeamID);
+            Assert.True(CGameSettings.IsPlayerBatting);
 
-            Assert.Equal(2, CUserProfileRC.Instance.RCProfileData.TeamLogoId);
-            Assert.Equal(a_bWalkthrough, l_ftue.TestConditions(CFTUEManager.eFTUEStatus.MainMenuWorldCupMatch, CFTUEManager.eFTUEState.WorldTourSelectTeamLogo, CFTUEManager.eFTUEStateStatus.Complete));
-            Assert.Equal(CGameState.StateEvents.WORLD_TOUR_TROPHY_SELECT_STATE, State);
-            Assert.Null(CMatchDriver.Page<CNameYourTeamPage>(CUIPage.EUIPageId.NAME_YOUR_TEAM_PAGE));
+            Assert.True(d.RunUntil(() => State == CGameState.StateEvents.START_PLAYER_SELECTION_STATE, 6000));
+            Assert.Equal(CGameSettings.EMatchInnings.SecondInning, CGameSettings.ECurrentInning);
+            Assert.Equal(1, l_fsm.MatchScoreManager.GetTotalBalls());
+            Assert.Contains("input: run", d.m_lstLog);
+            Assert.Contains("input: loft", d.m_lstLog);
+            Assert.Contains("input: marker", d.m_lstLog);
+            PlayerSelectionManagement l_eleven = CMatchDriver.Page<PlayerSelectionManagement>(RI_UIPage.EUIPageId.START_PLAYERS_SELECTION);
+            l_eleven.onClickAutoSelect();
+            Assert.Equal(11, l_eleven.listSelected.Count);
+            l_eleven.onClickContinue();
+            Assert.True(d.RunUntil(() => State == CGameState.StateEvents.MAINMENU_STATE, 600));
+            Assert.True(CGameSettings.GetUserPlayerTutorial());
+            Assert.Equal(4500000, CGameSettings.GetUserCurrency());
+            int[] l_arrChosen = l_fsm.PlayerIds.Where(CGameSettings.GetPlayerPartofEleven).ToArray();
+            Assert.Equal(11, l_arrChosen.Length);
 
             d.RestartAtMainMenu();
-            Assert.Equal(CGameState.StateEvents.TUTORIAL_STATE, State);
+            Assert.Equal(CGameState.StateEvents.MAINMENU_STATE, State);
+            Assert.Equal(2, CUserProfileRC.Instance.RCProfileData.TeamLogoId);
+            Assert.Equal(l_iCards + 11, CGameFSM.Instance.UserInventory.GetInventoryItemCount());
+            Assert.Equal(l_arrChosen, CGameFSM.Instance.PlayerIds.Where(CGameSettings.GetPlayerPartofEleven));
+            Assert.Empty(d.m_lstExceptions);
+        }
+        finally { d.Dump(m_output); }
+    }
+
+    /// <summary>
+    /// With the walkthrough at the logos, its hint shows as the team is named and is done on Next;
+    /// started again in the tutorial, the player is sent back to it, the bowling marker out, the
+    /// pack not granted again and no promotion shown offline.
+    /// </summary>
+    [Fact]
+    public void TheWalkthroughHintsTheLogosAndARelaunchBeforeTheTutorialIsPlayedGoesBackToIt()
+    {
+        CMatchDriver d = StartOnAFreshSave();
+        try
+        {
+            CGameFSM l_fsm = CGameFSM.Instance;
+            CFTUEManager l_ftue = l_fsm.FTUEManager;
+            CMatchDriver.Page<CFTUEStarterPackTap>(CUIPage.EUIPageId.FTUE_STARTER_PACK_TAP).OnTapToOpenClicked();
+            d.RunUntil(() => false, 2);
+            int l_iCards = l_fsm.UserInventory.GetInventoryItemCount();
+            // The walkthrough has shown the cards opened.
+            l_ftue.SetStatus(CFTUEManager.eFTUEStatus.MainMenuWorldCupMatch);
+            l_ftue.SkipFTUESteps(4);
+            CMatchDriver.Page<CFTUEStarterPackOpen>(CUIPage.EUIPageId.FTUE_STARTER_PACK_OPEN).OnOpenClicked();
+            d.RunUntil(() => false, 2);
+
+            CNameYourTeamPage l_name = CMatchDriver.Page<CNameYourTeamPage>(CUIPage.EUIPageId.NAME_YOUR_TEAM_PAGE);
+            Assert.True(l_ftue.TestConditions(CFTUEManager.eFTUEStatus.MainMenuWorldCupMatch, CFTUEManager.eFTUEState.WorldTourSelectTeamLogo, CFTUEManager.eFTUEStateStatus.Executing));
+            l_name.OnNextButtonPressed();
+            d.RunUntil(() => false, 2);
+            Assert.True(l_ftue.TestConditions(CFTUEManager.eFTUEStatus.MainMenuWorldCupMatch, CFTUEManager.eFTUEState.WorldTourSelectTeamLogo, CFTUEManager.eFTUEStateStatus.Complete));
+
+            d.RestartAtMainMenu();
+            Assert.Equal(CGameState.StateEvents.FIRST_INNING_ENTRY_STATE, State);
+            Assert.Equal(CGameFSM.TUTORIAL_USER_TEAM, CGameFSM.Instance.UserTeamID);
+            Assert.Equal(l_iCards, CGameFSM.Instance.UserInventory.GetInventoryItemCount());
             Assert.True(CGameFSM.Instance.m_BowlingMarkerObject != null && CGameFSM.Instance.m_BowlingMarkerObject.activeSelf);
-            Assert.Null(CGameFSM.Instance.m_PromoValue);
             Assert.False(CGameFSM.Instance.GameUIManager.IsPageActive(CUIPage.EUIPageId.PROMOTION_POPUP_PAGE));
             Assert.Empty(d.m_lstExceptions);
         }

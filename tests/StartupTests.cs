@@ -50,6 +50,6 @@ public class StartupTests
     {
         string l_strDir = NewSave();
         File.WriteAllText(Path.Combine(l_strDir, "UserProfileProCricket_PCUser"), "{\"pro2\":\"0,MyTeam,1,1,0,False;\"}");
-        Assert.Contains("state TUTORIAL_STATE", RunStart(l_strDir));
+        Assert.Contains("state FIRST_INNING_ENTRY_STATE", RunStart(l_strDir));
     }
 }

@@ -266,10 +266,26 @@ public partial class CGameFSM
         TransitionTo(CGameState.StateEvents.MAINMENU_STATE);
     }
 
-    /// <summary>Goes to the tutorial.</summary>
+    /// <summary>The tutorial match's length, and its teams: the user's (the quick match's) against the first.</summary>
+    public const int TUTORIAL_OVERS = 1;
+    public const int TUTORIAL_USER_TEAM = 40005;
+    public const int TUTORIAL_OPPONENT_TEAM = 40001;
+
+    /// <summary>
+    /// Plays the tutorial: a quick match with no toss, the user batting first; the match's own
+    /// tutorial branches end it at the second innings' first ball, or on the skip button, in the
+    /// starting eleven's selection.
+    /// </summary>
     public void ChangeStateToTutorial()
     {
-        TransitionTo(CGameState.StateEvents.TUTORIAL_STATE);
+        CurrentGameMode = EGameMode.QuickMatch;
+        ResumeMatch = false;
+        CGameSettings.ResumeMatch = false;
+        CGameSettings.MaxBallToLoopAGame = 6 * TUTORIAL_OVERS;
+        CGameSettings.PowerPlayOvers = 0;
+        // Before the tutorial is played this sets the teams and starts no toss.
+        TeamSelectionNextButtonClicked(TUTORIAL_USER_TEAM, TUTORIAL_OPPONENT_TEAM, CGameSettings.CurrentStadiumID, new COvers());
+        TossPlayerSelectedBattingCallback();
     }
 
     /// <summary>True when a user has signed in on this machine before.</summary>
@@ -2486,7 +2502,8 @@ public partial class CGameFSM
 
     /// <summary>
     /// The starter pack: the economy's first eleven become the user's cards, owned and in the
-    /// playing eleven, and the profile records the pack as granted. A pack already granted gives nothing.
+    /// playing eleven, and the profile records the pack as granted and is saved. A pack already
+    /// granted gives nothing.
     /// </summary>
     public void GrantFirst11Cards()
     {
@@ -2509,6 +2526,14 @@ public partial class CGameFSM
         UserInventory.AddItemListToInventory(l_lstCards);
         l_profile.FTUECardsGranted = true;
         CGameSettings.SetTeamOverallValue();
+        SaveUserProfile();
+    }
+
+    /// <summary>Keeps the user's profile in his game data, with the world tour it is saved beside.</summary>
+    private void SaveUserProfile()
+    {
+        SavedTour(false);
+        Singleton<StorageManager>.Instance.UpdateGameCollection(LoadUpdateNetworkCall.UpdateUserProfileForRC);
     }
 
     // ---- naming the team, only batting's back (rest)
@@ -2524,6 +2549,14 @@ public partial class CGameFSM
         {
             CUserProfileRC.Instance.RCProfileData.TeamName = a_strTeamName;
             CGameSettings.UserTeamName = a_strTeamName;
+        }
+        SaveUserProfile();
+        // A new player, his team named, plays the tutorial first.
+        if (!CGameSettings.GetUserPlayerTutorial())
+        {
+            LoadBowlingMarker();
+            ChangeStateToTutorial();
+            return;
         }
         OnWorldCupEntry();
     }
