@@ -59,7 +59,7 @@ public class CMatchScoreManager
 
     /// <summary>
     /// Starts a new match between the FSM's user and opposition teams: builds both sides from the
-    /// team table (the user's side from the user's playing eleven when one is picked), makes a
+    /// team table (the user's own club from his playing eleven when one is picked), makes a
     /// quick-match opponent as strong as the AI level percentage set on the setup page, and clears
     /// the score.
     /// </summary>
@@ -107,7 +107,8 @@ public class CMatchScoreManager
                 }
             }
         }
-        return l_lstEleven.Count >= 11 ? l_lstEleven : a_fsm.TeamData.GetTeamByID(a_fsm.UserTeamID).m_lstOfIDPlayer;
+        // The user's eleven play for his own club; for any other team he plays its own players.
+        return l_lstEleven.Count >= 11 && a_fsm.UserTeamID == a_fsm.m_BELROVANTeamID ? l_lstEleven : a_fsm.TeamData.GetTeamByID(a_fsm.UserTeamID).m_lstOfIDPlayer;
     }
 
     private static CMatchDataVO CreateMatchData(int a_iTeamID, List<CIGModelPlayer> a_lstPlayers, int a_iPercentage)
