@@ -311,6 +311,36 @@ public class MenuStartTests : System.IDisposable
     }
 
     /// <summary>
+    /// The tutorial's skip button, shown a second into the tutorial match's first ball, ends the
+    /// match in the starting eleven's choice, the tutorial's fade and button hidden; the tutorial
+    /// is played only once the eleven is chosen.
+    /// </summary>
+    [Fact]
+    public void TheTutorialsSkipButtonEndsItsMatchInTheStartingElevensChoice()
+    {
+        CMatchDriver d = StartOnAFreshSave();
+        try
+        {
+            CMatchDriver.Page<CFTUEStarterPackTap>(CUIPage.EUIPageId.FTUE_STARTER_PACK_TAP).OnTapToOpenClicked();
+            d.RunUntil(() => false, 2);
+            CMatchDriver.Page<CFTUEStarterPackOpen>(CUIPage.EUIPageId.FTUE_STARTER_PACK_OPEN).OnOpenClicked();
+            d.RunUntil(() => false, 2);
+            CMatchDriver.Page<CNameYourTeamPage>(CUIPage.EUIPageId.NAME_YOUR_TEAM_PAGE).OnNextButtonPressed();
+            GameObject l_skip = CGameFSM.Instance.tutorialSkipButton;
+            Assert.True(d.RunUntil(() => l_skip.activeSelf, 600));
+            Assert.True(CGameFSM.Instance.tutorialFadeImage.activeSelf);
+
+            l_skip.GetComponent<UnityEngine.UI.Button>().Press();
+            Assert.True(d.RunUntil(() => State == CGameState.StateEvents.START_PLAYER_SELECTION_STATE, 60));
+            Assert.False(l_skip.activeSelf || CGameFSM.Instance.tutorialFadeImage.activeSelf);
+            Assert.False(CGameSettings.GetUserPlayerTutorial());
+            Assert.True(CMatchDriver.Page<PlayerSelectionManagement>(RI_UIPage.EUIPageId.START_PLAYERS_SELECTION).Active);
+            Assert.Empty(d.m_lstExceptions);
+        }
+        finally { d.Dump(m_output); }
+    }
+
+    /// <summary>
     /// With the walkthrough at the logos, its hint shows as the team is named and is done on Next;
     /// started again in the tutorial, the player is sent back to it, the bowling marker out, the
     /// pack not granted again and no promotion shown offline.
