@@ -176,6 +176,35 @@ public class MenuStartTests : System.IDisposable
     }
 
     /// <summary>
+    /// After a quick match quit from the pause menu, back at the main menu, an NGUI page the game
+    /// builds afresh (the store's purchase popup, an unpaid coin pack refused) opens.
+    /// </summary>
+    [Fact]
+    public void AfterAMatchTheMainMenuOpensAnNGUIPage()
+    {
+        CMatchDriver d = new CMatchDriver();
+        try
+        {
+            d.StartAtMainMenu();
+            d.SetUpQuickMatchBatting();
+            Assert.True(d.RunUntil(() => CMatchDriver.InGameState == CInGameState.StateEvents.BattingControlState, 900));
+            CMatchDriver.Page<CNewPauseButtonPage>(RI_UIPage.EUIPageId.PAUSE_BUTTON_PAGE).OnPauseButtonClicked();
+            CMatchDriver.Page<CNewPauseMenuPage>(RI_UIPage.EUIPageId.PAUSE_PAGE).OnQuitToMenuButtonClicked();
+            CMatchDriver.Page<QuitGame>(RI_UIPage.EUIPageId.QUIT_GAME_POPUP).onClickYes();
+            Assert.True(d.RunUntil(() => State == CGameState.StateEvents.MAINMENU_STATE, 600));
+            CMatchDriver.Page<CMainMenu>(RI_UIPage.EUIPageId.MAIN_MENU_PAGE).OnClickStore();
+            Assert.True(d.RunUntil(() => State == CGameState.StateEvents.STORE_PAGE, 100));
+
+            CMatchDriver.Page<CStorePanel>(RI_UIPage.EUIPageId.STORE_PAGE).m_lstCoinTiles[1].onClickBuy();
+            d.RunUntil(() => false, 10);
+
+            Assert.NotNull(CMatchDriver.Page<CPurchaseCommonFlowPage>(CUIPage.EUIPageId.PURCHASE_COMMON_FLOW_PAGE));
+            Assert.Empty(d.m_lstExceptions);
+        }
+        finally { d.Dump(m_output); }
+    }
+
+    /// <summary>
     /// Back goes to the screen that opened one, without looping: the store opened from team
     /// management (opened from the main menu) goes back to it by the store's header, team
     /// management's back to the main menu, whose header's back offers to quit; cancelled, the

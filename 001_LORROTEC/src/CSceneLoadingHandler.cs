@@ -61,7 +61,7 @@ public class CSceneLoadingHandler : MBSingleton<CSceneLoadingHandler>
 
 	/// <summary>
 	/// Loads a build-index scene additively and finishes only when the load is done, so callers can
-	/// yield on it.
+	/// yield on it. The menu scene it loads holds the UI root, which the game takes again.
 	/// </summary>
 	private IEnumerator LoadLevelByWaiting(int aSceneId)
 	{
@@ -74,6 +74,7 @@ public class CSceneLoadingHandler : MBSingleton<CSceneLoadingHandler>
 
 			yield return null;
 		}
+		CGameFSM.Instance.UIRoot = FindObjectOfType<UIRoot>();
 
 
 
