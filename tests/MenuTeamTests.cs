@@ -108,10 +108,10 @@ public class MenuTeamTests : IDisposable
     {
         CMainMenu l_menu = Start();
         CPlayerOrderMainMenu l_strip = l_menu._cPlayerOrderMainMenuRef[0];
-        int l_iBatting = CGameSettings.GetPlayerCurrentBTUpgrade(l_strip.m_id);
         l_strip.onClickUpgrade();
         Assert.True(RunTo(CGameState.StateEvents.PLAYER_UPGRADE_STATE));
         CPlayerUpgradeManagement l_page = CMatchDriver.Page<CPlayerUpgradeManagement>(RI_UIPage.EUIPageId.PLAYER_UPGRADE_PAGE);
+        int l_iBatting = CGameSettings.GetPlayerCurrentBTUpgrade(l_strip.m_id);
         Assert.Equal(l_strip.m_id, l_page.m_currentSelectedPlayerID);
         l_page.onClickBattingUpgradePlus();
         l_page.onClickBattingUpgradePlus();
@@ -126,6 +126,36 @@ public class MenuTeamTests : IDisposable
         Assert.Equal(!a_bEnoughCoins, CMatchDriver.Page<RI_UIPage>(RI_UIPage.EUIPageId.INSUFFICIENT_COINS).Active);
         l_page.onClickBack();
         Assert.True(RunTo(CGameState.StateEvents.MAINMENU_STATE));
+        Assert.Empty(m_driver.m_lstExceptions);
+    }
+
+    /// <summary>
+    /// A player never upgraded, upgraded from the main menu's strip (batting +2, fielding +1):
+    /// his skills rise from his starting ones, shown on the page reopened, and his level on the
+    /// page and on the strip.
+    /// </summary>
+    [Fact]
+    public void AnUpgradeFromTheMainMenuRaisesThePlayersSkillsAndLevel()
+    {
+        CPlayerOrderMainMenu l_strip = Start(4500000)._cPlayerOrderMainMenuRef[0];   // 40104: 65/30/53 at the start
+        Assert.Equal("49", l_strip.m_PlayerOverValue.text);
+        l_strip.onClickUpgrade();
+        Assert.True(RunTo(CGameState.StateEvents.PLAYER_UPGRADE_STATE));
+        CPlayerUpgradeManagement l_page = CMatchDriver.Page<CPlayerUpgradeManagement>(RI_UIPage.EUIPageId.PLAYER_UPGRADE_PAGE);
+        l_page.onClickBattingUpgradePlus();
+        l_page.onClickBattingUpgradePlus();
+        l_page.onClickFieldingUpgradePlus();
+
+        l_page.OnClickUpgradeButton();
+
+        Assert.Equal(new[] { 67, 30, 54 }, new[] { CGameSettings.GetPlayerCurrentBTUpgrade(l_strip.m_id), CGameSettings.GetPlayerCurrentBOUpgrade(l_strip.m_id), CGameSettings.GetPlayerCurrentFDUpgrade(l_strip.m_id) });
+        Assert.Equal("50", l_page.overAll.text);
+        l_page.onClickBack();
+        Assert.True(RunTo(CGameState.StateEvents.MAINMENU_STATE));
+        Assert.Equal("50", l_strip.m_PlayerOverValue.text);
+        l_strip.onClickUpgrade();
+        Assert.True(RunTo(CGameState.StateEvents.PLAYER_UPGRADE_STATE));
+        Assert.Equal(new[] { "67", "30", "54" }, new[] { l_page.battingSkillOverall.text, l_page.bowlingSkill.text, l_page.fieldingSkill.text });
         Assert.Empty(m_driver.m_lstExceptions);
     }
 

@@ -118,6 +118,14 @@ public class CPlayerUpgradeManagement : RI_UIPage
 
         m_currentSelectedPlayerID = upgradeState.LastPlayerClickID;
         _tempPlayerData = CGameFSM.Instance.PlayerData.GetPlayerData(m_currentSelectedPlayerID);
+        // A player never upgraded has no skills stored: his starting ones are stored, for an upgrade to add to.
+        if (!CGameSettings.GetPlayerID_HasKey(m_currentSelectedPlayerID))
+        {
+            CGameSettings.SetPlayerID_ObscuredPrefs(m_currentSelectedPlayerID, m_currentSelectedPlayerID);
+            CGameSettings.SetPlayerCurrentBTUpgrade(m_currentSelectedPlayerID, _tempPlayerData.ListOfBattingUpgrade[0].UpgradeValue);
+            CGameSettings.SetPlayerCurrentBOUpgrade(m_currentSelectedPlayerID, _tempPlayerData.ListOfBowlingUpgrade[0].UpgradeValue);
+            CGameSettings.SetPlayerCurrentFDUpgrade(m_currentSelectedPlayerID, _tempPlayerData.ListOfFieldingUpgrade[0].UpgradeValue);
+        }
 
         overAll.text = Mathf.RoundToInt(CGameSettings.GetPlayerCurrentLevel(m_currentSelectedPlayerID)).ToString();
         playerOverallText.text = overAll.text;
