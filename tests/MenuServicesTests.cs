@@ -348,6 +348,27 @@ public class MenuServicesTests : IDisposable
         Assert.Empty(m_driver.m_lstExceptions);
     }
 
+    /// <summary>
+    /// The main menu's earn-coins tile plays a rewarded video to its end, which pays 200,000 coins
+    /// once; the tile then waits out its three hours, another tap paying nothing.
+    /// </summary>
+    [Fact]
+    public void TheEarnCoinsTilePaysOnceThenWaitsForItsCooldown()
+    {
+        Start();
+        CMainMenu l_menu = CMatchDriver.Page<CMainMenu>(RI_UIPage.EUIPageId.MAIN_MENU_PAGE);
+        int l_iCoins = CGameSettings.GetUserCurrency();
+
+        l_menu.OnClickADS();
+        m_driver.RunUntil(() => false, 2);
+        l_menu.OnClickADS();
+
+        Assert.Equal(l_iCoins + 200000, CGameSettings.GetUserCurrency());
+        Assert.False(l_menu.adAvailable);
+        Assert.Equal("2:59", l_menu._adTimeHoursMins.text);
+        Assert.Empty(m_driver.m_lstExceptions);
+    }
+
     // ---- The phone build's sign-in
 
     /// <summary>

@@ -4,7 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// The game's outside services: analytics, ads, notifications and the app store. Stand-in: no
-/// service can be reached. Analytics events are only written to the debug log; no ad is ever
+/// service can be reached. Analytics events are only written to the debug log; a rewarded video is
+/// always ready and plays to its end at once (nothing is shown or sent), no interstitial is ever
 /// available; no notification is scheduled; the store answers every purchase unpaid, unless a
 /// test has approved it first through ApprovePurchase; restore finds nothing.
 /// </summary>
@@ -60,16 +61,16 @@ public class CNetworkManager : MBSingleton<CNetworkManager>
         return DateTime.UtcNow;
     }
 
-    /// <summary>Whether a rewarded video is ready for the placement: never.</summary>
+    /// <summary>Whether a rewarded video is ready for the placement: always.</summary>
     public bool checkForRewardedVideo(string a_strPlacement)
     {
-        return false;
+        return true;
     }
 
-    /// <summary>Shows a rewarded video: none is available, so nothing is shown.</summary>
+    /// <summary>Shows a rewarded video: it plays to its end at once, nothing shown.</summary>
     public void displayRewardedVideo(string a_strPlacement)
     {
-        DebugUtils.Log("No rewarded video for " + a_strPlacement, 5, DebugCategory.ALL);
+        DebugUtils.Log("Rewarded video played to its end for " + a_strPlacement, 5, DebugCategory.ALL);
     }
 
     /// <summary>Whether an interstitial ad is ready for the placement: never.</summary>
@@ -84,12 +85,12 @@ public class CNetworkManager : MBSingleton<CNetworkManager>
         DebugUtils.Log("No interstitial for " + a_strPlacement, 5, DebugCategory.ALL);
     }
 
-    /// <summary>Hears how the ad just asked for ended: no ad played, so it hears at once that none finished.</summary>
+    /// <summary>Hears how the ad just asked for ended: it played to its end, so it hears at once that it finished.</summary>
     public void adFinishedCallback(Action<bool> a_addFinish)
     {
         if (a_addFinish != null)
         {
-            a_addFinish(false);
+            a_addFinish(true);
         }
     }
 
