@@ -1865,7 +1865,7 @@ public partial class CGameFSM
     public Texture m_texture;
     public string timespanText = string.Empty;
     /// <summary>The over being played and its strip; the strip's over text.</summary>
-    public CIPLMatchData Current_LS_MatchData;
+    public CIPLMatchData Current_LS_MatchData = new CIPLMatchData();
     public COverStrip m_LSOverStrip;
     public string currentLiveScenarioOverText;
 
