@@ -50,6 +50,8 @@ public class ResumeTests
     {
         try
         {
+            // A seeded match with no wicket: before the tutorial is finished no next batsman is picked.
+            m_driver.m_iSeed = 12;
             CGameFSM l_fsm = StartQuickMatch();
             Assert.True(m_driver.RunUntil(() => BallsPlayed(2), 6000));
             CMatchScoreManager l_score = l_fsm.MatchScoreManager;
@@ -166,6 +168,8 @@ public class ResumeTests
     {
         try
         {
+            // A seeded match with no wicket: before the tutorial is finished no next batsman is picked.
+            m_driver.m_iSeed = 12;
             CGameFSM l_fsm = StartQuickMatch(1, 2);
             List<string> l_lstFields = new List<string>();
             int l_iLastBall = -1;
@@ -263,6 +267,8 @@ public class ResumeTests
     {
         try
         {
+            // A seeded match with no wicket: before the tutorial is finished no next batsman is picked.
+            m_driver.m_iSeed = 12;
             CGameFSM l_fsm = StartQuickMatch();
             Assert.True(m_driver.RunUntil(() => BallsPlayed(1), 6000));
             CMatchDataVO l_user = l_fsm.MatchScoreManager.m_UserMatchData;
