@@ -163,6 +163,7 @@ public static class CGameSceneBuilder
         { "ScrollContainer", typeof(UIScrollBar) },
         { "m_BowlingSpeedValObj", typeof(UnityEngine.UI.Image) },
         { "m_NoBallObj", typeof(UnityEngine.UI.Image) },
+        { "m_riskFeedbackkObj", typeof(RectTransform) },
         { "toggleButton", typeof(UnityEngine.UI.Button) },
         { "over1_button", typeof(UnityEngine.UI.Image) },
         { "over2_button", typeof(UnityEngine.UI.Image) },

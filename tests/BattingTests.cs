@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using Xunit.Abstractions;
 
 /// <summary>
 /// Batting through the game's own module handlers and data: the batting tables the batsman handler
@@ -11,6 +12,9 @@ using Xunit;
 /// </summary>
 public class BattingTests
 {
+    private readonly ITestOutputHelper m_output;
+    public BattingTests(ITestOutputHelper a_output) { m_output = a_output; }
+
     /// <summary>A match scene with the ball, batsman, bowling and stumps handlers, as the scene holds them.</summary>
     private static CGameModuleHandler NewScene()
     {
@@ -174,5 +178,33 @@ public class BattingTests
         Vector3 l_rest = l_predict.GetBallPositionByTime(600f);
         Assert.Equal(l_rest, l_predict.GetBallPositionByTime(601f));
         Assert.True(new Vector3(l_rest.x, 0f, l_rest.z).magnitude > l_flat.magnitude);
+    }
+
+    /// <summary>
+    /// In a played quick match the user taps the batting page's loft button before his swipe: the
+    /// shot he plays is lofted, and the loft's risk notice slides in.
+    /// </summary>
+    [Fact]
+    public void TheLoftButtonTappedBeforeTheSwipePlaysALoftedShot()
+    {
+        CMatchDriver l_driver = new CMatchDriver();
+        try
+        {
+            l_driver.StartAtMainMenu();
+            l_driver.SetUpQuickMatchBatting();
+            CNewBattingControlPage l_page = CMatchDriver.Page<CNewBattingControlPage>(RI_UIPage.EUIPageId.BATTING_CONTROL_PAGE);
+            l_driver.m_OnFrame = () =>
+            {
+                if (l_page.Active && l_page.m_NormalLoftImage.gameObject.activeSelf)
+                {
+                    l_page.OnLoftButtonClicked();
+                }
+            };
+            Assert.True(l_driver.RunUntil(() => CMatchDriver.InGameState == CInGameState.StateEvents.BeforeResetForNextBall, 3000));
+            Assert.Equal(CGameSettings.EShotType.Lofted, CGameSettings.ShotType);
+            Assert.True(l_page.m_riskFeedbackkObj.activeSelf);
+            Assert.Empty(l_driver.m_lstExceptions);
+        }
+        finally { l_driver.Dump(m_output); }
     }
 }

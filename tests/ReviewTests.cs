@@ -30,7 +30,8 @@ public class ReviewTests
     }
 
     /// <summary>
-    /// The user's first ball goes for a boundary in the seeded match: its replay bowls the ball
+    /// The user's first ball goes for a boundary in the seeded match, his hardest hitter opening
+    /// (tapped on the openers page in place of the one it offers): its replay bowls the ball
     /// again and, at the time the user swiped, plays his shot again (the bat meets the ball and it
     /// flies off as it did), then play goes on with the next ball.
     /// </summary>
@@ -39,7 +40,10 @@ public class ReviewTests
     {
         try
         {
-            CGameModuleHandler l_game = StartBatting();
+            CGameModuleHandler l_game = StartBatting(true);
+            CNewBattingSelection l_openers = CMatchDriver.Page<CNewBattingSelection>(RI_UIPage.EUIPageId.BattingSelection_PAGE);
+            l_openers.BatsmanSelected(l_openers.m_lstOfBatsmanStrips[l_openers.strikerIndex].GetComponent<CBatsmanStrip>().m_playerID);
+            l_openers.BatsmanSelected(l_openers.m_TeamData.OrderByDescending(a_player => a_player.ModelPlayer.m_PlayerBatting.Power).First().ModelPlayer.m_iID);
             Assert.True(m_driver.RunUntil(() => CMatchDriver.InGameState == CInGameState.StateEvents.ReplayState, 5000));
             CBallDataVO l_ball = l_game.m_matchdata.GetLastBallData();
             Assert.True(l_ball.m_BoundaryRunType != LORROTEC.BOUNDARY_RUN_TYPE.NONE);
@@ -247,7 +251,8 @@ public class ReviewTests
                 default:
                     Assert.NotNull(l_vDeflection);
                     Assert.True(l_vDeflection.Value.z < 0f);
-                    Assert.True(l_faced.m_RunsScored > 0);
+                    // Harder than any edge.
+                    Assert.True(l_fMagnitude > 14f);
                     break;
             }
             Assert.Equal(CGameSettings.EWicketType.NOT_OUT, l_faced.m_Wicket);
