@@ -59,7 +59,7 @@ public class RunningTests
             m_driver.Dump(m_output);
         }
     }
-    /// <summary>The quick match of one over a side, the tutorial done, the user batting first (each ball swiped as the driver does), to the second innings' first ball.</summary>
+    /// <summary>The quick match of one over a side, the tutorial done, the user batting first (each ball swiped as the driver does, or left as the test times it), to the second innings' first ball.</summary>
     private CGameFSM PlayFirstInnings()
     {
         // Past the tutorial, whose batting part has the computer's batsman play at every ball.
@@ -147,6 +147,10 @@ public class RunningTests
     {
         try
         {
+            // The user leaves each ball of his innings: his eleven's swipes score nothing, the seeded
+            // over's wides give him runs enough that the no-ball's extra does not win the match.
+            m_driver.m_iSeed = 74;
+            m_driver.m_fSwipeAtZ = float.MaxValue;
             CGameFSM l_fsm = PlayFirstInnings();
             CMatchScoreManager l_score = l_fsm.MatchScoreManager;
             CMatchDataVO l_user = l_score.m_UserMatchData;
@@ -185,9 +189,10 @@ public class RunningTests
     }
     /// <summary>
     /// The user bats, his swipe late enough (the ball 4 m short of the crease) to keep the fourth
-    /// ball of the seeded over in the field: he taps Run once, twice, or once and then Cancel. The
-    /// scorecard has the runs completed to him and his side, and the strike changes ends only
-    /// after an odd number; a cancelled run scores nothing and keeps the strike.
+    /// ball of the seeded over in the field, the three before it scoring nothing: he taps Run once,
+    /// twice, or once and then Cancel. The scorecard has the runs completed to him and his side,
+    /// and the strike changes ends only after an odd number; a cancelled run scores nothing and
+    /// keeps the strike.
     /// </summary>
     [Theory]
     [InlineData(1, false, 1)]
@@ -197,6 +202,7 @@ public class RunningTests
     {
         try
         {
+            m_driver.m_iSeed = 66;
             m_driver.StartAtMainMenu(true);
             m_driver.SwipeAtZ = -4f;
             CGameFSM l_fsm = m_driver.SetUpQuickMatchBatting();
@@ -234,8 +240,8 @@ public class RunningTests
             Assert.Equal(CBallDataVO.eBallBoundryType.none, l_ball.m_CurrentBallBoundryType);
             Assert.Equal(a_iRuns, l_ball.m_RunsScored);
             Assert.Equal(CGameSettings.EWicketType.NOT_OUT, l_ball.m_Wicket);
-            Assert.Equal(12 + a_iRuns, l_user.m_TotalScore);
-            Assert.Equal(12 + a_iRuns, l_user.GetPlayerByID(l_ball.m_BatsmanId).m_RunsScored);
+            Assert.Equal(a_iRuns, l_user.m_TotalScore);
+            Assert.Equal(a_iRuns, l_user.GetPlayerByID(l_ball.m_BatsmanId).m_RunsScored);
             Assert.Equal(a_iRuns % 2 == 1, l_user.CurrentStrikerId != l_ball.m_BatsmanId);
         }
         finally
@@ -258,6 +264,7 @@ public class RunningTests
     {
         try
         {
+            m_driver.m_iSeed = 66;
             m_driver.StartAtMainMenu(true);
             m_driver.SwipeAtZ = -4f;
             CGameFSM l_fsm = m_driver.SetUpQuickMatchBatting();
@@ -293,7 +300,7 @@ public class RunningTests
             };
             Assert.True(m_driver.RunUntil(() => l_score.BallDataVO.Count == 3, 9000));
             CMatchDataVO l_user = l_score.m_UserMatchData;
-            int l_iStriker = l_user.CurrentStrikerId, l_iNonStriker = l_user.CurrentNonStrikerId;
+            int l_iStriker = l_user.CurrentStrikerId, l_iNonStriker = l_user.CurrentNonStrikerId, l_iScore = l_user.m_TotalScore;
             Assert.True(m_driver.RunUntil(() => l_score.BallDataVO.Count == 4, 3000));
             // The next ball set up, a new batsman in after a wicket.
             Assert.True(m_driver.RunUntil(() => CMatchDriver.InGameState == CInGameState.StateEvents.BattingControlState, 3000));
@@ -313,7 +320,7 @@ public class RunningTests
             Assert.Equal(!a_bOut, l_lstIn.Contains(l_iStriker));
             if (a_bOut)
             {
-                Assert.Equal(12 + 3, l_user.m_TotalScore);
+                Assert.Equal(l_iScore + 3, l_user.m_TotalScore);
                 Assert.False(l_user.GetPlayerByID(l_lstIn.Single(a_i => a_i != l_iNonStriker)).m_bStillToBat);
             }
         }
