@@ -399,7 +399,7 @@ public class MenuStartTests : System.IDisposable
 
             d.RestartAtMainMenu();
             Assert.Equal(CGameState.StateEvents.FIRST_INNING_ENTRY_STATE, State);
-            Assert.Equal(CGameFSM.TUTORIAL_USER_TEAM, CGameFSM.Instance.UserTeamID);
+            Assert.Equal(CGameFSM.Instance.m_BELROVANTeamID, CGameFSM.Instance.UserTeamID);
             Assert.Equal(l_iCards, CGameFSM.Instance.UserInventory.GetInventoryItemCount());
             Assert.True(CGameFSM.Instance.m_BowlingMarkerObject != null && CGameFSM.Instance.m_BowlingMarkerObject.activeSelf);
             Assert.False(CGameFSM.Instance.GameUIManager.IsPageActive(CUIPage.EUIPageId.PROMOTION_POPUP_PAGE));

@@ -266,13 +266,12 @@ public partial class CGameFSM
         TransitionTo(CGameState.StateEvents.MAINMENU_STATE);
     }
 
-    /// <summary>The tutorial match's length, and its teams: the user's (the quick match's) against the first.</summary>
+    /// <summary>The tutorial match's length, and the team the user's club plays in it: the first.</summary>
     public const int TUTORIAL_OVERS = 1;
-    public const int TUTORIAL_USER_TEAM = 40005;
     public const int TUTORIAL_OPPONENT_TEAM = 40001;
 
     /// <summary>
-    /// Plays the tutorial: a quick match with no toss, the user batting first; the match's own
+    /// Plays the tutorial: a quick match with no toss, the user's club batting first; the match's own
     /// tutorial branches end it at the second innings' first ball, or on the skip button, in the
     /// starting eleven's selection.
     /// </summary>
@@ -284,7 +283,7 @@ public partial class CGameFSM
         CGameSettings.MaxBallToLoopAGame = 6 * TUTORIAL_OVERS;
         CGameSettings.PowerPlayOvers = 0;
         // Before the tutorial is played this sets the teams and starts no toss.
-        TeamSelectionNextButtonClicked(TUTORIAL_USER_TEAM, TUTORIAL_OPPONENT_TEAM, CGameSettings.CurrentStadiumID, new COvers());
+        TeamSelectionNextButtonClicked(m_BELROVANTeamID, TUTORIAL_OPPONENT_TEAM, CGameSettings.CurrentStadiumID, new COvers());
         TossPlayerSelectedBattingCallback();
     }
 
