@@ -84,7 +84,7 @@ internal class ABTestData : MasterBase
 
 			// With no active test, an empty variant table is saved, so later lookups fall back to
 			// their key names.
-			m_dicABTestInfo = new Dictionary<string, object>();
+			Instance.m_dicABTestInfo = new Dictionary<string, object>();
 			
 			SaveLocally();
 
