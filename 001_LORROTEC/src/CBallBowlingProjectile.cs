@@ -266,7 +266,7 @@ public class CBallBowlingProjectile : CBallState
 
 		// In the first tutorial delivery, the game freezes about 0.1 s after release so the swipe
 		// hint can show, and nothing else in this update runs until then.
-		if(!CGameSettings.m_userPlayedTutorial && doOnceTutorial)
+		if(CGameSettings.IsPlayerBatting && !CGameSettings.m_userPlayedTutorial && doOnceTutorial)
 		{
 			pauseTutorialCounter+= Time.fixedDeltaTime;
 			if(pauseTutorialCounter>0.1f)
