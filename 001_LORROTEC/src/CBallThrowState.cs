@@ -25,6 +25,7 @@ public class CBallThrowState : CBallState
     private float m_Time2;
     private Vector3 endPosForbounce;
     private int a_FielderId;
+    private Coroutine m_BounceRoutine;
     public override void Initialize()
     {
         base.Initialize();
@@ -181,7 +182,7 @@ public class CBallThrowState : CBallState
             // relaunches it from there at that moment.
             Vector3 initialVelocity = CalculateVelocityBySpeedAndGravity(m_ProjectileData.m_vecStartPos, m_ProjectileData.m_vecBouncePos, m_ProjectileData.m_forceMagnitude, m_ProjectileData.m_Gravity);            
             float timeToBounce = CalculateTimeToReachPosition(m_ProjectileData.m_vecStartPos, m_ProjectileData.m_vecBouncePos, initialVelocity, m_ProjectileData.m_Gravity);
-            StartCoroutine(InvokeChangeVelocityAfterBounce(timeToBounce));
+            m_BounceRoutine = StartCoroutine(InvokeChangeVelocityAfterBounce(timeToBounce));
         }
         else
         {           
@@ -338,6 +339,11 @@ public class CBallThrowState : CBallState
     {
         // Cancels the pending reset so it can't fire after the ball has moved to another state.
         base.CancelInvoke();
+        if (m_BounceRoutine != null)
+        {
+            StopCoroutine(m_BounceRoutine);
+            m_BounceRoutine = null;
+        }
     }
 
     public override void TriggerEnter(Collider aCollider)
