@@ -124,6 +124,7 @@ public class CBattingSelectionPageItem : MonoBehaviour
             // Only this branch touches m_button.enabled, and it never disables it. A disabled row
             // is blocked by its collider instead.
             m_button.enabled = true;
+            SetColorToEnabled();
         }
         // Adds the delegate only while the list is empty, so calling FillData again on a reused
         // row cannot stack duplicate click handlers.
@@ -202,6 +203,7 @@ public class CBattingSelectionPageItem : MonoBehaviour
         else
         {
             m_button.enabled = true;
+            SetColorToEnabled();
         }
     }
 
@@ -359,6 +361,21 @@ public class CBattingSelectionPageItem : MonoBehaviour
             boxCollider.enabled = false;
         }
         m_button.SetDefaultColorImmediately = m_Disabled;
+    }
+
+    /// <summary>
+    /// Undoes SetColorToDisabled and SetColorToBatsmanOut on a row refilled with an active player:
+    /// the collider is turned back on and the colours restored.
+    /// </summary>
+    private void SetColorToEnabled()
+    {
+        BoxCollider boxCollider = m_button.GetComponent<BoxCollider>();
+        if (boxCollider && !boxCollider.enabled)
+        {
+            boxCollider.enabled = true;
+            m_button.disabledColor = m_Disabled;
+            ResetColorToNormal();
+        }
     }
 
     internal void SetColorToBatsmanOut()
