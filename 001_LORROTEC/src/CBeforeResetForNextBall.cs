@@ -1956,7 +1956,7 @@ public class CBeforeResetForNextBall : CInGameState
 
             // When this check passes, the last ball data is read back in ShowReplay, which is why
             // SetCurrentBallData has to run first.
-            if (CGameSettings.GetUserPlayerTutorial())
+            if (CGameSettings.GetUserPlayerTutorial() && CGameSettings.m_EBallType != CGameSettings.EBallType.DEAD_BALL)
             {
                 ShowReplay();
             }
