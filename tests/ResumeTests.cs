@@ -233,7 +233,7 @@ public class ResumeTests
             m_driver.RunUntil(() => l_fsm.CurrentState.m_stateEvent == CGameState.StateEvents.LIVE_SCENARIO_STATE, 100);
             CLiveScenarios l_page = (CLiveScenarios)RI_UIManager.Instance.GetPagebyID(RI_UIPage.EUIPageId.LIVE_SCENARIO);
             // An over the stand-ins play through to its end.
-            UnityEngine.Random.InitState(28);
+            UnityEngine.Random.InitState(30);
             l_page.m_lstofGameobject.Find(a_go => a_go.name == "overs_21").GetComponent<COverStrip>().OnPlayButtonClick();
             CMatchScoreManager l_score = l_fsm.MatchScoreManager;
             Assert.Equal(13, l_score.m_OpponentMatchData.m_TotalScore);

@@ -72,7 +72,7 @@ public class ReviewTests
     /// </summary>
     [Theory]
     [InlineData(11, "HITTING", CDRSInfoPage.OUT)]
-    [InlineData(4, "MISSING", CDRSInfoPage.NOT_OUT)]
+    [InlineData(5, "MISSING", CDRSInfoPage.NOT_OUT)]
     public void AnLbwIsReviewedAndStandsOrIsOverturned(int a_iSeed, string a_strWicket, string a_strDecision)
     {
         try
@@ -155,7 +155,7 @@ public class ReviewTests
     {
         try
         {
-            StartBatting(true, 6);
+            StartBatting(true, 33);
             m_driver.m_fSwipeAtZ = float.MaxValue;
             List<CBallDataVO> l_balls = CGameFSM.Instance.MatchScoreManager.BallDataVO;
             Assert.True(m_driver.RunUntil(() => l_balls.Count == 2, 8000));
@@ -186,7 +186,7 @@ public class ReviewTests
     /// off; the scorecard counts the ball faced and the runs either way.
     /// </summary>
     [Theory]
-    [InlineData(2, 0.1f, 0.35f, "1", "Not Inline - Edge Case")]
+    [InlineData(32, 0.1f, 0.35f, "1", "Not Inline - Edge Case")]
     [InlineData(2, 0.5f, 0.1f, "2", "Not Inline - Miss Case")]
     [InlineData(7, 0.1f, 0.35f, "3", "Not Inline - Hit Case")]
     public void ASwipeIsEdgedMissedOrMiddledAsTheRollSays(int a_iSeed, float a_fSwipeX, float a_fSwipeY, string a_strRoll, string a_strInline)

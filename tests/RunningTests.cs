@@ -114,6 +114,7 @@ public class RunningTests
     {
         try
         {
+            m_driver.m_iSeed = 8;
             CGameFSM l_fsm = PlayFirstInnings();
             CMatchScoreManager l_score = l_fsm.MatchScoreManager;
             CMatchDataVO l_user = l_score.m_UserMatchData;
@@ -149,7 +150,7 @@ public class RunningTests
         {
             // The user leaves each ball of his innings: his eleven's swipes score nothing, the seeded
             // over's wides give him runs enough that the no-ball's extra does not win the match.
-            m_driver.m_iSeed = 74;
+            m_driver.m_iSeed = 83;
             m_driver.m_fSwipeAtZ = float.MaxValue;
             CGameFSM l_fsm = PlayFirstInnings();
             CMatchScoreManager l_score = l_fsm.MatchScoreManager;

@@ -639,9 +639,14 @@ public class CBowlingModuleHandler : CBaseModuleHandler
         {
             Bowler.BowlerPosition = Vector3.zero;
             Bowler.m_Transform.rotation = Quaternion.identity;
+            // Without animation data the bowler stays at the default position set above.
+            if (CurrentBowlingAnimData == null)
+            {
+                DebugUtils.Log("CurrentBowlingAnimData is null");
+                return;
+            }
             if (CGameFSM.ModuleHandler.BowlingData.bowlingSide == CBowlingData.EBowlingSide.OverTheWicket)
             {
-                // CurrentBowlingAnimData is not null-checked here, unlike SetBowlerSide.
                 Bowler.BowlerPosition = CurrentBowlingAnimData.m_StartPositionOverWicket;
             }
             else
@@ -1099,9 +1104,9 @@ public class CBowlingModuleHandler : CBaseModuleHandler
             return false;
         }
 
-        // Range with int arguments excludes the upper bound, so the last available cell is never
-        // picked when there is more than one.
-        aGrid = l_GridData[UnityEngine.Random.Range(0, l_GridData.Count - 1)];
+        // Range with int arguments excludes the upper bound, so Count is passed to allow every
+        // available cell.
+        aGrid = l_GridData[UnityEngine.Random.Range(0, l_GridData.Count)];
 
         CMatchScoreManager.GetMatchScoreManagerInstance().dmo_bowlerType = eBowlerType.ToString();
         CMatchScoreManager.GetMatchScoreManagerInstance().dmo_bowlerHand = Bowler.IGPlayer.m_PlayerModelDetail.BowlingHand.ToString();
@@ -1279,7 +1284,14 @@ public class CBowlingModuleHandler : CBaseModuleHandler
 
     public bool IsCurrentBowlerIsFastBowler()
     {
-        // Throws if no animation data was found for the current bowler.
+        // Without animation data for the current bowler, the bowler type decides.
+        if (CurrentBowlingAnimData == null)
+        {
+            CIGModelPlayer.EBowlerType l_eType = Bowler.IGPlayer.PlayerBowlerType;
+            return l_eType == CIGModelPlayer.EBowlerType.Fast || l_eType == CIGModelPlayer.EBowlerType.Fast_RH ||
+                l_eType == CIGModelPlayer.EBowlerType.Fast_LH || l_eType == CIGModelPlayer.EBowlerType.Medium ||
+                l_eType == CIGModelPlayer.EBowlerType.Medium_RH || l_eType == CIGModelPlayer.EBowlerType.Medium_LH;
+        }
         if (CurrentBowlingAnimData.m_Animation == CAnimationEnums.BowlerAnimation.FAST_START ||
             CurrentBowlingAnimData.m_Animation == CAnimationEnums.BowlerAnimation.Fast_Bowler_Left ||
             CurrentBowlingAnimData.m_Animation == CAnimationEnums.BowlerAnimation.Fast_Bowler_Right ||
