@@ -179,7 +179,9 @@ public class CBowlingSelectionPage : CUIPage
 
                     // Only the first enabled row becomes the default selection. The flag is reset
                     // only in OnStart.
-                    if (m_SetFirstAvailableBowler == false)
+                    if (m_SetFirstAvailableBowler == false &&
+                        (CGameFSM.Instance.FTUEManager.GetStatus() == CFTUEManager.eFTUEStatus.Complete ||
+                         data.m_ModelPlayer.m_PlayerType == CIGModelPlayer.EPlayerType.bowler))
                     {
                         SetDefaultBowlerSelection(data, player);
                     }
