@@ -146,21 +146,22 @@ public class CCreateAccountPage : CUIPage
         string emailId = Id + "@guest.com";
         // The guest password is sent as both the password and its re-entry, so the match check
         // never applies to guests.
-        string password = "guest" + SecureRange(100, 999);
+        string password = "guest" + SecureToken(16);
         
         GameFSM.OnCreateAccountOkClicked(Id, emailId, password, password);
     }
 
     /// <summary>
-    /// Returns a value in [min, max), so max itself is never returned. With 100 and 999 the range
-    /// is 100 to 998.
+    /// Returns byteCount cryptographically random bytes as a lowercase hexadecimal string.
     /// </summary>
-    private static int SecureRange(int min, int max)
+    private static string SecureToken(int byteCount)
     {
-        byte[] bytes = new byte[4];
-        new RNGCryptoServiceProvider().GetBytes(bytes);
-        uint value = BitConverter.ToUInt32(bytes, 0);
-        return min + (int)(value % (uint)(max - min));
+        byte[] bytes = new byte[byteCount];
+        using (RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider())
+        {
+            rng.GetBytes(bytes);
+        }
+        return BitConverter.ToString(bytes).Replace("-", "").ToLower();
     }
 
     public void OnBackButtonPressed()
