@@ -71,6 +71,7 @@ public class CCurrentLeagueInformation : MasterBase
 
         nextLeagueTimeSpan = 0;
         nextLeagueTime = string.Empty;
+        CGameSettings.isAnyLeagueRunning = false;
         for(int i=0; i < leaugue.Count; i++)
         {
             JSON item = leaugue[i];
@@ -108,8 +109,8 @@ public class CCurrentLeagueInformation : MasterBase
         }
 
         // The countdown is only worked out when no league is running. isAnyLeagueRunning is a
-        // shared setting that this constructor sets but never clears, so a true value left over
-        // from earlier also suppresses the countdown.
+        // shared setting that this constructor clears before the scan and sets when a running
+        // league is found.
         if (!CGameSettings.isAnyLeagueRunning)
         {
             if (nextLeagueTime != string.Empty)
