@@ -27,10 +27,10 @@ public class CFatigueOutPopUp : RI_UIPage
 
 		CPlayerData player                                          = Singleton<CMasterTables>.Instance.GetPlayerDataById (playerID);
 		// Splitting with an empty separator array splits on whitespace; a single-word name leaves
-		// playerName[1] out of range and throws.
+		// the last name empty.
 		string[] playerName                                         = player.m_PlayerName.Split (new char[0]);
 		m_PlayerFirstName.text                                      = playerName [0];
-		m_PlayerLastName.text                                       = playerName [1];
+		m_PlayerLastName.text                                       = playerName.Length > 1 ? playerName [1] : string.Empty;
 		m_PlayerImage.sprite                                        = GameFSM.GetPlayerImageById(playerID);
 		m_PlayerOverAll.text                                        = Mathf.RoundToInt(CGameSettings.GetPlayerCurrentLevel(playerID)).ToString();
 
