@@ -428,7 +428,7 @@ public class CFielder : CIGPlayer
 		// catch, queued running is cancelled, and the game resets after 1.3 s.
 		if(CGameSettings.m_bBatsmanRunningStarted)
 		{
-			if(CGameSettings.m_NonStrikerStumpingBallHitArea == CGameSettings.ENonStrikerStumpingBallHitArea.BackArea)
+			if((m_StumpingPostion == CFieldingModuleHandler.EStumpingPosition.STRIKER_END ? CGameSettings.m_StrikerStumpingBallHitArea : CGameSettings.m_NonStrikerStumpingBallHitArea) == CGameSettings.ENonStrikerStumpingBallHitArea.BackArea)
 			{
 				
 				
@@ -471,8 +471,8 @@ public class CFielder : CIGPlayer
 		CUIManager.Instance.RemovePage(CUIPage.EUIPageId.RUNNING_CONTROL_PAGE);
 
 		// A back-area take puts the ball in the left hand; every other area uses the right-hand
-		// transform. This always reads the non-striker area.
-		if(CGameSettings.m_NonStrikerStumpingBallHitArea == CGameSettings.ENonStrikerStumpingBallHitArea.BackArea)
+		// transform. The area is read for the end being stumped.
+		if((m_StumpingPostion == CFieldingModuleHandler.EStumpingPosition.STRIKER_END ? CGameSettings.m_StrikerStumpingBallHitArea : CGameSettings.m_NonStrikerStumpingBallHitArea) == CGameSettings.ENonStrikerStumpingBallHitArea.BackArea)
         {
             GameModuleHandler.BallModuleHandler.ChangeStateTo(CBallState.StateEvents.FielderInHand,  m_FielderLeftHandTransform);
 
@@ -1316,6 +1316,7 @@ public class CFielder : CIGPlayer
 	{
 		
 		ResetIKParameters();
+		m_IKForRightHandOnly = false;
 		m_IKForLeftHandOnly = true;
 
 		m_IsIKForBallTransform = false;
