@@ -77,7 +77,7 @@ public class QuickMatchPlayTests
         try
         {
             // A seeded match whose chase goes the whole over.
-            m_driver.m_iSeed = 65;
+            m_driver.m_iSeed = 72;
             m_driver.StartAtMainMenu();
             CGameFSM l_fsm = m_driver.SetUpQuickMatchBatting();
             CMatchScoreManager l_score = l_fsm.MatchScoreManager;

@@ -1230,7 +1230,7 @@ public class CFieldingModuleHandler : CBaseModuleHandler
 		CFielder l_ClosestFielder = null;
 		float l_MinimumMagnitude = -1.0f;
 		int i = 0;
-		if (ListOfFielder != null)
+		if (ListOfFielder == null)
 		{
 			return null;
 		}
@@ -1256,11 +1256,12 @@ public class CFieldingModuleHandler : CBaseModuleHandler
 			Vector3 l_MiddlePoint = fielder.transform.position - l_StrikerEndPosition;
 			l_MiddlePoint.y = 0.0f;
 
-			// The first eligible fielder seeds the minimum but is not assigned as the closest. So
-			// he can be returned only if no later fielder is strictly nearer.
+			// The first eligible fielder seeds the minimum and is assigned as the closest. So
+			// he is returned unless a later fielder is strictly nearer.
 			if (i == 0)
 			{
 				l_MinimumMagnitude = l_MiddlePoint.magnitude;
+				l_ClosestFielder = fielder;
 			}
 			if (l_MiddlePoint.magnitude < l_MinimumMagnitude)
 			{
@@ -1306,6 +1307,9 @@ public class CFieldingModuleHandler : CBaseModuleHandler
 			}
 			m_FielderGoingToStrikerStumpsForStumping.CancelInvoke();
 		}
+
+		CancelInvoke("InvokePlayFielderNonStrikerStumpingAnimation");
+		CancelInvoke("InvokePlayFielderStrikerEndStumpingAnimation");
 
 		m_FielderGoingToStrikerStumpsForStumping = null;
 		m_FielderGoingToNonStrikerStumpsForStumping = null;
