@@ -701,8 +701,7 @@ public class CIGModelPlayer
                 {
                     case CIGTeam.ETeamDifficulty.Beginner:
 
-                        // On Beginner, Platinum maps to Platinum but Legend maps down to Gold, so
-                        // this row does not rise steadily.
+                        // On Beginner, Platinum maps down to Silver and Legend maps down to Gold.
                         switch (a_tier)
                         {
                             case EPlayerTier.Bronze:
@@ -712,7 +711,7 @@ public class CIGModelPlayer
                                 break;
 
                             case EPlayerTier.Platinum:
-                                m_eBowlingTier = EPlayerTier.Platinum;
+                                m_eBowlingTier = EPlayerTier.Silver;
                                 break;
 
                             case EPlayerTier.Legend:
@@ -1090,7 +1089,7 @@ public class CIGModelPlayer
                                 break;
 
                             case EPlayerTier.Platinum:
-                                m_eBattingTier = EPlayerTier.Platinum;
+                                m_eBattingTier = EPlayerTier.Silver;
                                 break;
 
                             case EPlayerTier.Legend:
