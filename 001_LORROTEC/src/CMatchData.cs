@@ -164,6 +164,8 @@ public class CMatchData {
 	public void checkforTeamScenario(CIPLMatchData data)
 	{
 		CMatchData tempMatchData = new CMatchData();
+		tempMatchData.m_UserMatchData = new CMatchDataVO();
+		tempMatchData.m_OpponentMatchData = new CMatchDataVO();
 
 		tempMatchData.m_UserMatchData.m_TeamId = data.MatchData.userTeamID;
         tempMatchData.m_OpponentMatchData.m_TeamId = data.MatchData.opponentTeamID;
