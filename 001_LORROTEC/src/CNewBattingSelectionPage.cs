@@ -60,11 +60,11 @@ public class CNewBattingSelectionPage : RI_UIPage {
 			m_secondIndex = 1;
 		}
 
-		// These values overwrite the INNING_START branch above. The chosen batsman index and 0 are
-		// always what get passed on.
+		// These values overwrite the INNING_START branch above. The chosen batsman index and the
+		// non-striker index are always what get passed on.
 		m_firstIndex = BatsmanIndex;
 
-		m_secondIndex = 0;
+		m_secondIndex = NonstrikerIndex;
 
 		_callBackReceiver ( m_firstIndex,m_secondIndex );
 	}
