@@ -64,6 +64,7 @@ internal class CMatchDriver
         {
             // The user bowling, his next over's bowler: the page's first bowler free to bowl confirmed.
             m_lstLog.Add("input: next bowler picked");
+            if (m_OnNextBowler != null) m_OnNextBowler((CNewBowlingSelectionPage)l_nextBowler);
             ((CNewBowlingSelectionPage)l_nextBowler).NextButtonPressed();
             return;
         }
@@ -151,6 +152,9 @@ internal class CMatchDriver
 
     /// <summary>A test's own input or check, run each frame after the user's input.</summary>
     public Action m_OnFrame;
+
+    /// <summary>Taps of the test's own on the next over's bowler page, before its next button.</summary>
+    public Action<CNewBowlingSelectionPage> m_OnNextBowler;
 
     private object m_lastGameState, m_lastInGameState;
 

@@ -140,6 +140,16 @@ public class QuickMatchPlayTests
             CMatchDataVO l_user = l_fsm.MatchScoreManager.m_UserMatchData;
             CMatchDataVO l_opponent = l_fsm.MatchScoreManager.m_OpponentMatchData;
             CBatsmanModuleHandler l_batsmen = CGameModuleHandler.Instance.BatsmanModuleHandler;
+            // On the next over's page the user taps another bowler, the one offered again, then the
+            // one who bowled the over: he stays barred, and the one offered stays chosen.
+            m_driver.m_OnNextBowler = a_page =>
+            {
+                CBowlerStrip[] l_strips = a_page.m_lstOfBowlingStrips.Select(a_go => a_go.GetComponent<CBowlerStrip>()).ToArray();
+                int l_iOffered = l_strips.First(a_strip => a_strip.status == CBowlerStrip.stripStatus.Selected).m_playerID;
+                a_page.BowlerSelected(l_strips.Last(a_strip => a_strip.status == CBowlerStrip.stripStatus.None).m_playerID);
+                a_page.BowlerSelected(l_iOffered);
+                a_page.BowlerSelected(l_user.m_CurrentBowlerId);
+            };
             Assert.True(m_driver.RunUntil(() => CMatchDriver.InGameState == CInGameState.StateEvents.BowlingControlState, 900));
             Assert.Equal(new[] { l_opponent.m_TeamData[0].ModelPlayer.m_iID, l_opponent.m_TeamData[1].ModelPlayer.m_iID },
                 new[] { l_batsmen.Striker.IGPlayer.m_iID, l_batsmen.NonStriker.IGPlayer.m_iID });

@@ -269,7 +269,8 @@ public class CNewBowlingSelectionPage : RI_UIPage
                         if(m_itemsScripts.status==CBowlerStrip.stripStatus.None){
                             foreach(GameObject Item in m_lstOfBowlingStrips){
                                 CBowlerStrip m_itemScripts = Item.GetComponent<CBowlerStrip>();
-                                m_itemScripts.status=CBowlerStrip.stripStatus.None;
+                                if(m_itemScripts.status!=CBowlerStrip.stripStatus.CantSelect)
+                                    m_itemScripts.status=CBowlerStrip.stripStatus.None;
                                 (m_itemScripts.m_Selected as Image).gameObject.SetActive(false);
                             }
                                 (m_itemsScripts.m_Selected as Image).gameObject.SetActive(true);
