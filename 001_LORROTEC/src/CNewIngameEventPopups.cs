@@ -46,6 +46,7 @@ public class CNewIngameEventPopups : RI_UIPage
     {
         // Each call replaces any earlier callback, so only the latest caller is notified.
         popUpCompleted = popUpCompletedCallBack;
+        m_CurrentPopUp = a_PopupToShow;
 
         // Fours and sixes show their own image and all dismissal kinds share the out image. Any
         // other value hides all three.
@@ -91,8 +92,7 @@ public class CNewIngameEventPopups : RI_UIPage
     {
         if (popUpCompleted != null)
         {
-            // Reports m_CurrentPopUp, which ShowPopUp never assigns, so the callback receives the
-            // field's default value.
+            // Reports m_CurrentPopUp, the popup kind most recently passed to ShowPopUp.
             popUpCompleted(m_CurrentPopUp);
         }
     }
