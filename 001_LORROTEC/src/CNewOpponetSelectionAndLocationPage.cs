@@ -43,7 +43,7 @@ public class CNewOpponetSelectionAndLocationPage : RI_UIPage
         }
 
         // Selects the first overs button at startup so one button is always shown as pressed; the
-        // over object built here is never read by OnNextButtonClicked.
+        // over object built here is the default read by OnNextButtonClicked.
         OnOverSelectionButtonClick(2);
 
         // Both team IDs are fixed here; if either ID is absent from the IPL list, its name label
@@ -149,9 +149,8 @@ public class CNewOpponetSelectionAndLocationPage : RI_UIPage
           currentselectedID ++;  // Skip Users Team
         }
 
-        // This test uses <=, so the last index also wraps to 0; with 8 teams, index 7 is never
-        // reached going forward.
-        if ((m_ListTeamsData.Count - 1) <= currentselectedID)
+        // Wraps to 0 only when the skip steps past the last index.
+        if ((m_ListTeamsData.Count - 1) < currentselectedID)
         {
             currentselectedID = 0;
         }
@@ -256,7 +255,7 @@ public class CNewOpponetSelectionAndLocationPage : RI_UIPage
     public Image Opponent_Team_Image;
 
     /// <summary>
-    /// Starts the match only once both IDs are set, always with a fresh 2-over, 1-power-play
+    /// Starts the match only once both IDs are set, with a fresh copy of the selected overs
     /// configuration.
     /// </summary>
     public void OnNextButtonClicked()
@@ -265,8 +264,8 @@ public class CNewOpponetSelectionAndLocationPage : RI_UIPage
         {
 
             COvers over = new COvers();
-            over.m_NumberOfOver = 2;
-            over.m_PowerPlayOver = 1;
+            over.m_NumberOfOver = this.over.m_NumberOfOver;
+            over.m_PowerPlayOver = this.over.m_PowerPlayOver;
 
             CGameFSM.Instance.TeamSelectionNextButtonClicked(playerTeamId, opponentTeamId, 1, over);
         }
