@@ -191,15 +191,16 @@ public class RunningTests
     /// <summary>
     /// The user bats, his swipe late enough (the ball 4 m short of the crease) to keep the fourth
     /// ball of the seeded over in the field, the three before it scoring nothing: he taps Run once,
-    /// twice, or once and then Cancel. The scorecard has the runs completed to him and his side,
-    /// and the strike changes ends only after an odd number; a cancelled run scores nothing and
-    /// keeps the strike.
+    /// twice, once and then Cancel, or once, Cancel and, back in his crease, Run again. The
+    /// scorecard has the runs completed to him and his side, and the strike changes ends only
+    /// after an odd number; a cancelled run scores nothing and keeps the strike.
     /// </summary>
     [Theory]
     [InlineData(1, false, 1)]
     [InlineData(2, false, 2)]
     [InlineData(1, true, 0)]
-    public void TheUsersRunTapsScoreTheRunsCompleted(int a_iTaps, bool a_bCancel, int a_iRuns)
+    [InlineData(1, true, 1, 1)]
+    public void TheUsersRunTapsScoreTheRunsCompleted(int a_iTaps, bool a_bCancel, int a_iRuns, int a_iTapsAfterCancel = 0)
     {
         try
         {
@@ -229,6 +230,12 @@ public class RunningTests
                     m_driver.m_lstLog.Add("input: cancel");
                     l_page.CancelRun();
                 }
+                else if (l_iCancelWait >= 20 && l_iTaps < a_iTaps + a_iTapsAfterCancel && l_page.m_Run.activeSelf && ++l_iCancelWait == 80)
+                {
+                    l_iTaps++;
+                    m_driver.m_lstLog.Add("input: run");
+                    l_page.TakeRun();
+                }
             };
             Assert.True(m_driver.RunUntil(() => l_score.BallDataVO.Count == 4, 9000));
             // The next ball set up for the batsman on strike.
@@ -237,7 +244,7 @@ public class RunningTests
             Assert.Empty(m_driver.m_lstExceptions);
             CMatchDataVO l_user = l_score.m_UserMatchData;
             CBallDataVO l_ball = l_score.BallDataVO[3];
-            Assert.Equal(a_iTaps, l_iTaps);
+            Assert.Equal(a_iTaps + a_iTapsAfterCancel, l_iTaps);
             Assert.Equal(CBallDataVO.eBallBoundryType.none, l_ball.m_CurrentBallBoundryType);
             Assert.Equal(a_iRuns, l_ball.m_RunsScored);
             Assert.Equal(CGameSettings.EWicketType.NOT_OUT, l_ball.m_Wicket);

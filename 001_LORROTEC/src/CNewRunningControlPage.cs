@@ -298,6 +298,7 @@ public class CNewRunningControlPage : RI_UIPage
                     // come.
                     if (run.runstate == runtime.runningstate.Started && run.m_CancelrunclickTime > 0 && run.m_CancelrunclickTime <= currentTime)
                     {
+                        run.runstate = runtime.runningstate.Completed;
                         CancelRun();
                     }
                 }
@@ -552,7 +553,7 @@ public class CNewRunningControlPage : RI_UIPage
                 }
             default:
                 {
-
+                    changeRunningState(PreviousRunningState);
                 }
                 break;
         }
