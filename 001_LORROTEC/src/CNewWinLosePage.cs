@@ -117,7 +117,7 @@ public class CNewWinLosePage : RI_UIPage
 
        
 
-        // The user's team icon is shown for a win, a loss or a draw alike.
+        // The user's team icon is shown for a win or a draw, and the opponent's for a loss.
         switch (CGameFSM.Instance.MatchScoreManager.MatchResult)
         {
             case CWorldTourTeam.EMatchStatus.DRAW:
@@ -129,7 +129,7 @@ public class CNewWinLosePage : RI_UIPage
                 break;
 
             case CWorldTourTeam.EMatchStatus.LOSE:
-                m_WinningTeamImage.sprite = CGameFSM.Instance.m_TeamData.GetTeamByID (CGameFSM.Instance.MatchScoreManager.m_UserMatchData.m_TeamId).m_teamIcon;
+                m_WinningTeamImage.sprite = CGameFSM.Instance.m_TeamData.GetTeamByID (CGameFSM.Instance.MatchScoreManager.m_OpponentMatchData.m_TeamId).m_teamIcon;
                 break;
         }
 
