@@ -76,9 +76,10 @@ public class CNonStrikerRunState : CNonStrikerState
 			if( CGameSettings.m_bCancelTheRunNow )
 			{
 				m_EndPosition = m_StrikerEndPosition;
+				NonStriker.ERunningStatus = CBatsman.m_eRunningStatus.RunningForStrikerEnd;
 				m_EndPosition.z = 10.06f;
-				// In this branch the running status stays at non-striker end even though the
-				// target is flipped.
+				// In this branch the running status follows the flipped target to the striker
+				// end.
 				if( m_FootStepPos.z >= 5.004f )
 				{
 					m_RunOrCompleteRun = false;
