@@ -285,8 +285,7 @@ public class COverStrip : MonoBehaviour {
 	}
 
 /// <summary>
-/// The loop never exits. It starts the over again every waitTime seconds until the coroutine stops
-/// or the object is disabled.
+/// Waits waitTime seconds, then starts the over once.
 /// </summary>
 IEnumerator WaitAndPrint(float waitTime) 
 {
@@ -298,6 +297,7 @@ IEnumerator WaitAndPrint(float waitTime)
         Debug.Log("matchdata.JsonData "+matchdata.JsonData);	
         Debug.Log("name "+gameObject.name);	
 		CGameFSM.Instance.OnLiveScenarioButonPressed (matchdata.JsonData,this);
+        yield break;
     }
 }
 }
