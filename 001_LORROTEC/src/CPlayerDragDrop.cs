@@ -20,14 +20,18 @@ public class CPlayerDragDrop : UIDragDropItem
         // The dragged object must carry a CPlayerInfo, whose PlayerID indexes PlayersList.
         CPlayerInfo _CPlayerInfo = UICamera.currentTouch.dragged.GetComponent<CPlayerInfo>();
         CPlayer _player = CGameSettings.PlayersList[_CPlayerInfo.PlayerID];
-        // The area is flipped whatever surface the card is dropped on.
-        if (_player.Area == CPlayer.EArea.Playing11)
+        // The area is flipped only when the card is dropped on a container other than its own list.
+        UIDragDropContainer _container = surface != null ? NGUITools.FindInParents<UIDragDropContainer>(surface) : null;
+        if (_container != null && parent != null && !parent.IsChildOf(_container.transform))
         {
-            _player.Area = CPlayer.EArea.Substitute;
-        }
-        else
-        {
-            _player.Area = CPlayer.EArea.Playing11;
+            if (_player.Area == CPlayer.EArea.Playing11)
+            {
+                _player.Area = CPlayer.EArea.Substitute;
+            }
+            else
+            {
+                _player.Area = CPlayer.EArea.Playing11;
+            }
         }
 
         UIDragScrollView _CUIDragScrollView = NGUITools.FindInParents<UIDragScrollView>(UICamera.hoveredObject);

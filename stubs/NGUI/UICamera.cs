@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UICamera, UIRoot, UIDragDropItem and UIDragScrollView (NGUI, a Unity UI
+// Stand-in for NGUI's UICamera, UIRoot, UIDragDropItem, UIDragDropContainer and UIDragScrollView (NGUI, a Unity UI
 // library, not available here): there is no input here, so the touch state is only what a test
 // sets; a drag-and-drop item returns to its parent when released.
 using UnityEngine;
@@ -27,6 +27,11 @@ public class UIRoot : MonoBehaviour
 
 /// <summary>Lets a drag on its object scroll a scroll view; holds nothing here.</summary>
 public class UIDragScrollView : MonoBehaviour
+{
+}
+
+/// <summary>Marks an object on which dragged items may be dropped; holds nothing here.</summary>
+public class UIDragDropContainer : MonoBehaviour
 {
 }
 
