@@ -214,6 +214,26 @@ public class MenuTeamTests : IDisposable
         Assert.Equal(!a_bRefilled, CMatchDriver.Page<RI_UIPage>(RI_UIPage.EUIPageId.INSUFFICIENT_COINS).Active);
     }
 
+    /// <summary>
+    /// The strip's refill by a rewarded ad (the stand-in's ad is ready and plays to its end): the
+    /// player is refilled and no coins are taken.
+    /// </summary>
+    [Fact]
+    public void ARefillByAnAdTakesNoCoins()
+    {
+        CPlayerOrderMainMenu l_strip = Start(5000)._cPlayerOrderMainMenuRef[0];
+        int l_iID = l_strip.m_id;
+        CGameSettings.SetPlayerID_ObscuredPrefs(l_iID, l_iID);
+        CGameSettings.SetIsPlayerFatigue(l_iID, true);
+        CGameSettings.SetPlayerCurrentFatigue(l_iID, 80f);
+
+        l_strip.OnClickReplenish_WithAD();
+
+        Assert.False(CGameSettings.GetIsPlayerFatigue(l_iID));
+        Assert.Equal(5000, CGameSettings.GetUserCurrency());
+        Assert.Empty(m_driver.m_lstExceptions);
+    }
+
     /// <summary>The live scenario page opened from the main menu, and its over strip.</summary>
     private COverStrip OpenLiveScenarios(CMainMenu a_menu, string a_strOver)
     {

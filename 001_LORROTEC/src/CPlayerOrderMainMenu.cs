@@ -45,10 +45,6 @@ public class CPlayerOrderMainMenu : MonoBehaviour
 	{
 		CGameFSM.Instance.PlayIngameEventSounds(SoundType.sfx_cricket_procricket_button_press1_03);
 
-		// The popup is shown even when no ad is ready, so the player can still refill the other
-		// way.
-		CGameFSM.Instance.ShowReplenishPopup(m_id);
-
 		if(CNetworkManager.Instance.checkForRewardedVideo("belrovan_replenish_fatigue"))
         {
 
@@ -58,6 +54,12 @@ public class CPlayerOrderMainMenu : MonoBehaviour
 			CNetworkManager.playerid = m_id;
 			CNetworkManager.Instance.displayRewardedVideo ("belrovan_replenish_fatigue");
 			CNetworkManager.Instance.adFinishedCallback (AddFinish);
+		}
+		else
+		{
+			// The popup is shown when no ad is ready, so the player can still refill the other
+			// way.
+			CGameFSM.Instance.ShowReplenishPopup(m_id);
 		}
 	}
 
