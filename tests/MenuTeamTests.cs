@@ -159,6 +159,29 @@ public class MenuTeamTests : IDisposable
         Assert.Empty(m_driver.m_lstExceptions);
     }
 
+    /// <summary>
+    /// Skill points staged on the upgrade page and left unpaid by going back: the page opened
+    /// again starts at no cost, and its upgrade button takes no coins.
+    /// </summary>
+    [Fact]
+    public void AnUpgradeLeftUnpaidCostsNothingWhenThePageIsOpenedAgain()
+    {
+        CPlayerOrderMainMenu l_strip = Start(4500000)._cPlayerOrderMainMenuRef[0];
+        l_strip.onClickUpgrade();
+        Assert.True(RunTo(CGameState.StateEvents.PLAYER_UPGRADE_STATE));
+        CPlayerUpgradeManagement l_page = CMatchDriver.Page<CPlayerUpgradeManagement>(RI_UIPage.EUIPageId.PLAYER_UPGRADE_PAGE);
+        l_page.onClickBattingUpgradePlus();
+        l_page.onClickBack();
+        Assert.True(RunTo(CGameState.StateEvents.MAINMENU_STATE));
+        l_strip.onClickUpgrade();
+        Assert.True(RunTo(CGameState.StateEvents.PLAYER_UPGRADE_STATE));
+
+        l_page.OnClickUpgradeButton();
+
+        Assert.Equal(4500000, CGameSettings.GetUserCurrency());
+        Assert.Empty(m_driver.m_lstExceptions);
+    }
+
     [Theory]
     [InlineData(true)]
     [InlineData(false)]

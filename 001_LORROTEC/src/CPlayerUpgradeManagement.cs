@@ -107,6 +107,7 @@ public class CPlayerUpgradeManagement : RI_UIPage
         // Placeholder value. OnGameUpdate overwrites it every frame from the stored fatigue.
         m_FatigueSlider.value = 100;
         m_FillFatigueCost.text = "C 500";
+        upgradeCost = 0;
         m_UpgradeCost.text = "0";
 
         CPlayerUpgradeState upgradeState = GameFSM.CurrentState as CPlayerUpgradeState;
