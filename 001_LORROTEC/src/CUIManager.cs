@@ -164,10 +164,11 @@ public class CUIManager : CObjectBehaviourSingleton<CUIManager>
     private void GetPageFromAvailablePages(CUIPage.EUIPageId a_pageId, CUIPage.OnDownloadCompleteCallBack callBack)
     {
         CUIPage page;
-        // If the page is missing, a warning is logged but execution continues with a null page.
+        // If the page is missing, a warning is logged and nothing else is done.
         if (!AvailableUIPageDictionary.TryGetValue(a_pageId, out page))
         {
             DebugUtils.Warning("Page is not available in the scene currently, you might have forgotten to to add it to the scene : " + a_pageId);
+            return;
         }
         page.callBack = callBack;
         // Add throws on a duplicate id, so the page must not already be active.
