@@ -77,7 +77,7 @@ public class DefaultEconomyValues : MonoBehaviour
 		m_inAppGold = edata.m_inAppGold;
 		m_inAppSilver=edata.m_inAppSilver;
 		m_cardPackCost= edata.m_cardPackCost;
-		m_probSilverCardPack= edata.m_probGoldCardPack;
+		m_probSilverCardPack= edata.m_probSilverCardPack;
 		m_probGoldCardPack= edata.m_probGoldCardPack;
 		m_probPlatinumCardPack = edata.m_probPlatinumCardPack;
 		m_probLegendaryCardPack = edata.m_probLegendaryCardPack;
@@ -104,7 +104,7 @@ public class DefaultEconomyValues : MonoBehaviour
 		edata.m_inAppGold=m_inAppGold;
 		edata.m_inAppSilver=m_inAppSilver;
 		edata.m_cardPackCost = m_cardPackCost;
-		edata.m_probGoldCardPack=m_probSilverCardPack;
+		edata.m_probSilverCardPack=m_probSilverCardPack;
 		edata.m_probGoldCardPack=m_probGoldCardPack;
 		edata.m_probPlatinumCardPack = m_probPlatinumCardPack;
 		edata.m_probLegendaryCardPack = m_probLegendaryCardPack;
