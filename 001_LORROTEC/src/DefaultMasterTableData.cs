@@ -44,6 +44,7 @@ public class DefaultMasterTableData : MonoBehaviour
 		TextAsset textAssetData = (TextAsset)Resources.Load("JSONResources/MasterTableData");
 		
 		JSON mtJson=new JSON(textAssetData.text);
+		m_LocalPlayerData = new List<CPlayerData> ();
 		getData(mtJson);
 		// This replaces the list copied from the defaults just above. The player data therefore
 		// comes from the bundled JSON, not from m_PlayerData.
