@@ -48,20 +48,21 @@ public class PlayerUpgradePoPuP : RI_UIPage
     }
 
     /// <summary>
-    /// Returns the ID of the eleven member with the highest BT upgrade value, but it compares that
-    /// value against the running ID rather than a running best value. It returns 0 when no member
-    /// has a positive value.
+    /// Returns the ID of the eleven member with the highest BT upgrade value. It returns 0 when no
+    /// member has a positive value.
     /// </summary>
     public int getPlayerID() {
 
         int playerID = 0;
+        int bestUpgrade = 0;
 
         // Reads exactly the first 19 entries of PlayerIds, so the array must hold at least 19
         // entries.
         for (int i = 0; i < 19; i++) {
 
-            if(CGameSettings.GetPlayerPartofEleven(CGameFSM.Instance.PlayerIds[i]) && CGameSettings.GetPlayerCurrentBTUpgrade(CGameFSM.Instance.PlayerIds[i]) > playerID) {
+            if(CGameSettings.GetPlayerPartofEleven(CGameFSM.Instance.PlayerIds[i]) && CGameSettings.GetPlayerCurrentBTUpgrade(CGameFSM.Instance.PlayerIds[i]) > bestUpgrade) {
 
+                bestUpgrade = CGameSettings.GetPlayerCurrentBTUpgrade(CGameFSM.Instance.PlayerIds[i]);
                 playerID = CGameFSM.Instance.PlayerIds[i];
             }
         }
