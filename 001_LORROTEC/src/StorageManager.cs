@@ -124,7 +124,10 @@ public class StorageManager : Singleton<StorageManager>, ISingleton
 	public void ReInitialize()
 	{	
 		if (NetworkManager.Instance == null)
+		{
 			DebugUtils.Warning("NetworkManager Instance was null");
+			return;
+		}
 		if (!NetworkManager.Instance.IsOnline)
 		{	
 			return;
@@ -921,10 +924,8 @@ public class StorageManager : Singleton<StorageManager>, ISingleton
 	}
 
 	/// <summary>
-	/// Returns a fresh result with IsChanged false whenever the shown branches exit early. If the
-	/// gameSpecificData string is non-empty, the method returns right after parsing it. If only
-	/// userData is non-empty, it returns after parsing that. The field-by-field comparison below
-	/// runs only when all four JSON objects are non-null.
+	/// Each non-empty local string is parsed. The field-by-field comparison below runs only when
+	/// all four JSON objects are non-null; otherwise a fresh result with IsChanged false is returned.
 	/// </summary>
 	private DataCompareResult CompareLocalAndServerData(string gameSpecificData, string userData)
 	{
@@ -935,23 +936,18 @@ public class StorageManager : Singleton<StorageManager>, ISingleton
 		JSON jsonFromLocalGameData = null;
 		JSON jsonFromLocalUserData = null;
 
-		// Each branch parses one local copy and returns at once. The server copies are read only
-		// when both local strings are null or empty.
-		if(string.IsNullOrEmpty(gameSpecificData))
-		{
-			DebugUtils.Log ("userData - " + userData, 0, DebugCategory.ALL);
-			if (!string.IsNullOrEmpty (userData))
-			{
-				jsonFromLocalUserData = new JSON (userData);
-				DebugUtils.Log ("fromLocalUserData - " + jsonFromLocalUserData.ToString (), 0, DebugCategory.ALL);
-				return result;
-			}
-		}
-		else
+		// Each branch parses one local copy when it is present. The server copies are read
+		// afterwards.
+		if(!string.IsNullOrEmpty(gameSpecificData))
 		{
 			jsonFromLocalGameData = new JSON(gameSpecificData);
 			DebugUtils.Log ("fromLocalGameData - " + jsonFromLocalGameData.ToString (), 0, DebugCategory.ALL);
-			return result;
+		}
+		DebugUtils.Log ("userData - " + userData, 0, DebugCategory.ALL);
+		if (!string.IsNullOrEmpty (userData))
+		{
+			jsonFromLocalUserData = new JSON (userData);
+			DebugUtils.Log ("fromLocalUserData - " + jsonFromLocalUserData.ToString (), 0, DebugCategory.ALL);
 		}
 
 		JSON jsonFromServerGameData = CGameFSM.Instance.savedJsonResponseFromLoad;
