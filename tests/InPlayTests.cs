@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The in-match flow of issue 6: the in-game state machine moved by its module handler, the
+/// The in-match flow: the in-game state machine moved by its module handler, the
 /// umpire's signals, the DRS review of an LBW (the call standing or overturned), the review's
 /// decision, and the camera's fielding presets.
 /// </summary>

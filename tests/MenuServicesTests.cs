@@ -4,7 +4,7 @@ using Xunit;
 using Xunit.Abstractions;
 
 /// <summary>
-/// The menu screens and services from the started game (issue 10): only batting's map from the
+/// The menu screens and services from the started game: only batting's map from the
 /// favourite team, the nets, multiplayer and the leaderboard with no server, the objectives,
 /// achievements, mailbox, profile, credits, promotions and stadium view, and the phone build's
 /// sign-in pages against the accounts kept on this machine. The first commit opens none of these

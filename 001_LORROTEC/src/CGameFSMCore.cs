@@ -153,7 +153,7 @@ public partial class CGameFSM
 
     #endregion
 
-    #region Start-up (issue 4)
+    #region Start-up
     /// <summary>The tutorial's progress.</summary>
     public CFTUEManager FTUEManager;
 
@@ -949,7 +949,7 @@ public partial class CGameFSM
         MBSingleton<CSceneLoadingHandler>.Instance.SwitchLevel(CGameSettings.EGameScenes.GameSceneUI, CGameSettings.EGameScenes.EmptyScene);
     }
 
-    // ---- bowling, fielding and keeping (issue 6)
+    // ---- bowling, fielding and keeping
 
     /// <summary>The marker on the pitch where the ball is to land; made by LoadBowlingMarker.</summary>
     public GameObject m_BowlingMarkerObject;
@@ -1236,7 +1236,7 @@ public partial class CGameFSM
     }
 
 
-    #region In-match flow (issue 6)
+    #region In-match flow
 
     /// <summary>The animator hashes of the players, stumps and umpire.</summary>
     public CHashId AnimationHashIDs = new CHashId();
@@ -1606,7 +1606,7 @@ public partial class CGameFSM
 
     #endregion
 
-    #region Menus (issue 7)
+    #region Menus
 
     /// <summary>The reward coins the pages fly to the coin counter (from the scene).</summary>
     public GameObject[] coinAnimation;

@@ -265,7 +265,7 @@ namespace UnityEngine
             if (!l_received) Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
 
-        // ---- the game's own look-ups, which gaps.md lists on GameObject
+        // ---- the look-ups the game calls on GameObject
 
         /// <summary>The first descendant (at any depth, active or not) with the given name, or null.</summary>
         public GameObject FindInChildren(string a_name)
