@@ -752,7 +752,7 @@ public partial class CGameFSM
 
     #endregion
 
-    #region Match (issues 5 and 6)
+    #region Match
 
     /// <summary>Match formats, passed where the team selection takes a number.</summary>
     public static class EMatchFormat
