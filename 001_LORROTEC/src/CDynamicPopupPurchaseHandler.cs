@@ -62,43 +62,43 @@ public class CDynamicPopupPurchaseHandler : MBSingleton<CDynamicPopupPurchaseHan
     /// </summary>
     public void PurchaseButtonClicked(CDynamicPopupPurchaseHandler.EShowPopupType a_CallingPopup, CDynamicPopupPurchaseHandler.EPurchaseType a_PurchaseType, int a_ItemId = 0)
     {
-        DebugUtils.Log((object)(" 000 PurchaseButtonClicked !!!!! :: " + (object)a_PurchaseType), 0, DebugCategory.ALL);
+        DebugUtils.Log(" 000 PurchaseButtonClicked !!!!! :: " + a_PurchaseType, 0, DebugCategory.ALL);
         this.m_CurrentPurchaseType = a_PurchaseType;
         CDynamicPopupPurchaseHandler.EShowPopupType a_Act = CDynamicPopupPurchaseHandler.EShowPopupType.None;
         this.m_PurchaseItemId = a_ItemId;
-        DebugUtils.Log((object)("==================m_PurchaseItemId=============" + (object)this.m_PurchaseItemId), 0, DebugCategory.ALL);
+        DebugUtils.Log("==================m_PurchaseItemId=============" + this.m_PurchaseItemId, 0, DebugCategory.ALL);
         switch (a_PurchaseType)
         {
             case CDynamicPopupPurchaseHandler.EPurchaseType.AMATEUR_PACK:
             case CDynamicPopupPurchaseHandler.EPurchaseType.PRO_PACK:
             case CDynamicPopupPurchaseHandler.EPurchaseType.PREMIER_PACK:
             case CDynamicPopupPurchaseHandler.EPurchaseType.SUPER_PACK:
-                DebugUtils.Log((object)" 222 PurchaseButtonClicked CARD PACK OTHERS", 0, DebugCategory.ALL);
+                DebugUtils.Log(" 222 PurchaseButtonClicked CARD PACK OTHERS", 0, DebugCategory.ALL);
                 // a_ItemId indexes the price rows, so for these packs it must be 0 to 3 to get the
                 // gold check.
                 a_Act = this.PurchaseCardPackButtonClicked(a_ItemId);
                 break;
             case CDynamicPopupPurchaseHandler.EPurchaseType.EPIC_PACK:
-                DebugUtils.Log((object)" 222 PurchaseButtonClicked CARD PACK EPIC_PACK", 0, DebugCategory.ALL);
+                DebugUtils.Log(" 222 PurchaseButtonClicked CARD PACK EPIC_PACK", 0, DebugCategory.ALL);
                 // A store-bound epic pack from an offer popup passes DynamicOfferPopup on to the
                 // confirmation step. From anywhere else it passes None.
                 if (a_CallingPopup == CDynamicPopupPurchaseHandler.EShowPopupType.DynamicOfferPopup)
                 {
-                    DebugUtils.Log((object)(" 333 PurchaseButtonClicked a_CallingPopup : " + (object)a_CallingPopup), 0, DebugCategory.ALL);
+                    DebugUtils.Log(" 333 PurchaseButtonClicked a_CallingPopup : " + a_CallingPopup, 0, DebugCategory.ALL);
                     a_Act = this.PurchaseCardPackButtonClicked(a_ItemId);
                     if (a_Act == CDynamicPopupPurchaseHandler.EShowPopupType.TakeToAppStore)
                     {
-                        DebugUtils.Log((object)(" 333_111 PurchaseButtonClicked a_CallingPopup : " + (object)a_CallingPopup), 0, DebugCategory.ALL);
+                        DebugUtils.Log(" 333_111 PurchaseButtonClicked a_CallingPopup : " + a_CallingPopup, 0, DebugCategory.ALL);
                         this.PurchaseConfirmationBuyClicked(CDynamicPopupPurchaseHandler.EShowPopupType.DynamicOfferPopup, a_PurchaseType);
                         break;
                     }
                     break;
                 }
-                DebugUtils.Log((object)(" 444 PurchaseButtonClicked a_CallingPopup : " + (object)a_CallingPopup), 0, DebugCategory.ALL);
+                DebugUtils.Log(" 444 PurchaseButtonClicked a_CallingPopup : " + a_CallingPopup, 0, DebugCategory.ALL);
                 a_Act = this.PurchaseCardPackButtonClicked(a_ItemId);
                 if (a_Act == CDynamicPopupPurchaseHandler.EShowPopupType.TakeToAppStore)
                 {
-                    DebugUtils.Log((object)(" 444_111 PurchaseButtonClicked a_CallingPopup : " + (object)a_CallingPopup), 0, DebugCategory.ALL);
+                    DebugUtils.Log(" 444_111 PurchaseButtonClicked a_CallingPopup : " + a_CallingPopup, 0, DebugCategory.ALL);
                     this.PurchaseConfirmationBuyClicked(CDynamicPopupPurchaseHandler.EShowPopupType.None, a_PurchaseType);
                     break;
                 }
@@ -109,10 +109,10 @@ public class CDynamicPopupPurchaseHandler : MBSingleton<CDynamicPopupPurchaseHan
             case CDynamicPopupPurchaseHandler.EPurchaseType.GoldPot:
             case CDynamicPopupPurchaseHandler.EPurchaseType.GoldStadium:
             case CDynamicPopupPurchaseHandler.EPurchaseType.GoldPlanet:
-                DebugUtils.Log((object)" 555 PurchaseButtonClicked GOLD", 0, DebugCategory.ALL);
+                DebugUtils.Log(" 555 PurchaseButtonClicked GOLD", 0, DebugCategory.ALL);
                 if (a_CallingPopup == CDynamicPopupPurchaseHandler.EShowPopupType.DynamicOfferPopup)
                 {
-                    DebugUtils.Log((object)(" 666 PurchaseButtonClicked a_CallingPopup : " + (object)a_CallingPopup), 0, DebugCategory.ALL);
+                    DebugUtils.Log(" 666 PurchaseButtonClicked a_CallingPopup : " + a_CallingPopup, 0, DebugCategory.ALL);
                     a_Act = this.PurchaseGoldBuyButtonClicked(a_ItemId, a_CallingPopup);
                     if (a_Act == CDynamicPopupPurchaseHandler.EShowPopupType.TakeToAppStore)
                     {
@@ -121,11 +121,11 @@ public class CDynamicPopupPurchaseHandler : MBSingleton<CDynamicPopupPurchaseHan
                     }
                     break;
                 }
-                DebugUtils.Log((object)(" 777 PurchaseButtonClicked a_CallingPopup : " + (object)a_CallingPopup), 0, DebugCategory.ALL);
+                DebugUtils.Log(" 777 PurchaseButtonClicked a_CallingPopup : " + a_CallingPopup, 0, DebugCategory.ALL);
                 a_Act = this.PurchaseGoldBuyButtonClicked(a_ItemId, a_CallingPopup);
                 if (a_Act == CDynamicPopupPurchaseHandler.EShowPopupType.TakeToAppStore)
                 {
-                    DebugUtils.Log((object)" 888 PurchaseButtonClicked ", 0, DebugCategory.ALL);
+                    DebugUtils.Log(" 888 PurchaseButtonClicked ", 0, DebugCategory.ALL);
                     // Unlike the epic pack branch, this passes the real calling popup through to
                     // the confirmation step.
                     this.PurchaseConfirmationBuyClicked(a_CallingPopup, a_PurchaseType);
@@ -152,26 +152,26 @@ public class CDynamicPopupPurchaseHandler : MBSingleton<CDynamicPopupPurchaseHan
     {
         if (this.price[a_Id, 0] == 0 || this.price[a_Id, 0] == 1)
         {
-            DebugUtils.Log((object)"Calling Card Pack Normal", 9, DebugCategory.ALL);
+            DebugUtils.Log("Calling Card Pack Normal", 9, DebugCategory.ALL);
             if (Singleton<CUserInventory>.Instance.GetEmptyInventorySlots() >= 5)
                 return Singleton<CUserInventory>.Instance.UserProfile.Gold >= this.price[a_Id, 1] ? CDynamicPopupPurchaseHandler.EShowPopupType.PurchseConfirmation : CDynamicPopupPurchaseHandler.EShowPopupType.InSufficentGold;
             return CDynamicPopupPurchaseHandler.EShowPopupType.InSufficentInventory;
         }
-        DebugUtils.Log((object)"^^^^^^^ 1111 Calling Card Pack EPIC PACK", 9, DebugCategory.ALL);
+        DebugUtils.Log("^^^^^^^ 1111 Calling Card Pack EPIC PACK", 9, DebugCategory.ALL);
         if (Singleton<NetworkManager>.Instance.IsOnline)
         {
-            DebugUtils.Log((object)"^^^^^^^ 2222 Calling Card Pack EPIC PACK", 9, DebugCategory.ALL);
+            DebugUtils.Log("^^^^^^^ 2222 Calling Card Pack EPIC PACK", 9, DebugCategory.ALL);
             if (Singleton<CUserInventory>.Instance.GetEmptyInventorySlots() >= 5)
             {
-                DebugUtils.Log((object)"^^^^^^^ 33333 Calling Card Pack EPIC PACK", 9, DebugCategory.ALL);
-                DebugUtils.Log((object)"^^^^^^^ 55555 Calling Card Pack EPIC PACK", 9, DebugCategory.ALL);
-                DebugUtils.Log((object)"IN APP PURCHASE EPIC PACK", 0, DebugCategory.ALL);
+                DebugUtils.Log("^^^^^^^ 33333 Calling Card Pack EPIC PACK", 9, DebugCategory.ALL);
+                DebugUtils.Log("^^^^^^^ 55555 Calling Card Pack EPIC PACK", 9, DebugCategory.ALL);
+                DebugUtils.Log("IN APP PURCHASE EPIC PACK", 0, DebugCategory.ALL);
                 return CDynamicPopupPurchaseHandler.EShowPopupType.TakeToAppStore;
             }
-            DebugUtils.Log((object)"^^^^^^^ 66666 Calling Card Pack EPIC PACK LOW ON INVENTORY", 9, DebugCategory.ALL);
+            DebugUtils.Log("^^^^^^^ 66666 Calling Card Pack EPIC PACK LOW ON INVENTORY", 9, DebugCategory.ALL);
             return CDynamicPopupPurchaseHandler.EShowPopupType.InSufficentInventory;
         }
-        DebugUtils.Log((object)"^^^^^^^ 77777 Calling Card Pack EPIC PACK NETOWRK LOST", 9, DebugCategory.ALL);
+        DebugUtils.Log("^^^^^^^ 77777 Calling Card Pack EPIC PACK NETOWRK LOST", 9, DebugCategory.ALL);
         // ReturnErrorMsg reads this field later to choose the message text.
         this.m_CurrentErrorType = CDynamicPopupPurchaseHandler.ErrorType.NetworkConnectionLost;
         return CDynamicPopupPurchaseHandler.EShowPopupType.ErrorPopup;
@@ -183,7 +183,7 @@ public class CDynamicPopupPurchaseHandler : MBSingleton<CDynamicPopupPurchaseHan
     /// </summary>
     private CDynamicPopupPurchaseHandler.EShowPopupType PurchaseGoldBuyButtonClicked(int a_id, CDynamicPopupPurchaseHandler.EShowPopupType a_CallingPopup)
     {
-        DebugUtils.Log((object)(" 111 PurchaseGoldBuyButtonClicked : " + (object)a_CallingPopup), 0, DebugCategory.ALL);
+        DebugUtils.Log(" 111 PurchaseGoldBuyButtonClicked : " + a_CallingPopup, 0, DebugCategory.ALL);
         if (Singleton<NetworkManager>.Instance.IsOnline)
             return CDynamicPopupPurchaseHandler.EShowPopupType.TakeToAppStore;
         this.m_CurrentErrorType = CDynamicPopupPurchaseHandler.ErrorType.NetworkConnectionLost;
@@ -224,7 +224,7 @@ public class CDynamicPopupPurchaseHandler : MBSingleton<CDynamicPopupPurchaseHan
 
     public void InAppPurchaseResponse(object[] a_arrObj)
     {
-        DebugUtils.Log((object)"InAppPurchaseResponse",9,DebugCategory.ALL);
+        DebugUtils.Log("InAppPurchaseResponse",9,DebugCategory.ALL);
     }
 
     /// <summary>
@@ -236,12 +236,12 @@ public class CDynamicPopupPurchaseHandler : MBSingleton<CDynamicPopupPurchaseHan
         if (this.OnPurchaseSucccess == null)
             return;
         this.OnPurchaseSucccess();
-        this.OnPurchaseSucccess = (CDynamicPopupPurchaseHandler.PurchaseSucccess)null;
+        this.OnPurchaseSucccess = null;
     }
 
     public void PurchaseSuccessfulFlowPageAdded(CUIPage a_Page)
     {
-        DebugUtils.Log((object)"PurchaseCommonFlowPageAdded PAGE ADDED WITH PURCHASE SUCCESSFUL PAGE ACTIVE !!!", 9, DebugCategory.ALL);
+        DebugUtils.Log("PurchaseCommonFlowPageAdded PAGE ADDED WITH PURCHASE SUCCESSFUL PAGE ACTIVE !!!", 9, DebugCategory.ALL);
         (a_Page as CPurchaseCommonFlowPage).ActivatePopup(CDynamicPopupPurchaseHandler.EShowPopupType.PurchaseSuccessful, CDynamicPopupPurchaseHandler.EPurchaseType.None, string.Empty, 0);
     }
 
@@ -250,7 +250,7 @@ public class CDynamicPopupPurchaseHandler : MBSingleton<CDynamicPopupPurchaseHan
         // This must be set before ActivatePopup so that the error popup shows the in-app purchase
         // message.
         this.m_CurrentErrorType = CDynamicPopupPurchaseHandler.ErrorType.InappPurchase;
-        DebugUtils.Log((object)"PurchaseCommonFlowPageAdded PAGE ADDED WITH PURCHASE UNSUCCESSFUL PAGE ACTIVE !!!", 9, DebugCategory.ALL);
+        DebugUtils.Log("PurchaseCommonFlowPageAdded PAGE ADDED WITH PURCHASE UNSUCCESSFUL PAGE ACTIVE !!!", 9, DebugCategory.ALL);
         (a_Page as CPurchaseCommonFlowPage).ActivatePopup(CDynamicPopupPurchaseHandler.EShowPopupType.ErrorPopup, CDynamicPopupPurchaseHandler.EPurchaseType.None, string.Empty, 0);
     }
     private void PurchaseInAppCommonFlow(string a_ProductID)
@@ -263,9 +263,9 @@ public class CDynamicPopupPurchaseHandler : MBSingleton<CDynamicPopupPurchaseHan
     public void GoldPurchasedSuccessfully()
     {
         this.PurchaseCallback();
-        DebugUtils.Log((object)(this.m_PurchaseItemId + "==================m_PurchaseItemId============="+ this.m_PurchaseItemId), 0, DebugCategory.ALL);
+        DebugUtils.Log(this.m_PurchaseItemId + "==================m_PurchaseItemId============="+ this.m_PurchaseItemId, 0, DebugCategory.ALL);
         int num = Singleton<CMasterTables>.Instance.EconomyValuesInstance.InAppGold[this.m_PurchaseItemId];
-        DebugUtils.Log((object)(this.m_PurchaseItemId + "==================numGold=============" + num), 0, DebugCategory.ALL);
+        DebugUtils.Log(this.m_PurchaseItemId + "==================numGold=============" + num, 0, DebugCategory.ALL);
         Singleton<StorageManager>.Instance.UpdateCommonCollection(LoadUpdateNetworkCall.UpdateUserProfile);
     }
 
@@ -278,11 +278,11 @@ public class CDynamicPopupPurchaseHandler : MBSingleton<CDynamicPopupPurchaseHan
         System.Collections.Generic.List<CPlayerData> source = new System.Collections.Generic.List<CPlayerData>() ;
         if (m_PurchaseItemId == 4)
         {
-            source = (System.Collections.Generic.List<CPlayerData>)this.GetCardsBasedOnCardPackProbability(this.m_PurchaseItemId - 1);
+            source = this.GetCardsBasedOnCardPackProbability(this.m_PurchaseItemId - 1);
         }
         else
         {
-            source = (System.Collections.Generic.List<CPlayerData>)this.GetCardsBasedOnCardPackProbability(this.m_PurchaseItemId);
+            source = this.GetCardsBasedOnCardPackProbability(this.m_PurchaseItemId);
             // Gold is deducted here, after the cards are drawn, and without checking the balance
             // again.
             Singleton<CUserInventory>.Instance.UserProfile.DeductGold(this.price[this.m_PurchaseItemId, 1]);
@@ -300,7 +300,7 @@ public class CDynamicPopupPurchaseHandler : MBSingleton<CDynamicPopupPurchaseHan
     /// </summary>
     private System.Collections.Generic.List<CPlayerData> GetCardsBasedOnCardPackProbability(int a_currentPackType)
     {
-        DebugUtils.Log((object)("*$&^%$*^&$*&^ a_currentPackType " + (object)a_currentPackType), 9, DebugCategory.ALL);
+        DebugUtils.Log("*$&^%$*^&$*&^ a_currentPackType " + a_currentPackType, 9, DebugCategory.ALL);
         // The probability table and the guaranteed tier are both keyed by this one-based value. A
         // value of 5 would be past the five tier lists.
         ++a_currentPackType;
@@ -313,11 +313,11 @@ public class CDynamicPopupPurchaseHandler : MBSingleton<CDynamicPopupPurchaseHan
             cPlayerDataListArray[index] = cPlayerDataList2;
             int a = Singleton<CMasterTables>.Instance.EconomyValuesInstance.ProbabilityForCardPack(a_currentPackType)[index];
             if (a > 0)
-                keyValuePairList.Add(new System.Collections.Generic.KeyValuePair<int, double>(index, (double)a));
-            DebugUtils.Log((object)("Added Key: " + (object)index + " Weigtage: " + (object)a), 5, DebugCategory.ALL);
+                keyValuePairList.Add(new System.Collections.Generic.KeyValuePair<int, double>(index, a));
+            DebugUtils.Log("Added Key: " + index + " Weigtage: " + a, 5, DebugCategory.ALL);
         }
-        DebugUtils.Log((object)("*$&^%$*^&$*&^  tieredList ::: " + (object)cPlayerDataListArray.Length), 9, DebugCategory.ALL);
-        DebugUtils.Log((object)("*$&^%$*^&$*&^  tieredList COUNT ::: " + (object)cPlayerDataListArray.Count<System.Collections.Generic.List<CPlayerData>>()), 9, DebugCategory.ALL);
+        DebugUtils.Log("*$&^%$*^&$*&^  tieredList ::: " + cPlayerDataListArray.Length, 9, DebugCategory.ALL);
+        DebugUtils.Log("*$&^%$*^&$*&^  tieredList COUNT ::: " + cPlayerDataListArray.Count<System.Collections.Generic.List<CPlayerData>>(), 9, DebugCategory.ALL);
         for (int index1 = 0; index1 < 5; ++index1)
         {
             if (index1 == 2)
@@ -327,7 +327,7 @@ public class CDynamicPopupPurchaseHandler : MBSingleton<CDynamicPopupPurchaseHan
             else
             {
                 int ProbabilityGeneratorForCards = CUtilities.ProbabilityGeneratorForCards(keyValuePairList);
-                DebugUtils.Log((object)("randomCardType: " + (object)ProbabilityGeneratorForCards), 5, DebugCategory.ALL);
+                DebugUtils.Log("randomCardType: " + ProbabilityGeneratorForCards, 5, DebugCategory.ALL);
                 cPlayerDataList1.Add(cPlayerDataListArray[ProbabilityGeneratorForCards][Random.Range(0, cPlayerDataListArray[ProbabilityGeneratorForCards].Count)]);
             }
         }
@@ -366,7 +366,7 @@ public class CDynamicPopupPurchaseHandler : MBSingleton<CDynamicPopupPurchaseHan
             case CDynamicPopupPurchaseHandler.ErrorType.CardPackUnlockLevelNotReached:
                     // Indexed by m_PurchaseItemId, so it reports the unlock level of the pack that
                     // was last attempted.
-                    str = "To purchase card pack reach level " + (object)Singleton<CMasterTables>.Instance.EconomyValuesInstance.CardPackUnlockLevel[this.m_PurchaseItemId];
+                    str = "To purchase card pack reach level " + Singleton<CMasterTables>.Instance.EconomyValuesInstance.CardPackUnlockLevel[this.m_PurchaseItemId];
                 break;
         }
         return str;
@@ -378,14 +378,14 @@ public class CDynamicPopupPurchaseHandler : MBSingleton<CDynamicPopupPurchaseHan
     /// </summary>
     private void InAppPurchaseDataSyncCompleted()
     {
-        if ((Object)CObjectBehaviourSingleton<CUIManager>.Instance.GetPageByEnum(CUIPage.EUIPageId.PURCHASE_COMMON_FLOW_PAGE) != (Object)null)
+        if (CObjectBehaviourSingleton<CUIManager>.Instance.GetPageByEnum(CUIPage.EUIPageId.PURCHASE_COMMON_FLOW_PAGE) != null)
         {
-            DebugUtils.Log((object)" MAIN MENU InAppPurchaseDataSyncCompleted InAppPurchaseResponse PURCHASE_COMMON_FLOW_PAGE IS AVAIABLE", 9, DebugCategory.ALL);
+            DebugUtils.Log(" MAIN MENU InAppPurchaseDataSyncCompleted InAppPurchaseResponse PURCHASE_COMMON_FLOW_PAGE IS AVAIABLE", 9, DebugCategory.ALL);
             this.PurchaseSuccessfulFlowPageAdded(CObjectBehaviourSingleton<CUIManager>.Instance.GetPageByEnum(CUIPage.EUIPageId.PURCHASE_COMMON_FLOW_PAGE));
         }
         else
         {
-            DebugUtils.Log((object)" MAIN MENU InAppPurchaseDataSyncCompleted InAppPurchaseResponse PURCHASE_COMMON_FLOW_PAGE IS NOT AVAIABLE ADDED NEW PAGE", 9, DebugCategory.ALL);
+            DebugUtils.Log(" MAIN MENU InAppPurchaseDataSyncCompleted InAppPurchaseResponse PURCHASE_COMMON_FLOW_PAGE IS NOT AVAIABLE ADDED NEW PAGE", 9, DebugCategory.ALL);
             CObjectBehaviourSingleton<CUIManager>.Instance.AddPage(CUIPage.EUIPageId.PURCHASE_COMMON_FLOW_PAGE, new CUIPage.OnDownloadCompleteCallBack(this.PurchaseSuccessfulFlowPageAdded));
         }
     }

@@ -40,7 +40,7 @@ public class CPromoBuyGoldPopup : CObjectBehaviour {
     {
         CPromoBuyGoldPopup.m_Instance = this;
         m_PromoCampaignValues = CGameFSM.Instance.m_PromoValue;
-        DebugUtils.Log((object)"CPromoBuyGoldPopup CALLED !!!!!2222", 0, DebugCategory.ALL);
+        DebugUtils.Log("CPromoBuyGoldPopup CALLED !!!!!2222", 0, DebugCategory.ALL);
         this.UpdaterBuyGoldPopupTopBar(a_RequiredGold);
         this.m_YourGold.text = Singleton<CUserInventory>.Instance.UserProfile.Gold.ToString();
         this.StartCoroutine("LoadGoldContent");
@@ -50,11 +50,11 @@ public class CPromoBuyGoldPopup : CObjectBehaviour {
     {
         // Waits one second before reading CPurchaseCommonFlowPage.Instance, which is expected to
         // be ready by then.
-        yield return (object)new WaitForSeconds(1f);
+        yield return new WaitForSeconds(1f);
         this.m_GoldTabValues = CPurchaseCommonFlowPage.Instance.m_GoldTabValues;
         // Sorts the shared tab contents by m_ItemOrderNo in place on the page's data, so other
         // users of the list see the new order too.
-        this.m_GoldTabValues.m_Contents = Enumerable.ToList<CTabContentValue>((IEnumerable<CTabContentValue>)Enumerable.OrderBy<CTabContentValue, int>((IEnumerable<CTabContentValue>)this.m_GoldTabValues.m_Contents, (Func<CTabContentValue, int>)(x => x.m_ItemOrderNo)));
+        this.m_GoldTabValues.m_Contents = Enumerable.ToList<CTabContentValue>(Enumerable.OrderBy<CTabContentValue, int>(this.m_GoldTabValues.m_Contents, x => x.m_ItemOrderNo));
         this.m_NoOfGolds = this.m_GoldTabValues.m_Contents.Count;
         this.InstantiateGoldButtons();
         this.StopCoroutine("LoadGoldContent");
@@ -73,7 +73,7 @@ public class CPromoBuyGoldPopup : CObjectBehaviour {
     private IEnumerator ResetGoldGrid()
     {
         // NGUI grids are repositioned after the end of the frame, once the child buttons exist.
-        yield return (object)new WaitForEndOfFrame();
+        yield return new WaitForEndOfFrame();
         this.m_GoldGrid.Reposition();
     }
 
@@ -84,7 +84,7 @@ public class CPromoBuyGoldPopup : CObjectBehaviour {
     /// </summary>
     private void OnGoldTypeSelected(int a_ID)
     {
-        DebugUtils.Log((object)("Selected Gold ID : - " + (object)a_ID), 0, DebugCategory.ALL);
+        DebugUtils.Log("Selected Gold ID : - " + a_ID, 0, DebugCategory.ALL);
         CPurchaseCommonFlowPage purchaseCommonFlowPage = CObjectBehaviourSingleton<CUIManager>.Instance.GetPageByEnum(CUIPage.EUIPageId.PURCHASE_COMMON_FLOW_PAGE) as CPurchaseCommonFlowPage;
         if (!(purchaseCommonFlowPage != null))
             return;

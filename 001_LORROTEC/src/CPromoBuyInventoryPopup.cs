@@ -36,7 +36,7 @@ public class CPromoBuyInventoryPopup : CObjectBehaviour
 
     public void ShowPopupOfType(CDynamicPopupPurchaseHandler.EShowPopupType a_PopupType)
     {
-        DebugUtils.Log((object)("ShowPopupOfType OF LOW ON INVENTORY CALLED _________________ :: " + (object)a_PopupType), 0, DebugCategory.ALL);
+        DebugUtils.Log("ShowPopupOfType OF LOW ON INVENTORY CALLED _________________ :: " + a_PopupType, 0, DebugCategory.ALL);
         (CObjectBehaviourSingleton<CUIManager>.Instance.GetPageByEnum(CUIPage.EUIPageId.PURCHASE_COMMON_FLOW_PAGE) as CPurchaseCommonFlowPage).ActivatePopup(a_PopupType, CDynamicPopupPurchaseHandler.EPurchaseType.None, string.Empty, 0);
     }
 
