@@ -419,7 +419,7 @@ public class CBowlingModuleHandler : CBaseModuleHandler
     {
         // The instance is parented and positioned before the null check below, so a null argument
         // throws here.
-        m_bowlerInstance = gameObject as GameObject;
+        m_bowlerInstance = gameObject;
         m_bowlerInstance.transform.parent = m_bowlerHolder.transform;
         m_bowlerInstance.transform.position = m_bowlerDefaultPosition;
         if (gameObject != null)

@@ -976,7 +976,7 @@ public class CFieldingModuleHandler : CBaseModuleHandler
 
 	internal void AddWicketKeeperToFieldingList()
 	{
-		ListOfFielder.Add((CFielder)GameModuleHandler.WicketKeeperModuleHandler.WicketKeeper);
+		ListOfFielder.Add(GameModuleHandler.WicketKeeperModuleHandler.WicketKeeper);
 	}
 
 	internal GameObject RemoveWicketKeeperFromList(int aWicketKeeperID)

@@ -31,7 +31,7 @@ public class CInGameScoreHudPage : CUIPage
     {
         CMatchScoreManager l_score = GameFSM.MatchScoreManager;
         CMatchDataVO l_batting = CGameSettings.IsPlayerBatting ? l_score.m_UserMatchData : l_score.m_OpponentMatchData;
-        int l_iBalls = (int)l_score.GetTotalBalls();
+        int l_iBalls = l_score.GetTotalBalls();
         m_TeamName.text = l_batting.m_TeamName;
         m_Score.text = l_score.GetTotalScore() + "/" + l_score.GetTotalWickets();
         m_Overs.text = (l_iBalls / 6) + "." + (l_iBalls % 6);

@@ -278,7 +278,7 @@ public class CNewBattingControlPage : RI_UIPage
 			fAngle = 360 + fAngle;
 		}
 
-		CGameSettings.m_ShotAngle = (float)fAngle;
+		CGameSettings.m_ShotAngle = fAngle;
 
 		CNewInGameScoreHud Hud = (CNewInGameScoreHud)RI_UIManager.Instance.
 			GetPagebyID (RI_UIPage.EUIPageId.INGAME_SCORE_HUD_PAGE);

@@ -80,7 +80,7 @@ public class CNewBattingSelection : RI_UIPage {
         if (GameFSM.CurrentGameMode != CGameFSM.EGameMode.IPLTournament) { 
             // Overs count from the ball limit, with integer division. For example, 30 balls gives
             // 5 overs and 32 balls also gives 5. The result becomes part of the event name.
-            int ttem = (int)(CGameSettings.MaxBallToLoopAGame) / 6;
+            int ttem = CGameSettings.MaxBallToLoopAGame / 6;
             tempDict.Add("user_id", ObscuredPrefs.GetString("UserID", string.Empty));
             tempDict.Add("coins", CGameSettings.GetUserCurrency().ToString());
             tempDict.Add("team_strength", CGameSettings.TeamOverall.ToString());
@@ -429,7 +429,7 @@ public class CNewBattingSelection : RI_UIPage {
         GameFSM.ChangeStateToMainMenu();
 
         // The same overs value as in OnNextButtonPressed, used to name the home event.
-        int ttem = (int)(CGameSettings.MaxBallToLoopAGame) / 6;
+        int ttem = CGameSettings.MaxBallToLoopAGame / 6;
 
 
         Dictionary<string, string> tempDict = new Dictionary<string, string>();

@@ -243,7 +243,7 @@ public class CNewBowlingSelection : RI_UIPage
             CBowlerStrip m_itemsScripts = m_lstOfBowlingStrips[i].GetComponent<CBowlerStrip>();
            
             if(m_itemsScripts.m_playerID==bowlerID){
-                    (m_itemsScripts.m_Selected as Image).gameObject.SetActive(true);
+                    m_itemsScripts.m_Selected.gameObject.SetActive(true);
                     m_itemsScripts.m_extraText="";
                     m_itemsScripts.m_playerName.text=m_itemsScripts.m_strPlayerName;
                     m_itemsScripts.m_PlayerStrikerText.text=m_itemsScripts.m_extraText;
@@ -280,9 +280,9 @@ public class CNewBowlingSelection : RI_UIPage
                             foreach(GameObject Item in m_lstOfBowlingStrips){
                                 CBowlerStrip m_itemScripts = Item.GetComponent<CBowlerStrip>();
                                 m_itemScripts.status=CBowlerStrip.stripStatus.None;
-                                (m_itemScripts.m_Selected as Image).gameObject.SetActive(false);
+                                m_itemScripts.m_Selected.gameObject.SetActive(false);
                             }
-                                (m_itemsScripts.m_Selected as Image).gameObject.SetActive(true);
+                                m_itemsScripts.m_Selected.gameObject.SetActive(true);
                                 m_itemsScripts.m_extraText="";
                                 m_itemsScripts.m_playerName.text=m_itemsScripts.m_strPlayerName;
                                 m_itemsScripts.m_PlayerStrikerText.text=m_itemsScripts.m_extraText;

@@ -222,7 +222,7 @@ public class CNewBowlingSelectionPage : RI_UIPage
             if (bowlingTeam.m_CurrentBowlerId == m_TeamData[i].ModelPlayer.m_iID)
             {
 
-                (m_itemsScripts.m_Out as Image).gameObject.SetActive(true);
+                m_itemsScripts.m_Out.gameObject.SetActive(true);
                 m_itemsScripts.status = CBowlerStrip.stripStatus.CantSelect;
             }
             // This check runs for every player, so a current bowler who is also at the over limit
@@ -230,7 +230,7 @@ public class CNewBowlingSelectionPage : RI_UIPage
             m_itemsScripts.m_maxoverbowled = GameModuleHandler.BowlingModuleHandler.TestMaxOver(m_TeamData[i]);
             if (m_itemsScripts.m_maxoverbowled)
             {
-                (m_itemsScripts.m_Out as Image).gameObject.SetActive(true);
+                m_itemsScripts.m_Out.gameObject.SetActive(true);
                 m_itemsScripts.status = CBowlerStrip.stripStatus.CantSelect;
             }
 
@@ -246,7 +246,7 @@ public class CNewBowlingSelectionPage : RI_UIPage
                 m_itemsScripts.status = CBowlerStrip.stripStatus.Selected;
                 bowlerIndex = i;
                 bowlerID = m_TeamData[i].ModelPlayer.m_iID;
-                (m_itemsScripts.m_Selected as Image).gameObject.SetActive(true);
+                m_itemsScripts.m_Selected.gameObject.SetActive(true);
                 return;
             }
         
@@ -271,9 +271,9 @@ public class CNewBowlingSelectionPage : RI_UIPage
                                 CBowlerStrip m_itemScripts = Item.GetComponent<CBowlerStrip>();
                                 if(m_itemScripts.status!=CBowlerStrip.stripStatus.CantSelect)
                                     m_itemScripts.status=CBowlerStrip.stripStatus.None;
-                                (m_itemScripts.m_Selected as Image).gameObject.SetActive(false);
+                                m_itemScripts.m_Selected.gameObject.SetActive(false);
                             }
-                                (m_itemsScripts.m_Selected as Image).gameObject.SetActive(true);
+                                m_itemsScripts.m_Selected.gameObject.SetActive(true);
                                 m_itemsScripts.m_extraText="";
                                 m_itemsScripts.m_playerName.text=m_itemsScripts.m_strPlayerName;
                                 m_itemsScripts.m_PlayerStrikerText.text=m_itemsScripts.m_extraText;

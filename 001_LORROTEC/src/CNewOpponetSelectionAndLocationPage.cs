@@ -207,10 +207,10 @@ public class CNewOpponetSelectionAndLocationPage : RI_UIPage
     /// </summary>
     public void oversClicked(int buttonNo)
     {
-        over1 = over1_button.GetComponent<Image>() as Image;
-        over2 = over2_button.GetComponent<Image>() as Image;
-        over3 = over3_button.GetComponent<Image>() as Image;
-        over4 = over4_button.GetComponent<Image>() as Image;
+        over1 = over1_button.GetComponent<Image>();
+        over2 = over2_button.GetComponent<Image>();
+        over3 = over3_button.GetComponent<Image>();
+        over4 = over4_button.GetComponent<Image>();
 
         over1.color = black;
         over2.color = black;

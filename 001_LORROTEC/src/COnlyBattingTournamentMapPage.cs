@@ -35,10 +35,10 @@ public class COnlyBattingTournamentMapPage : CUIPage {
 			teamname = g.name;
 			g.GetComponentInParent<UIGrid>().repositionNow=true;
 		}
-		HomeTeamSprite.sprite2D = Resources.Load<Sprite>("Country/" + teamname) as Sprite;
+		HomeTeamSprite.sprite2D = Resources.Load<Sprite>("Country/" + teamname);
 		// The saved level indexes CountryIcons, so it must stay below the array length; a missing
 		// key means level 0.
-		OppTeamSprite.sprite2D = Resources.Load<Sprite>("Country/" + CountryIcons[PlayerPrefs.GetInt("OnlyBattingLevel")].name) as Sprite;
+		OppTeamSprite.sprite2D = Resources.Load<Sprite>("Country/" + CountryIcons[PlayerPrefs.GetInt("OnlyBattingLevel")].name);
 
 
 					
@@ -242,6 +242,6 @@ public class COnlyBattingTournamentMapPage : CUIPage {
 		SelectedSprite.transform.SetParent (TeamId);
 		SelectedSprite.transform.localPosition = new Vector3 (SelectedSprite.transform.localPosition.x, 0, SelectedSprite.transform.localPosition.z);
 
-		OppTeamSprite.sprite2D =Resources.Load<Sprite>("Country/" + TeamId.name) as Sprite;
+		OppTeamSprite.sprite2D =Resources.Load<Sprite>("Country/" + TeamId.name);
 	}
 }

@@ -395,7 +395,7 @@ public class CPlayerUpgradeManagement : RI_UIPage
 
         if (CGameSettings.GetPlayerCurrentBTUpgrade(m_currentSelectedPlayerID) + batClickCount < 100)
         {
-            int unlockibleAbility = (int)_tempPlayerData.ListOfBattingUpgrade[0].UpgradeValue;
+            int unlockibleAbility = _tempPlayerData.ListOfBattingUpgrade[0].UpgradeValue;
 
             oneClickVal = (100f / (100 - unlockibleAbility));
 
@@ -439,7 +439,7 @@ public class CPlayerUpgradeManagement : RI_UIPage
         // The same cap as batting, using the stored bowling value plus staged bowling clicks.
         if (CGameSettings.GetPlayerCurrentBOUpgrade(m_currentSelectedPlayerID) + bowlClickCount < 100)
         {
-            int unlockibleAbility =(int) _tempPlayerData.ListOfBowlingUpgrade[0].UpgradeValue;
+            int unlockibleAbility = _tempPlayerData.ListOfBowlingUpgrade[0].UpgradeValue;
 
             oneClickVal = (100f / (100 - unlockibleAbility));
 
@@ -457,7 +457,7 @@ public class CPlayerUpgradeManagement : RI_UIPage
             CGameFSM.Instance.showTextAnim("+" + _tempPlayerData.PerUPBowl.ToString(), startingPos, endingPos, 0.35f, 30, 0.2f, 0.5f);
 
             int predefinedUpgCount = _tempPlayerData.ListOfBowlingUpgrade[0].UpgradeValue;
-            float totalUpgRemaining = (int)(100 - predefinedUpgCount);
+            float totalUpgRemaining = 100 - predefinedUpgCount;
 
             float bowlOver = predefinedUpgCount + ((m_BowlingSliderShowingUpgradeImage.GetComponent<Image>().fillAmount) * totalUpgRemaining);
 
@@ -558,7 +558,7 @@ public class CPlayerUpgradeManagement : RI_UIPage
 
         if (bowlClickCount > 0)
         {
-            int unlockibleAbility = (int)_tempPlayerData.ListOfBowlingUpgrade[0].UpgradeValue;
+            int unlockibleAbility = _tempPlayerData.ListOfBowlingUpgrade[0].UpgradeValue;
 
             oneClickVal = (100f / (100 - unlockibleAbility));
 
@@ -572,8 +572,8 @@ public class CPlayerUpgradeManagement : RI_UIPage
 
             CGameFSM.Instance.showTextAnim("-" + _tempPlayerData.PerUPBowl.ToString(), startingPos, endingPos, 0.35f, 30, 0.2f, 0.5f);
 
-            int predefinedUpgCount = (int)_tempPlayerData.ListOfBowlingUpgrade[0].UpgradeValue;
-            float totalUpgRemaining = (int)(100 - predefinedUpgCount);
+            int predefinedUpgCount = _tempPlayerData.ListOfBowlingUpgrade[0].UpgradeValue;
+            float totalUpgRemaining = 100 - predefinedUpgCount;
 
             float bowlOver = predefinedUpgCount + ((m_BowlingSliderShowingUpgradeImage.GetComponent<Image>().fillAmount) * totalUpgRemaining);
 
@@ -609,8 +609,8 @@ public class CPlayerUpgradeManagement : RI_UIPage
 
             CGameFSM.Instance.showTextAnim("-" + _tempPlayerData.PerUPField.ToString(), startingPos, endingPos, 0.35f, 30, 0.2f, 0.5f);
 
-            int predefinedUpgCount = (int)_tempPlayerData.ListOfFieldingUpgrade[0].UpgradeValue;
-            float totalUpgRemaining = (int)(100 - predefinedUpgCount);
+            int predefinedUpgCount = _tempPlayerData.ListOfFieldingUpgrade[0].UpgradeValue;
+            float totalUpgRemaining = 100 - predefinedUpgCount;
 
             float fieldOver = predefinedUpgCount + ((m_FieldingSliderShowingUpgradeImage.GetComponent<Image>().fillAmount) * totalUpgRemaining);
 
@@ -946,15 +946,15 @@ public class CPlayerUpgradeManagement : RI_UIPage
 
                         // The pre stats are read at the current index and the post stats at index
                         // + unlocked, as for batting. The index is updated only afterwards.
-                        int preBowlingAbility = (int)_tempPlayerData.ListOfBowlingUpgrade[CGameSettings.GetPlayerBO(m_currentSelectedPlayerID)].m_BowlingAbility;
-                        int postBowlingAbility = (int)_tempPlayerData.ListOfBowlingUpgrade[CGameSettings.GetPlayerBO(m_currentSelectedPlayerID) + milestonesUnlocked].m_BowlingAbility;
+                        int preBowlingAbility = _tempPlayerData.ListOfBowlingUpgrade[CGameSettings.GetPlayerBO(m_currentSelectedPlayerID)].m_BowlingAbility;
+                        int postBowlingAbility = _tempPlayerData.ListOfBowlingUpgrade[CGameSettings.GetPlayerBO(m_currentSelectedPlayerID) + milestonesUnlocked].m_BowlingAbility;
 
 
-                        int preBowlingAccuraccy = (int)_tempPlayerData.ListOfBowlingUpgrade[CGameSettings.GetPlayerBO(m_currentSelectedPlayerID)].m_BowlingAccuracy;
-                        int postBowlingAccurracy = (int)_tempPlayerData.ListOfBowlingUpgrade[CGameSettings.GetPlayerBO(m_currentSelectedPlayerID) + milestonesUnlocked].m_BowlingAccuracy;
+                        int preBowlingAccuraccy = _tempPlayerData.ListOfBowlingUpgrade[CGameSettings.GetPlayerBO(m_currentSelectedPlayerID)].m_BowlingAccuracy;
+                        int postBowlingAccurracy = _tempPlayerData.ListOfBowlingUpgrade[CGameSettings.GetPlayerBO(m_currentSelectedPlayerID) + milestonesUnlocked].m_BowlingAccuracy;
 
-                        int preBowlingPower = (int)_tempPlayerData.ListOfBowlingUpgrade[CGameSettings.GetPlayerBO(m_currentSelectedPlayerID)].m_BowlingPower;
-                        int postBowlingPower = (int)_tempPlayerData.ListOfBowlingUpgrade[CGameSettings.GetPlayerBO(m_currentSelectedPlayerID) + milestonesUnlocked].m_BowlingPower;
+                        int preBowlingPower = _tempPlayerData.ListOfBowlingUpgrade[CGameSettings.GetPlayerBO(m_currentSelectedPlayerID)].m_BowlingPower;
+                        int postBowlingPower = _tempPlayerData.ListOfBowlingUpgrade[CGameSettings.GetPlayerBO(m_currentSelectedPlayerID) + milestonesUnlocked].m_BowlingPower;
 
                         string abilityRewardPopup = "Ability +" + (postBowlingAbility - preBowlingAbility).ToString();
                         string accuraccyRewardPopup = "Accuracy +" + (postBowlingAccurracy - preBowlingAccuraccy).ToString();
@@ -1036,18 +1036,18 @@ public class CPlayerUpgradeManagement : RI_UIPage
 
                     // Fielding has four reward stats. Each is read at the old index and at the new
                     // index before SetPlayerFD runs.
-                    int preThrowing = (int)_tempPlayerData.ListOfFieldingUpgrade[CGameSettings.GetPlayerFD(m_currentSelectedPlayerID)].m_FieldingThrowing;
-                    int postThrowing = (int)_tempPlayerData.ListOfFieldingUpgrade[CGameSettings.GetPlayerFD(m_currentSelectedPlayerID) + milestonesUnlocked].m_FieldingThrowing;
+                    int preThrowing = _tempPlayerData.ListOfFieldingUpgrade[CGameSettings.GetPlayerFD(m_currentSelectedPlayerID)].m_FieldingThrowing;
+                    int postThrowing = _tempPlayerData.ListOfFieldingUpgrade[CGameSettings.GetPlayerFD(m_currentSelectedPlayerID) + milestonesUnlocked].m_FieldingThrowing;
 
 
-                    int preCatching = (int)_tempPlayerData.ListOfFieldingUpgrade[CGameSettings.GetPlayerFD(m_currentSelectedPlayerID)].m_FieldingCatching;
-                    int postCatching = (int)_tempPlayerData.ListOfFieldingUpgrade[CGameSettings.GetPlayerFD(m_currentSelectedPlayerID) + milestonesUnlocked].m_FieldingCatching;
+                    int preCatching = _tempPlayerData.ListOfFieldingUpgrade[CGameSettings.GetPlayerFD(m_currentSelectedPlayerID)].m_FieldingCatching;
+                    int postCatching = _tempPlayerData.ListOfFieldingUpgrade[CGameSettings.GetPlayerFD(m_currentSelectedPlayerID) + milestonesUnlocked].m_FieldingCatching;
 
-                    int preRunningSpeed = (int)_tempPlayerData.ListOfFieldingUpgrade[CGameSettings.GetPlayerFD(m_currentSelectedPlayerID)].m_FieldingRunningSpeed;
-                    int postRunningSpeed = (int)_tempPlayerData.ListOfFieldingUpgrade[CGameSettings.GetPlayerFD(m_currentSelectedPlayerID) + milestonesUnlocked].m_FieldingRunningSpeed;
+                    int preRunningSpeed = _tempPlayerData.ListOfFieldingUpgrade[CGameSettings.GetPlayerFD(m_currentSelectedPlayerID)].m_FieldingRunningSpeed;
+                    int postRunningSpeed = _tempPlayerData.ListOfFieldingUpgrade[CGameSettings.GetPlayerFD(m_currentSelectedPlayerID) + milestonesUnlocked].m_FieldingRunningSpeed;
 
-                    int preDexterity = (int)_tempPlayerData.ListOfFieldingUpgrade[CGameSettings.GetPlayerFD(m_currentSelectedPlayerID)].m_FieldingDexterity;
-                    int postDexterity = (int)_tempPlayerData.ListOfFieldingUpgrade[CGameSettings.GetPlayerFD(m_currentSelectedPlayerID) + milestonesUnlocked].m_FieldingDexterity;
+                    int preDexterity = _tempPlayerData.ListOfFieldingUpgrade[CGameSettings.GetPlayerFD(m_currentSelectedPlayerID)].m_FieldingDexterity;
+                    int postDexterity = _tempPlayerData.ListOfFieldingUpgrade[CGameSettings.GetPlayerFD(m_currentSelectedPlayerID) + milestonesUnlocked].m_FieldingDexterity;
 
                     string throwingRewardPopup = "Throwing +" + (postThrowing - preThrowing).ToString();
                     string catchingRewardPopup = "Catching +" + (postCatching - preCatching).ToString();

@@ -44,7 +44,7 @@ public class MasterTableData : MasterBase
 		
 		((IEnumerable)a_objJSON["MasterTableData"]).OfType<JSON>().ToList().ForEach(item =>
 		{
-            AddToList(item as JSON);
+            AddToList(item);
         });
 		
 		

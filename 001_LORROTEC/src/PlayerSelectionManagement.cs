@@ -210,7 +210,7 @@ public class PlayerSelectionManagement : RI_UIPage
                 CGameSettings.SetPlayerCurrentFDUpgrade(CGameFSM.Instance.PlayerIds[i], 100);
                 if (!CGameSettings.GetPlayerPartofEleven(CGameFSM.Instance.PlayerIds[i]))
                 {
-                    PlayerPrefs.SetInt("StorePlayerBought" + boughtCount, (int)1);
+                    PlayerPrefs.SetInt("StorePlayerBought" + boughtCount, 1);
                     boughtCount++;
                 }
             }
