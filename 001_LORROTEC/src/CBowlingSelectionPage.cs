@@ -72,8 +72,7 @@ public class CBowlingSelectionPage : CUIPage
 
         for (int i = 0; i < 11; i++)
         {
-            GameObject newPlayer = null;
-            newPlayer = NGUITools.AddChild(m_PlayerListGrid.gameObject, m_PlayerListItem);
+            GameObject newPlayer = NGUITools.AddChild(m_PlayerListGrid.gameObject, m_PlayerListItem);
             m_ListOfItems.Add(newPlayer.GetComponent<CBowlingSelectionPageItem>());
         }
         if (IsBowlerCoachHired)
@@ -103,8 +102,7 @@ public class CBowlingSelectionPage : CUIPage
 
         for (int i = 0; i < 11; i++)
         {
-            GameObject newPlayer = null;
-            newPlayer = NGUITools.AddChild(m_PlayerListGrid.gameObject, m_PlayerListItem);
+            GameObject newPlayer = NGUITools.AddChild(m_PlayerListGrid.gameObject, m_PlayerListItem);
             m_ListOfItems.Add(newPlayer.GetComponent<CBowlingSelectionPageItem>());
         }
         if (IsBowlerCoachHired)

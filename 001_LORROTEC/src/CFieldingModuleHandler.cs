@@ -1670,8 +1670,7 @@ public class CFieldingModuleHandler : CBaseModuleHandler
 
 	internal CFielder GetFielderByiID(int m_ID)
 	{
-		CFielder selectedFielder = null;
-		selectedFielder = ListOfFielder.Find(item => item.IGPlayer.m_iID == m_ID);
+		CFielder selectedFielder = ListOfFielder.Find(item => item.IGPlayer.m_iID == m_ID);
 		return selectedFielder;
 	}
 

@@ -328,9 +328,9 @@ public class CNewRunningControlPage : RI_UIPage
         if (CGameSettings.m_userPlayedTutorial == false)
             return;
 
-        bool a_SwitchInGameCameraEnabled = CCameraSetting.m_SwitchInGameCamera;
+        bool l_bSwitchInGameCameraEnabled = CCameraSetting.m_SwitchInGameCamera;
 
-        if (a_SwitchInGameCameraEnabled == false)
+        if (l_bSwitchInGameCameraEnabled == false)
         {
             if (CGameSettings.IsPlayerBatting == false)
             {
@@ -348,7 +348,7 @@ public class CNewRunningControlPage : RI_UIPage
                 m_Run.SetActive(true);
             }
         }
-        else if(a_SwitchInGameCameraEnabled == a_bool)
+        else if(l_bSwitchInGameCameraEnabled == a_bool)
         {
             if (CGameSettings.IsPlayerBatting == false)
             {
@@ -403,10 +403,9 @@ public class CNewRunningControlPage : RI_UIPage
             case erunningState.Three:
             case erunningState.Five:
                 {
-                    bool a_SwitchInGameCameraEnabled = false;
-                    a_SwitchInGameCameraEnabled = CCameraSetting.m_SwitchInGameCamera;
+                    bool l_bSwitchInGameCameraEnabled = CCameraSetting.m_SwitchInGameCamera;
 
-                    if (a_SwitchInGameCameraEnabled == false)
+                    if (l_bSwitchInGameCameraEnabled == false)
                     {
                         m_RunningEnabled = true;
 						CGameFSM.Instance.UpRunningControlClicked ();
@@ -424,10 +423,9 @@ public class CNewRunningControlPage : RI_UIPage
             case erunningState.Four:
             case erunningState.Six:
                 {
-                    bool a_SwitchInGameCameraEnabled = false;
-                    a_SwitchInGameCameraEnabled = CCameraSetting.m_SwitchInGameCamera;
+                    bool l_bSwitchInGameCameraEnabled = CCameraSetting.m_SwitchInGameCamera;
 
-                    if (a_SwitchInGameCameraEnabled == false)
+                    if (l_bSwitchInGameCameraEnabled == false)
                     {
 
 						CGameFSM.Instance.DownRunningControlClicked ();
@@ -444,10 +442,9 @@ public class CNewRunningControlPage : RI_UIPage
                     if (PreviousRunningState == erunningState.One || PreviousRunningState == erunningState.Three || PreviousRunningState == erunningState.Five)
                     {
 
-                        bool a_SwitchInGameCameraEnabled = false;
-                        a_SwitchInGameCameraEnabled = CCameraSetting.m_SwitchInGameCamera;
+                        bool l_bSwitchInGameCameraEnabled = CCameraSetting.m_SwitchInGameCamera;
 
-                        if (a_SwitchInGameCameraEnabled == false)
+                        if (l_bSwitchInGameCameraEnabled == false)
                         {
 							CGameFSM.Instance.DownRunningControlClicked ();
                         }
@@ -459,10 +456,9 @@ public class CNewRunningControlPage : RI_UIPage
                     else
                     {
 
-                        bool a_SwitchInGameCameraEnabled = false;
-                        a_SwitchInGameCameraEnabled = CCameraSetting.m_SwitchInGameCamera;
+                        bool l_bSwitchInGameCameraEnabled = CCameraSetting.m_SwitchInGameCamera;
 
-                        if (a_SwitchInGameCameraEnabled == false)
+                        if (l_bSwitchInGameCameraEnabled == false)
                         {
 							CGameFSM.Instance.UpRunningControlClicked ();
                         }
@@ -577,11 +573,9 @@ public class CNewRunningControlPage : RI_UIPage
 
     void TakeRunfromNonStrikerEnd()
     {
-        bool a_SwitchInGameCameraEnabled =false;
-
-        a_SwitchInGameCameraEnabled = CCameraSetting.m_SwitchInGameCamera;
+        bool l_bSwitchInGameCameraEnabled = CCameraSetting.m_SwitchInGameCamera;
         
-        if (a_SwitchInGameCameraEnabled == true)
+        if (l_bSwitchInGameCameraEnabled == true)
         {
             Debug.Log("1111 - 0000");
             CGameFSM.Instance.DownRunningControlClicked();

@@ -824,8 +824,7 @@ public class StorageManager : Singleton<StorageManager>, ISingleton
 	public bool UserDataExists()
 	{
 
-		string saveFilePath = string.Empty;
-		saveFilePath = Application.persistentDataPath + "/UserData_" + CGameFSM.Instance.LastLoggedInUser;
+		string saveFilePath = Application.persistentDataPath + "/UserData_" + CGameFSM.Instance.LastLoggedInUser;
 
 		return File.Exists(saveFilePath);
 	}
@@ -843,8 +842,7 @@ public class StorageManager : Singleton<StorageManager>, ISingleton
 			DebugUtils.Log ("a_FileListInPersistentDataPath : a_File = " + a_File, 0, DebugCategory.ALL);
 		}
 
-		string saveFilePath = string.Empty;
-		saveFilePath = Application.persistentDataPath + "/UserData_" + CGameFSM.Instance.LastLoggedInUser;
+		string saveFilePath = Application.persistentDataPath + "/UserData_" + CGameFSM.Instance.LastLoggedInUser;
 
 		// A missing file returns an empty string, not null. Callers test for emptiness.
 		if (File.Exists(saveFilePath))
@@ -862,8 +860,7 @@ public class StorageManager : Singleton<StorageManager>, ISingleton
 	public string ReadFromGameSpecificData()
 	{
 
-		string saveFilePath = string.Empty;
-		saveFilePath = Application.persistentDataPath + "/UserProfileProCricket_" + CGameFSM.Instance.LastLoggedInUser;
+		string saveFilePath = Application.persistentDataPath + "/UserProfileProCricket_" + CGameFSM.Instance.LastLoggedInUser;
 
 		if (File.Exists (saveFilePath))
 		{
@@ -1217,8 +1214,7 @@ public class StorageManager : Singleton<StorageManager>, ISingleton
 		{
 			ShouldSyncToServer = true;
 		}
-		string saveGame = string.Empty;
-		saveGame = Application.persistentDataPath + "/" + CollectionName + "_" + CGameFSM.Instance.LastLoggedInUser;
+		string saveGame = Application.persistentDataPath + "/" + CollectionName + "_" + CGameFSM.Instance.LastLoggedInUser;
 
 		// An existing but empty file is left untouched, and the update is dropped. In that case
 		// LocalChange is not incremented either.
