@@ -46,14 +46,14 @@ public class CFatigueOutPopUp : RI_UIPage
 		m_PlayerType.sprite                                         = GameFSM.GetPlayerType(playerID);
 
 		// The stored replenish cost is used only when the player has saved data and is marked
-		// fatigued; otherwise the cost falls back to 2000.
+		// fatigued; otherwise the cost falls back to the default refill cost.
 		if (CGameSettings.GetPlayerID_HasKey (playerID) && CGameSettings.GetIsPlayerFatigue (playerID)) 
 		{
 			Amount                                                  = CGameSettings.GetPlayerFTMoney (playerID);
 		}
 		else
 		{
-			Amount                                                  = 2000;
+			Amount                                                  = CGameFSM.DEFAULT_REPLENISH_COST;
 		}
 
 
