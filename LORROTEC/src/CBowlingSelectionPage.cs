@@ -175,18 +175,18 @@ public class CBowlingSelectionPage : CUIPage
                     aEventDelegate.parameters[0] = new EventDelegate.Parameter(player, "m_Index");
                     player.FillData(data.m_ModelPlayer, aIndex, aIsDisable, aEventDelegate);
 
+                    bool l_bBlockedInFTUE = CGameFSM.Instance.FTUEManager.GetStatus() != CFTUEManager.eFTUEStatus.Complete &&
+                        data.m_ModelPlayer.m_PlayerType != CIGModelPlayer.EPlayerType.bowler;
+
                     // Only the first enabled row becomes the default selection. The flag is reset
                     // only in OnStart.
-                    if (m_SetFirstAvailableBowler == false &&
-                        (CGameFSM.Instance.FTUEManager.GetStatus() == CFTUEManager.eFTUEStatus.Complete ||
-                         data.m_ModelPlayer.m_PlayerType == CIGModelPlayer.EPlayerType.bowler))
+                    if (m_SetFirstAvailableBowler == false && !l_bBlockedInFTUE)
                     {
                         SetDefaultBowlerSelection(data, player);
                     }
                     i++;
                     //disable the player if it is not bowler while doing FTUE
-                    if (CGameFSM.Instance.FTUEManager.GetStatus() != CFTUEManager.eFTUEStatus.Complete &&
-                        data.m_ModelPlayer.m_PlayerType != CIGModelPlayer.EPlayerType.bowler)
+                    if (l_bBlockedInFTUE)
                     {
                         player.gameObject.GetComponent<UIButton>().enabled = false;
                         player.gameObject.GetComponent<BoxCollider>().enabled = false;
