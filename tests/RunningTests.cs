@@ -193,7 +193,8 @@ public class RunningTests
     /// ball of the seeded over in the field, the three before it scoring nothing: he taps Run once,
     /// twice, once and then Cancel, or once, Cancel and, back in his crease, Run again. The
     /// scorecard has the runs completed to him and his side, and the strike changes ends only
-    /// after an odd number; a cancelled run scores nothing and keeps the strike.
+    /// after an odd number; a cancelled run scores nothing and keeps the strike. The running strip
+    /// draws each batsman at his end.
     /// </summary>
     [Theory]
     [InlineData(1, false, 1)]
@@ -210,6 +211,7 @@ public class RunningTests
             CGameFSM l_fsm = m_driver.SetUpQuickMatchBatting();
             CMatchScoreManager l_score = l_fsm.MatchScoreManager;
             int l_iTaps = 0, l_iCancelWait = 0;
+            float l_fStrikerIconY = 0f, l_fNonStrikerIconY = 0f;
             m_driver.m_OnFrame += () =>
             {
                 CGameModuleHandler l_game = CGameModuleHandler.Instance;
@@ -221,6 +223,11 @@ public class RunningTests
                 }
                 if (l_iTaps < a_iTaps && l_page.m_Run.activeSelf)
                 {
+                    if (l_iTaps == 0)
+                    {
+                        l_fStrikerIconY = l_page.m_Striker.transform.localPosition.y;
+                        l_fNonStrikerIconY = l_page.m_NonStriker.transform.localPosition.y;
+                    }
                     l_iTaps++;
                     m_driver.m_lstLog.Add("input: run");
                     l_page.TakeRun();
@@ -245,6 +252,8 @@ public class RunningTests
             CMatchDataVO l_user = l_score.m_UserMatchData;
             CBallDataVO l_ball = l_score.BallDataVO[3];
             Assert.Equal(a_iTaps + a_iTapsAfterCancel, l_iTaps);
+            // The running strip drew each batsman at his end when the run was tapped.
+            Assert.True(l_fStrikerIconY > 0f && l_fNonStrikerIconY < 0f);
             Assert.Equal(CBallDataVO.eBallBoundryType.none, l_ball.m_CurrentBallBoundryType);
             Assert.Equal(a_iRuns, l_ball.m_RunsScored);
             Assert.Equal(CGameSettings.EWicketType.NOT_OUT, l_ball.m_Wicket);

@@ -106,6 +106,8 @@ public class CNewRunningControlPage : RI_UIPage
         currentRunningState = erunningState.None;
         PreviousRunningState = erunningState.None;
 
+        // A batsman at his crease is drawn at the strip's end.
+        m_Scale = Vector3.one * (m_YBound / CGameSettings.m_StrikerCreaseZPos);
         SetCurrentBatsmanPosition();
 
         m_CancelRun.SetActive(false);
