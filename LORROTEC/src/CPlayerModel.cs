@@ -190,10 +190,6 @@ public class CPlayerModel
     }
     public enum EPlayerLogo
     {
-        /// <summary>
-        /// Logo values match their name suffix only up to logo_190. From logo_191 on, each value is
-        /// one less than its suffix.
-        /// </summary>
         logo_01 = 1,
         logo_02 = 2,
         logo_03 = 3,
@@ -384,30 +380,26 @@ public class CPlayerModel
         logo_188 = 188,
         logo_189 = 189,
         logo_190 = 190,
-        /// <summary>
-        /// logo_191 shares the value 190 with logo_190, so the two cannot be told apart once
-        /// stored. Enum.ToString or the inspector may show either name for that value.
-        /// </summary>
-        logo_191 = 190,
-        logo_192 = 191,
-        logo_193 = 192,
-        logo_194 = 193,
-        logo_195 = 194,
-        logo_196 = 195,
-        logo_197 = 196,
-        logo_198 = 197,
-        logo_199 = 198,
-        logo_200 = 199,
-        logo_201 = 200,
-        logo_202 = 201,
-        logo_203 = 202,
-        logo_204 = 203,
-        logo_205 = 204,
-        logo_206 = 205,
-        logo_207 = 206,
-        logo_208 = 207,
-        logo_209 = 208,
-        logo_210 = 209,
+        logo_191 = 191,
+        logo_192 = 192,
+        logo_193 = 193,
+        logo_194 = 194,
+        logo_195 = 195,
+        logo_196 = 196,
+        logo_197 = 197,
+        logo_198 = 198,
+        logo_199 = 199,
+        logo_200 = 200,
+        logo_201 = 201,
+        logo_202 = 202,
+        logo_203 = 203,
+        logo_204 = 204,
+        logo_205 = 205,
+        logo_206 = 206,
+        logo_207 = 207,
+        logo_208 = 208,
+        logo_209 = 209,
+        logo_210 = 210,
     }
     public enum EPlayerShoe
     {
