@@ -905,7 +905,7 @@ public class CBatsman : CIGPlayer
         float timingMinAngle = 5.0f;
         float timingMaxAngle = 30.0f;
 
-        float percentageForDropAngle = 0.0f;
+        float percentageForDropAngle = Ability;
         if (Ability < timingMinAngle)
             percentageForDropAngle = timingMinAngle;
         percentageForDropAngle = ((percentageForDropAngle - timingMinAngle) * 100) / (timingMaxAngle - timingMinAngle);
